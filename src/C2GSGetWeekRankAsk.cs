@@ -1,0 +1,47 @@
+/// <summary>
+/// 获取本周排行榜
+/// VoiceID:C2GSGetWeekRankAsk|2004
+/// </summary>
+public class C2GSGetWeekRankAsk : IRemoteSender, IRemoteStruct {
+
+    /// <summary>
+    /// Has no fields, so the message carries only its id 2004.
+    /// </summary>
+    private object[] fieldList;
+    public C2GSGetWeekRankAsk() {
+
+    }
+
+    private int _msgId = 2004;
+    public int msgId {
+        get { return _msgId; }
+    }
+
+    /// <summary>
+    /// Calling this again replaces the list, which would drop any values set before.
+    /// </summary>
+    public void InitializeStruct() {
+        fieldList = new object[] {
+               };
+    }
+
+    public object[] getFieldList {
+        get {
+            if (this.fieldList == null) {
+                InitializeStruct();
+            }
+            return this.fieldList;
+        }
+
+    }
+
+
+    /// <summary>
+    /// There are no list fields, so no element factory is needed.
+    /// </summary>
+    public IRemoteStruct CreateListValueST(int propIdx) {
+        return null;
+
+    }
+
+}

@@ -1,0 +1,47 @@
+/// <summary>
+/// 获得验证码
+/// VoiceID:C2GSGetXiaohaoSafeCodeAsk|1408
+/// </summary>
+public class C2GSGetXiaohaoSafeCodeAsk : IRemoteSender, IRemoteStruct {
+
+    /// <summary>
+    /// Has no fields, so the message carries only its id 1408.
+    /// </summary>
+    private object[] fieldList;
+    public C2GSGetXiaohaoSafeCodeAsk() {
+
+    }
+
+    private int _msgId = 1408;
+    public int msgId {
+        get { return _msgId; }
+    }
+
+    /// <summary>
+    /// Calling this again replaces the list, which would drop any values set before.
+    /// </summary>
+    public void InitializeStruct() {
+        fieldList = new object[] {
+               };
+    }
+
+    public object[] getFieldList {
+        get {
+            if (this.fieldList == null) {
+                InitializeStruct();
+            }
+            return this.fieldList;
+        }
+
+    }
+
+
+    /// <summary>
+    /// There are no list fields, so no element factory is needed.
+    /// </summary>
+    public IRemoteStruct CreateListValueST(int propIdx) {
+        return null;
+
+    }
+
+}

@@ -1,0 +1,47 @@
+/// <summary>
+/// 禁止使用
+/// VoiceID:C2GSGetXiaohaoSafeCodeAsk|1408
+/// </summary>
+public class C2GSGetXiaohaoSafeCodeBack : IRemoteSender, IRemoteStruct {
+
+    /// <summary>
+    /// Uses the same id, 1408, as C2GSGetXiaohaoSafeCodeAsk and also carries no fields.
+    /// </summary>
+    private object[] fieldList;
+    public C2GSGetXiaohaoSafeCodeBack() {
+
+    }
+
+    private int _msgId = 1408;
+    public int msgId {
+        get { return _msgId; }
+    }
+
+    /// <summary>
+    /// Calling this again replaces the list, which would drop any values set before.
+    /// </summary>
+    public void InitializeStruct() {
+        fieldList = new object[] {
+               };
+    }
+
+    public object[] getFieldList {
+        get {
+            if (this.fieldList == null) {
+                InitializeStruct();
+            }
+            return this.fieldList;
+        }
+
+    }
+
+
+    /// <summary>
+    /// There are no list fields, so no element factory is needed.
+    /// </summary>
+    public IRemoteStruct CreateListValueST(int propIdx) {
+        return null;
+
+    }
+
+}

@@ -1,0 +1,46 @@
+/// <summary>
+/// 处理组队邀请
+/// </summary>
+public class C2GSRandomTeam : IRemoteSender, IRemoteStruct {
+
+    /// <summary>
+    /// Has no fields, so the message carries only its id 212.
+    /// </summary>
+    private object[] fieldList;
+    public C2GSRandomTeam() {
+
+    }
+
+    private int _msgId = 212;
+    public int msgId {
+        get { return _msgId; }
+    }
+
+    /// <summary>
+    /// Calling this again replaces the list, which would drop any values set before.
+    /// </summary>
+    public void InitializeStruct() {
+        fieldList = new object[] {
+               };
+    }
+
+    public object[] getFieldList {
+        get {
+            if (this.fieldList == null) {
+                InitializeStruct();
+            }
+            return this.fieldList;
+        }
+
+    }
+
+
+    /// <summary>
+    /// There are no list fields, so no element factory is needed.
+    /// </summary>
+    public IRemoteStruct CreateListValueST(int propIdx) {
+        return null;
+
+    }
+
+}

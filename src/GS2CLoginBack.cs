@@ -1,0 +1,56 @@
+/// <summary>
+/// Login reply with two string slots: accountId, then ip.
+/// </summary>
+public class GS2CLoginBack:IRemoteStruct
+{
+	private object[] fieldList;
+
+	public GS2CLoginBack(string accountId,string ip)
+	{
+		this.accountId = accountId;
+		this.ip = ip;
+
+	}
+
+	public GS2CLoginBack()
+	{
+	}
+
+	public void InitializeStruct()
+	{
+		fieldList = new object[2];
+		fieldList[0] = "string";
+		fieldList[1] = "string";
+	}
+
+	/// <summary>
+	/// Builds the layout on first use, so property setters work on a freshly constructed instance.
+	/// </summary>
+	public object[] getFieldList {
+		get {
+			if(fieldList == null) {
+				InitializeStruct();
+			}
+			return fieldList; 
+		}
+	}
+
+	public IRemoteStruct CreateListValueST(int propIdx) {
+		switch(propIdx)
+		{
+
+		}
+		return null;
+	}
+
+	public string accountId {
+		get{ return (string)fieldList[0];}
+		set{ getFieldList[0] = value;}
+	}
+
+	public string ip {
+		get{ return (string)fieldList[1];}
+		set{ getFieldList[1] = value;}
+	}
+
+}

@@ -1,0 +1,47 @@
+/// <summary>
+/// Room re-entry push holding one int roomId.
+/// </summary>
+public class GS2CResendEnterRoom:IRemoteStruct
+{
+	private object[] fieldList;
+
+	public GS2CResendEnterRoom(int roomId)
+	{
+		this.roomId = roomId;
+
+	}
+
+	public GS2CResendEnterRoom()
+	{
+	}
+
+	public void InitializeStruct()
+	{
+		fieldList = new object[1];
+		// Single int slot, read back by the roomId property at index 0.
+		fieldList[0] = "int";
+	}
+
+	public object[] getFieldList {
+		get {
+			if(fieldList == null) {
+				InitializeStruct();
+			}
+			return fieldList; 
+		}
+	}
+
+	public IRemoteStruct CreateListValueST(int propIdx) {
+		switch(propIdx)
+		{
+
+		}
+		return null;
+	}
+
+	public int roomId {
+		get{ return (int)fieldList[0];}
+		set{ getFieldList[0] = value;}
+	}
+
+}

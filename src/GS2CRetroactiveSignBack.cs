@@ -1,0 +1,54 @@
+/// <summary>
+/// Retroactive sign-in reply: price in slot 0, day in slot 1, both int.
+/// </summary>
+public class GS2CRetroactiveSignBack:IRemoteStruct
+{
+	private object[] fieldList;
+
+	public GS2CRetroactiveSignBack(int price,int day)
+	{
+		this.price = price;
+		this.day = day;
+
+	}
+
+	public GS2CRetroactiveSignBack()
+	{
+	}
+
+	public void InitializeStruct()
+	{
+		fieldList = new object[2];
+		// Both slots are int, so swapping them changes meaning without any cast error.
+		fieldList[0] = "int";
+		fieldList[1] = "int";
+	}
+
+	public object[] getFieldList {
+		get {
+			if(fieldList == null) {
+				InitializeStruct();
+			}
+			return fieldList; 
+		}
+	}
+
+	public IRemoteStruct CreateListValueST(int propIdx) {
+		switch(propIdx)
+		{
+
+		}
+		return null;
+	}
+
+	public int price {
+		get{ return (int)fieldList[0];}
+		set{ getFieldList[0] = value;}
+	}
+
+	public int day {
+		get{ return (int)fieldList[1];}
+		set{ getFieldList[1] = value;}
+	}
+
+}

@@ -1,0 +1,34 @@
+/// <summary>
+/// Sell reply with no fields.
+/// </summary>
+public class GS2CSellItemBack:IRemoteStruct
+{
+	private object[] fieldList;
+
+	public GS2CSellItemBack()
+	{
+	}
+
+	public void InitializeStruct()
+	{
+		fieldList = new object[0];
+	}
+
+	public object[] getFieldList {
+		get {
+			if(fieldList == null) {
+				InitializeStruct();
+			}
+			return fieldList; 
+		}
+	}
+
+	public IRemoteStruct CreateListValueST(int propIdx) {
+		switch(propIdx)
+		{
+
+		}
+		return null;
+	}
+
+}

@@ -1,0 +1,34 @@
+/// <summary>
+/// Flower-send reply with no fields.
+/// </summary>
+public class GS2CSendFlowerBack:IRemoteStruct
+{
+	private object[] fieldList;
+
+	public GS2CSendFlowerBack()
+	{
+	}
+
+	public void InitializeStruct()
+	{
+		fieldList = new object[0];
+	}
+
+	public object[] getFieldList {
+		get {
+			if(fieldList == null) {
+				InitializeStruct();
+			}
+			return fieldList; 
+		}
+	}
+
+	public IRemoteStruct CreateListValueST(int propIdx) {
+		switch(propIdx)
+		{
+
+		}
+		return null;
+	}
+
+}
