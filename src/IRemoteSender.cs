@@ -1,0 +1,7 @@
+/// <summary>
+/// A request the client sends; msgId tells the server which one it is.
+/// </summary>
+public interface IRemoteSender
+{
+	int msgId { get; }
+}

@@ -1,0 +1,2 @@
+// Stand-in for the Unity engine's UnityEngine namespace (Unity cannot be had here).
+namespace UnityEngine { }
