@@ -65,7 +65,7 @@ public class FriendSearchPop : GWindow, INoticeResponder
     {
         if (m_name_input.value == string.Empty)
             return;
-        mFriendModel.DoSelectRoleAsk(m_name_input.value);
+        mFriendModel.DoSelectRoleAsk(m_name_input.value, 0);
     }
 
     void onBackClick(GameObject go)

@@ -1,0 +1,43 @@
+public class C2GSGetOtherRoleAsk : IRemoteSender, IRemoteStruct
+{
+	private object[] fieldList;
+	private int _msgId = 4004;
+
+	public C2GSGetOtherRoleAsk(long roleId)
+	{
+		this.roleId = roleId;
+	}
+
+	public C2GSGetOtherRoleAsk()
+	{
+	}
+
+	public int msgId {
+		get { return _msgId; }
+	}
+
+	public void InitializeStruct()
+	{
+		fieldList = new object[1];
+		fieldList[0] = "long";
+	}
+
+	public object[] getFieldList {
+		get {
+			if (fieldList == null) {
+				InitializeStruct();
+			}
+			return fieldList;
+		}
+	}
+
+	public IRemoteStruct CreateListValueST(int propIdx)
+	{
+		return null;
+	}
+
+	public long roleId {
+		get { return (long)fieldList[0]; }
+		set { getFieldList[0] = value; }
+	}
+}

@@ -1,0 +1,32 @@
+public class C2GSGetPowerTimeAsk : IRemoteSender, IRemoteStruct
+{
+	private object[] fieldList;
+	private int _msgId = 4006;
+
+	public C2GSGetPowerTimeAsk()
+	{
+	}
+
+	public int msgId {
+		get { return _msgId; }
+	}
+
+	public void InitializeStruct()
+	{
+		fieldList = new object[0];
+	}
+
+	public object[] getFieldList {
+		get {
+			if (fieldList == null) {
+				InitializeStruct();
+			}
+			return fieldList;
+		}
+	}
+
+	public IRemoteStruct CreateListValueST(int propIdx)
+	{
+		return null;
+	}
+}

@@ -1,0 +1,32 @@
+public class C2GSGetShareAsk : IRemoteSender, IRemoteStruct
+{
+	private object[] fieldList;
+	private int _msgId = 4042;
+
+	public C2GSGetShareAsk()
+	{
+	}
+
+	public int msgId {
+		get { return _msgId; }
+	}
+
+	public void InitializeStruct()
+	{
+		fieldList = new object[0];
+	}
+
+	public object[] getFieldList {
+		get {
+			if (fieldList == null) {
+				InitializeStruct();
+			}
+			return fieldList;
+		}
+	}
+
+	public IRemoteStruct CreateListValueST(int propIdx)
+	{
+		return null;
+	}
+}

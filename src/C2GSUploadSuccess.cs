@@ -1,0 +1,43 @@
+public class C2GSUploadSuccess : IRemoteSender, IRemoteStruct
+{
+	private object[] fieldList;
+	private int _msgId = 4017;
+
+	public C2GSUploadSuccess(string fileId)
+	{
+		this.fileId = fileId;
+	}
+
+	public C2GSUploadSuccess()
+	{
+	}
+
+	public int msgId {
+		get { return _msgId; }
+	}
+
+	public void InitializeStruct()
+	{
+		fieldList = new object[1];
+		fieldList[0] = "string";
+	}
+
+	public object[] getFieldList {
+		get {
+			if (fieldList == null) {
+				InitializeStruct();
+			}
+			return fieldList;
+		}
+	}
+
+	public IRemoteStruct CreateListValueST(int propIdx)
+	{
+		return null;
+	}
+
+	public string fileId {
+		get { return (string)fieldList[0]; }
+		set { getFieldList[0] = value; }
+	}
+}

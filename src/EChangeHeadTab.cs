@@ -1,0 +1,5 @@
+public enum EChangeHeadTab
+{
+	sys,
+	diy
+}

@@ -1,0 +1,8 @@
+public enum EFriendType
+{
+	hufen,
+	follow,
+	fans,
+	enemy,
+	pingbi
+}

@@ -1,0 +1,5 @@
+public enum ERoleTab
+{
+	js,
+	equip
+}

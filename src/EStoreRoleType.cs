@@ -1,0 +1,7 @@
+public enum EStoreRoleType
+{
+	all,
+	normal,
+	evolve,
+	team
+}

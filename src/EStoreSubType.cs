@@ -1,0 +1,5 @@
+public enum EStoreSubType
+{
+	all,
+	own
+}

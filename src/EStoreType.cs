@@ -1,0 +1,8 @@
+public enum EStoreType
+{
+	role,
+	spore,
+	equip,
+	tail,
+	dj
+}

@@ -1,0 +1,40 @@
+public class GS2CBuyEquipBack:IRemoteStruct
+{
+	private object[] fieldList;
+
+	public GS2CBuyEquipBack(int equipId)
+	{
+		this.equipId = equipId;
+	}
+
+	public GS2CBuyEquipBack()
+	{
+	}
+
+	public void InitializeStruct()
+	{
+		fieldList = new object[1];
+		fieldList[0] = "int";
+	}
+
+	public object[] getFieldList {
+		get {
+			if(fieldList == null) {
+				InitializeStruct();
+			}
+			return fieldList;
+		}
+	}
+
+	public IRemoteStruct CreateListValueST(int propIdx) {
+		switch(propIdx)
+		{
+		}
+		return null;
+	}
+
+	public int equipId {
+		get{ return (int)fieldList[0];}
+		set{ getFieldList[0] = value;}
+	}
+}

@@ -1,0 +1,29 @@
+public class GS2CGetHechengItemBack:IRemoteStruct
+{
+	private object[] fieldList;
+
+	public GS2CGetHechengItemBack()
+	{
+	}
+
+	public void InitializeStruct()
+	{
+		fieldList = new object[0];
+	}
+
+	public object[] getFieldList {
+		get {
+			if(fieldList == null) {
+				InitializeStruct();
+			}
+			return fieldList;
+		}
+	}
+
+	public IRemoteStruct CreateListValueST(int propIdx) {
+		switch(propIdx)
+		{
+		}
+		return null;
+	}
+}

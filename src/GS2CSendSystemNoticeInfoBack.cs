@@ -1,0 +1,40 @@
+public class GS2CSendSystemNoticeInfoBack:IRemoteStruct
+{
+	private object[] fieldList;
+
+	public GS2CSendSystemNoticeInfoBack(string systemNotice)
+	{
+		this.systemNotice = systemNotice;
+	}
+
+	public GS2CSendSystemNoticeInfoBack()
+	{
+	}
+
+	public void InitializeStruct()
+	{
+		fieldList = new object[1];
+		fieldList[0] = "string";
+	}
+
+	public object[] getFieldList {
+		get {
+			if(fieldList == null) {
+				InitializeStruct();
+			}
+			return fieldList;
+		}
+	}
+
+	public IRemoteStruct CreateListValueST(int propIdx) {
+		switch(propIdx)
+		{
+		}
+		return null;
+	}
+
+	public string systemNotice {
+		get{ return (string)fieldList[0];}
+		set{ getFieldList[0] = value;}
+	}
+}

@@ -1,0 +1,59 @@
+public class StBulletNew : IRemoteStruct
+{
+	private object[] fieldList;
+
+	public StBulletNew(int id, short x, short y, short icon)
+	{
+		this.id = id;
+		this.x = x;
+		this.y = y;
+		this.icon = icon;
+	}
+
+	public StBulletNew()
+	{
+	}
+
+	public void InitializeStruct()
+	{
+		fieldList = new object[4];
+		fieldList[0] = "int";
+		fieldList[1] = "short";
+		fieldList[2] = "short";
+		fieldList[3] = "short";
+	}
+
+	public object[] getFieldList {
+		get {
+			if (fieldList == null) {
+				InitializeStruct();
+			}
+			return fieldList;
+		}
+	}
+
+	public IRemoteStruct CreateListValueST(int propIdx)
+	{
+		return null;
+	}
+
+	public int id {
+		get { return (int)fieldList[0]; }
+		set { getFieldList[0] = value; }
+	}
+
+	public short x {
+		get { return (short)fieldList[1]; }
+		set { getFieldList[1] = value; }
+	}
+
+	public short y {
+		get { return (short)fieldList[2]; }
+		set { getFieldList[2] = value; }
+	}
+
+	public short icon {
+		get { return (short)fieldList[3]; }
+		set { getFieldList[3] = value; }
+	}
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+// The battle's UDP link (nothing of it is called).
+public class UdpClientManager : MonoBehaviour {
+}

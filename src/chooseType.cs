@@ -1,0 +1,5 @@
+public enum chooseType
+{
+	hy,
+	dy
+}

@@ -1,0 +1,7 @@
+public enum infoType
+{
+	grxx,
+	bsxx,
+	zhxx,
+	cjxx
+}

@@ -1,0 +1,5 @@
+// Stand-in for NGUI's UIDragScrollView: drags its scroll view; nothing drags here.
+using UnityEngine;
+
+public class UIDragScrollView : MonoBehaviour {
+}

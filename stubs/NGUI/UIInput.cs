@@ -1,0 +1,12 @@
+// Stand-in for NGUI's UIInput: a text field; the host and tests type by setting value.
+using UnityEngine;
+
+public class UIInput : MonoBehaviour {
+
+	string mValue = "";
+
+	public string value {
+		get { return mValue; }
+		set { mValue = value ?? ""; }
+	}
+}

@@ -1,0 +1,19 @@
+// Stand-in for NGUI's UIPanel: a clipped area; scrolling moves the panel and shifts clipOffset back.
+using UnityEngine;
+
+public class UIPanel : MonoBehaviour {
+
+	public int sortingOrder = 0;
+	public Vector4 baseClipRegion = new Vector4(0f, 0f, 300f, 200f);
+	public Vector2 clipOffset = Vector2.zero;
+
+	public Vector4 finalClipRegion {
+		get { return new Vector4(baseClipRegion.x + clipOffset.x, baseClipRegion.y + clipOffset.y, baseClipRegion.z, baseClipRegion.w); }
+	}
+
+	// What dragging or a spring does: the content moves by delta and the clip region stays over it.
+	internal void MoveRelative(Vector3 delta) {
+		transform.localPosition = transform.localPosition + delta;
+		clipOffset = new Vector2(clipOffset.x - delta.x, clipOffset.y - delta.y);
+	}
+}

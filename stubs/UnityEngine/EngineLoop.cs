@@ -1,0 +1,310 @@
+// Stands in for Unity's player loop (frames in virtual time: Start, Update, coroutines, Invoke, destroys), Time and Input.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Threading;
+
+namespace UnityEngine {
+	public static class EngineLoop {
+		internal class Timer { public MonoBehaviour owner; public string method; public double at; }
+		internal static readonly List<GameObject> s_objects = new List<GameObject>();
+		internal static readonly List<MonoBehaviour> s_behaviours = new List<MonoBehaviour>();
+		internal static readonly List<Timer> s_invokes = new List<Timer>();
+		static readonly List<Coroutine> s_coroutines = new List<Coroutine>();
+		static readonly List<KeyValuePair<Object, double>> s_destroys = new List<KeyValuePair<Object, double>>();
+		static readonly Dictionary<string, MethodInfo> s_methods = new Dictionary<string, MethodInfo>();
+		internal static double s_time;
+		static int s_building;
+		static bool s_quitSent;
+
+		public static int FrameSleepMs;
+		public static int FrameCount { get; private set; }
+
+		public static void RunFrames(int n) {
+			for (int i = 0; i < n && !Application.isQuit; i++) {
+				Frame();
+				if (FrameSleepMs > 0) Thread.Sleep(FrameSleepMs);
+			}
+		}
+
+		public static void Reset() {
+			foreach (GameObject g in s_objects.ToArray()) DestroyNow(g);
+			s_objects.Clear();
+			s_behaviours.Clear();
+			s_invokes.Clear();
+			s_coroutines.Clear();
+			s_destroys.Clear();
+			Resources.Clear();
+			PlayerPrefs.Clear();
+			Input.Clear();
+			s_time = 0;
+			FrameCount = 0;
+			s_building = 0;
+			s_quitSent = false;
+			Application.isQuit = false;
+		}
+
+		static void Frame() {
+			FrameCount++;
+			s_time += 1.0 / 30;
+			Input.BeginFrame();
+			s_objects.RemoveAll(g => g.m_destroyed);
+			s_behaviours.RemoveAll(b => b.m_destroyed);
+			MonoBehaviour[] all = s_behaviours.ToArray();
+			foreach (MonoBehaviour b in all) {
+				if (b && !b.m_started && b.m_awoken && b.isActiveAndEnabled) {
+					b.m_started = true;
+					Call(b, "Start");
+				}
+			}
+			foreach (MonoBehaviour b in all) if (b && b.m_started && b.isActiveAndEnabled) Call(b, "Update");
+			foreach (Coroutine c in s_coroutines.ToArray()) {
+				if (c.m_done) continue;
+				if (!c.m_owner || !c.m_owner.gameObject.activeInHierarchy) c.m_done = true;
+				else if (Ready(c)) Step(c);
+			}
+			s_coroutines.RemoveAll(c => c.m_done);
+			foreach (Timer t in s_invokes.ToArray()) {
+				if (s_time < t.at - 1e-6 || !s_invokes.Remove(t)) continue;
+				if (t.owner) Call(t.owner, t.method);
+			}
+			foreach (var d in s_destroys.ToArray()) {
+				if (s_time < d.Value - 1e-6) continue;
+				s_destroys.Remove(d);
+				DestroyNow(d.Key);
+			}
+			if (Application.isQuit && !s_quitSent) {
+				s_quitSent = true;
+				foreach (MonoBehaviour b in s_behaviours.ToArray()) if (b) Call(b, "OnApplicationQuit");
+			}
+			Input.EndFrame();
+		}
+
+		// The method Unity would call by name: the most derived one, any access, at most one parameter.
+		internal static MethodInfo FindMethod(Type type, string name) {
+			string key = type.FullName + ":" + name;
+			if (s_methods.TryGetValue(key, out MethodInfo found)) return found;
+			const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+			for (Type t = type; found == null && t != null && t != typeof(MonoBehaviour); t = t.BaseType) {
+				foreach (MethodInfo m in t.GetMethods(flags)) {
+					if (m.Name == name && !m.IsGenericMethodDefinition && m.GetParameters().Length <= 1 && (found == null || m.GetParameters().Length == 0)) found = m;
+				}
+			}
+			return s_methods[key] = found;
+		}
+
+		// Calls a game callback; an exception is logged and the loop goes on, as in Unity.
+		internal static void Call(MonoBehaviour b, string name, object arg = null) {
+			MethodInfo m = FindMethod(b.GetType(), name);
+			if (m == null) return;
+			try {
+				object r = m.Invoke(b, m.GetParameters().Length == 1 ? new[] { arg } : null);
+				if (r is IEnumerator e) StartCoroutine(b, e, null);
+			} catch (Exception e) {
+				Debug.LogException(e is TargetInvocationException t && t.InnerException != null ? t.InnerException : e);
+			}
+		}
+
+		// Awake (once the object is active) for all, then OnEnable / OnDisable where the state changed.
+		internal static void Refresh(GameObject root) {
+			if (root.m_inScene && s_building == 0) Refresh(root.GetComponentsInChildren<MonoBehaviour>(true));
+		}
+		internal static void Refresh(MonoBehaviour[] list) {
+			if (s_building > 0) return;
+			foreach (MonoBehaviour b in list) {
+				if (b && b.m_go.m_inScene && !b.m_awoken && b.m_go.activeInHierarchy) {
+					b.m_awoken = true;
+					Call(b, "Awake");
+				}
+			}
+			foreach (MonoBehaviour b in list) {
+				if (!b || !b.m_go.m_inScene) continue;
+				bool active = b.m_go.activeInHierarchy, on = active && b.m_awoken && b.enabled;
+				if (!active) StopCoroutines(b, c => true);
+				if (on == b.m_onEnabled) continue;
+				b.m_onEnabled = on;
+				Call(b, on ? "OnEnable" : "OnDisable");
+			}
+		}
+
+		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string name) {
+			if (!owner.m_go.activeInHierarchy) {
+				Debug.LogError("Coroutine couldn't be started because the game object '" + owner.name + "' is inactive!");
+				return null;
+			}
+			var c = new Coroutine { m_owner = owner, m_routine = routine, m_name = name };
+			s_coroutines.Add(c);
+			Step(c);
+			return c;
+		}
+		internal static void StopCoroutines(MonoBehaviour owner, Predicate<Coroutine> match) {
+			foreach (Coroutine c in s_coroutines) if (ReferenceEquals(c.m_owner, owner) && match(c)) c.m_done = true;
+		}
+		static bool Ready(Coroutine c) {
+			if (FrameCount < c.m_frame) return false;
+			if (c.m_wait is WaitForSeconds) return s_time >= c.m_until - 1e-6;
+			if (c.m_wait is WWW w) return w.isDone;
+			if (c.m_wait is Coroutine o) return o.m_done;
+			return true;
+		}
+		static void Step(Coroutine c) {
+			try {
+				if (!c.m_routine.MoveNext()) {
+					c.m_done = true;
+					return;
+				}
+			} catch (Exception e) {
+				c.m_done = true;
+				Debug.LogException(e);
+				return;
+			}
+			object w = c.m_routine.Current;
+			if (w is IEnumerator nested) w = StartCoroutine(c.m_owner, nested, null);
+			c.m_wait = w;
+			c.m_frame = FrameCount + 1;
+			if (w is WaitForSeconds s) c.m_until = s_time + s.m_seconds;
+		}
+
+		internal static void QueueDestroy(Object o, float delay) { s_destroys.Add(new KeyValuePair<Object, double>(o, s_time + delay)); }
+
+		internal static void DestroyNow(Object o) {
+			if (!o || o is Transform) return;
+			if (o is GameObject go) {
+				MonoBehaviour[] list = go.GetComponentsInChildren<MonoBehaviour>(true);
+				foreach (MonoBehaviour b in list) Disable(b);
+				foreach (MonoBehaviour b in list) if (b.m_awoken) Call(b, "OnDestroy");
+				Transform p = go.transform.m_parent;
+				if (p != null) p.m_children.Remove(go.transform);
+				go.transform.m_parent = null;
+				foreach (Transform t in go.GetComponentsInChildren<Transform>(true)) {
+					t.m_go.m_destroyed = true;
+					foreach (Component c in t.m_go.m_comps) c.m_destroyed = true;
+				}
+			} else if (o is Component c) {
+				if (c is MonoBehaviour b) {
+					Disable(b);
+					if (b.m_awoken) Call(b, "OnDestroy");
+				}
+				c.m_go.m_comps.Remove(c);
+				c.m_destroyed = true;
+			} else o.m_destroyed = true;
+		}
+		static void Disable(MonoBehaviour b) {
+			if (!b.m_onEnabled) return;
+			b.m_onEnabled = false;
+			Call(b, "OnDisable");
+		}
+
+		internal static Object Find(Type type) {
+			foreach (GameObject g in s_objects) {
+				if (!g || !g.activeInHierarchy) continue;
+				if (type.IsInstanceOfType(g)) return g;
+				Component c = g.GetComponent(type);
+				if (c) return c;
+			}
+			return null;
+		}
+
+		// Instantiate: a recipe copy (name, component types, children), then the public fields wired, then Awake / OnEnable.
+		internal static Object Clone(Object original, Transform parent) {
+			if (!original) throw new ArgumentException("The Object you want to instantiate is null.");
+			if (original is Component oc) return ((GameObject)Clone(oc.m_go, parent)).GetComponent(oc.GetType());
+			if (!(original is GameObject src)) return original.Copy();
+			GameObject go;
+			var made = new List<Component>();
+			s_building++;
+			try {
+				go = Copy(src, parent, made);
+				foreach (Component c in made) Wire(c, 0);
+			} finally {
+				s_building--;
+			}
+			Refresh(go);
+			return go;
+		}
+		static GameObject Copy(GameObject src, Transform parent, List<Component> made) {
+			var go = new GameObject(src.name) { m_active = src.m_active };
+			Transform t = go.transform, s = src.transform;
+			t.localPosition = s.localPosition;
+			t.localRotation = s.localRotation;
+			t.localScale = s.localScale;
+			if (parent != null) t.SetParent(parent, false);
+			foreach (Component c in src.m_comps) {
+				if (c is Transform) continue;
+				Component n = go.AddComponent(c.GetType());
+				if (c is Behaviour b) ((Behaviour)n).enabled = b.enabled;
+				made.Add(n);
+			}
+			foreach (Transform ch in s.m_children.ToArray()) Copy(ch.m_go, t, made);
+			return go;
+		}
+		// A null public field of a GameObject / Transform / Component type gets a child named after it (lists and arrays: five).
+		static void Wire(Component c, int depth) {
+			if (depth >= 3) return;
+			foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance)) {
+				if (f.IsInitOnly) continue;
+				Type ft = f.FieldType, et = null;
+				if (ft.IsArray) et = ft.GetElementType();
+				else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) et = ft.GetGenericArguments()[0];
+				object v = f.GetValue(c);
+				if (et == null) {
+					if (v == null && Wirable(ft, c)) f.SetValue(c, Child(c, f.Name, ft, depth));
+					continue;
+				}
+				if (!Wirable(et, c) || (v is IList old && old.Count > 0)) continue;
+				IList list = ft.IsArray ? Array.CreateInstance(et, 5) : (IList)Activator.CreateInstance(ft);
+				for (int i = 0; i < 5; i++) {
+					object o = Child(c, f.Name + "_" + i, et, depth);
+					if (ft.IsArray) list[i] = o;
+					else list.Add(o);
+				}
+				f.SetValue(c, list);
+			}
+		}
+		static bool Wirable(Type t, Component owner) {
+			return t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && !t.ContainsGenericParameters
+				&& t != typeof(MonoBehaviour) && t != owner.GetType();
+		}
+		static object Child(Component owner, string name, Type type, int depth) {
+			Transform t = owner.transform.Find(name);
+			if (t == null) {
+				t = new GameObject(name).transform;
+				t.SetParent(owner.transform, false);
+			}
+			if (type == typeof(GameObject)) return t.m_go;
+			if (type == typeof(Transform)) return t;
+			Component c = t.m_go.GetComponent(type);
+			if (c == null) {
+				c = t.m_go.AddComponent(type);
+				Wire(c, depth + 1);
+			}
+			return c;
+		}
+	}
+
+	public static class Time {
+		public static float deltaTime { get { return 1f / 30f; } }
+		public static float time { get { return (float)EngineLoop.s_time; } }
+		public static float realtimeSinceStartup { get { return (float)EngineLoop.s_time; } }
+	}
+
+	public enum KeyCode { None = 0, Return = 13, Escape = 27 }
+
+	public static class Input {
+		static HashSet<KeyCode> s_next = new HashSet<KeyCode>(), s_now = new HashSet<KeyCode>();
+
+		public static bool GetKeyDown(KeyCode key) { return s_now.Contains(key); }
+		// Stand-in: the key counts as pressed during the next frame only.
+		public static void PressKey(KeyCode key) { s_next.Add(key); }
+		internal static void BeginFrame() {
+			s_now = s_next;
+			s_next = new HashSet<KeyCode>();
+		}
+		internal static void EndFrame() { s_now.Clear(); }
+		internal static void Clear() {
+			s_now.Clear();
+			s_next.Clear();
+		}
+	}
+}

@@ -1,0 +1,32 @@
+// Stands in for Unity's UnityEngine.Object: names, "a destroyed object equals null", Instantiate/Destroy/Find.
+using System;
+using System.Runtime.CompilerServices;
+
+namespace UnityEngine {
+	public class Object {
+		internal bool m_destroyed;
+		string m_name = "";
+
+		public virtual string name { get { return m_name; } set { m_name = value; } }
+
+		public static implicit operator bool(Object o) { return !ReferenceEquals(o, null) && !o.m_destroyed; }
+		public static bool operator ==(Object a, Object b) { bool x = a, y = b; return x && y ? ReferenceEquals(a, b) : x == y; }
+		public static bool operator !=(Object a, Object b) { return !(a == b); }
+		public override bool Equals(object o) { return o is Object u ? this == u : o == null && !this; }
+		public override int GetHashCode() { return RuntimeHelpers.GetHashCode(this); }
+		public override string ToString() { return m_destroyed ? "null" : name + " (" + GetType().FullName + ")"; }
+		internal Object Copy() { return (Object)MemberwiseClone(); }
+
+		public static T Instantiate<T>(T original) where T : Object { return (T)EngineLoop.Clone(original, null); }
+		public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)EngineLoop.Clone(original, parent); }
+		public static Object Instantiate(Object original) { return EngineLoop.Clone(original, null); }
+		public static Object Instantiate(Object original, Transform parent) { return EngineLoop.Clone(original, parent); }
+		public static void Destroy(Object obj, float t = 0f) { if (obj) EngineLoop.QueueDestroy(obj, t); }
+		public static Object FindObjectOfType(Type type) { return EngineLoop.Find(type); }
+		public static T FindObjectOfType<T>() where T : Object { return (T)EngineLoop.Find(typeof(T)); }
+	}
+
+	public class ScriptableObject : Object {
+		public static T CreateInstance<T>() where T : ScriptableObject { return Activator.CreateInstance<T>(); }
+	}
+}

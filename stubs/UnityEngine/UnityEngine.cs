@@ -1,2 +1,0 @@
-// Stand-in for the Unity engine's UnityEngine namespace (Unity cannot be had here).
-namespace UnityEngine { }
