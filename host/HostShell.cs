@@ -36,21 +36,26 @@ public class HostShell
 			break;
 		case "open":
 			if (parts.Length < 2) {
-				return "usage: open <prefab path> [pop] [int data]";
+				return "usage: open <prefab path> [pop] [int data] [key=value ...]";
 			}
 			string[] rest = parts.Length > 2 ? parts[2].Split(' ') : new string[0];
 			bool pop = Array.IndexOf(rest, "pop") >= 0;
 			object data = null;
+			Hashtable table = new Hashtable();
 			foreach (string r in rest) {
 				int n;
-				if (int.TryParse(r, out n)) {
+				string[] kv = r.Split('=');
+				if (kv.Length == 2) {
+					table[kv[0]] = int.TryParse(kv[1], out n) ? (object)n : kv[1];
+					data = table;
+				} else if (int.TryParse(r, out n)) {
 					data = n;
 				}
 			}
 			if (pop) {
 				Common.ui.OpenPopUpWindow(parts[1], data);
 			} else {
-				Common.ui.SwitchWin(parts[1], data as Hashtable);
+				Common.ui.SwitchWin(parts[1], data, true);
 			}
 			break;
 		case "key":
@@ -131,7 +136,8 @@ public class HostShell
 	{
 		StringBuilder sb = new StringBuilder();
 		foreach (GameObject win in Windows()) {
-			sb.Append(win.name).Append('\n');
+			UILabel tip = win.GetComponent<UILabel>();
+			sb.Append(win.name).Append(tip != null ? " \"" + tip.text + "\"" : "").Append('\n');
 			Describe(win.transform, 1, sb);
 		}
 		return sb.ToString();
