@@ -15,7 +15,23 @@ public class HostShell
 		if (parts.Length == 0) {
 			return "";
 		}
-		string result = "";
+		string result = null;
+		try {
+			result = Run(parts);
+		} catch (Exception e) {
+			// As in Unity, an exception in the game's code is logged and the frames go on.
+			Debug.LogException(e);
+		}
+		if (result == null) {
+			EngineLoop.RunFrames(framesPerCommand);
+			return "";
+		}
+		return result;
+	}
+
+	// null: the command ran and a few frames follow; else the text to print.
+	string Run(string[] parts)
+	{
 		switch (parts[0]) {
 		case "screen":
 			return Screen();
@@ -70,12 +86,11 @@ public class HostShell
 				return "usage: frames <n>";
 			}
 			EngineLoop.RunFrames(count);
-			return result;
+			return "";
 		default:
 			return "unknown command: " + parts[0] + " (screen, click, type, open, key escape, frames, quit)";
 		}
-		EngineLoop.RunFrames(framesPerCommand);
-		return result;
+		return null;
 	}
 
 	// The windows are the active children of the UI manager's layers.
@@ -119,6 +134,17 @@ public class HostShell
 
 	Transform Child(Transform t, string name)
 	{
+		// "name[i]": the i-th (from 0) shown child of that name, where several share it (list rows, tabs).
+		int at = name.EndsWith("]") ? name.LastIndexOf('[') : -1;
+		int index;
+		if (at > 0 && int.TryParse(name.Substring(at + 1, name.Length - at - 2), out index)) {
+			for (int i = 0; i < t.childCount; i++) {
+				if (t.GetChild(i).name == name.Substring(0, at) && t.GetChild(i).gameObject.activeSelf && index-- == 0) {
+					return t.GetChild(i);
+				}
+			}
+			return null;
+		}
 		for (int i = 0; i < t.childCount; i++) {
 			if (t.GetChild(i).name == name && t.GetChild(i).gameObject.activeSelf) {
 				return t.GetChild(i);
@@ -147,7 +173,8 @@ public class HostShell
 	{
 		for (int i = 0; i < t.childCount; i++) {
 			GameObject go = t.GetChild(i).gameObject;
-			if (!go.activeSelf) {
+			UIWidget widget = go.GetComponent<UIWidget>();
+			if (!go.activeSelf || (widget != null && widget.alpha == 0f)) {
 				continue;
 			}
 			string what = "";
@@ -160,6 +187,8 @@ public class HostShell
 				what = " \"" + label.text + "\"";
 			} else if (sprite != null && !string.IsNullOrEmpty(sprite.spriteName)) {
 				what = " <" + sprite.spriteName + ">";
+			} else if (widget is UITexture && ((UITexture)widget).mainTexture != null) {
+				what = " <" + ((UITexture)widget).mainTexture.name + ">";
 			}
 			sb.Append(new string(' ', depth * 2)).Append(go.name).Append(what).Append('\n');
 			Describe(go.transform, depth + 1, sb);

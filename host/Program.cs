@@ -28,16 +28,23 @@ public static class Program
 		ScenarioServer stand = null;
 		if (server != null) {
 			string[] hp = server.Split(':');
+			if (hp.Length != 2 || !int.TryParse(hp[1], out port)) {
+				Console.WriteLine("--server wants host:port, got " + server);
+				return 2;
+			}
 			host = hp[0];
-			port = int.Parse(hp[1]);
 		} else {
+			if (!File.Exists(scenario)) {
+				Console.WriteLine("no such scenario file: " + scenario);
+				return 2;
+			}
 			stand = new ScenarioServer();
 			port = stand.Start(scenario, 0);
 			Console.WriteLine("server stand-in on 127.0.0.1:" + port);
 		}
 		GameScene.Setup(host, port, dataDir);
 		GameScene.Build();
-		EngineLoop.FrameSleepMs = 2;
+		EngineLoop.FrameSleepMs = 5;
 		HostShell shell = new HostShell();
 		EngineLoop.RunFrames(60);
 		Console.WriteLine(shell.Screen());

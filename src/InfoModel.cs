@@ -1707,6 +1707,7 @@ public class InfoModel : Model, INoticeResponder
         GS2CChangePicBack m = data.MsgData as GS2CChangePicBack;
         if (data.ErrorCode == 0)
         {
+            this.mSelfRoleVO.picId = m.picId;
             Common.facade.SendNotification(EventName.mv_change_picid_succ, m.picId);
         }
     }

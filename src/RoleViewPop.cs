@@ -135,6 +135,7 @@ public class RoleViewPop : GWindow {
     }
 
     public override void OnHide() {
+        mSelectVO = null;
         MyTools.DestroyChildren(m_go_head);
     }
 }

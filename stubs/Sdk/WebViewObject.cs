@@ -10,6 +10,7 @@ public class WebViewObject : MonoBehaviour {
 
 	public void LoadURL(string url) {
 		this.url = url;
+		Debug.Log("WebViewObject: load " + url);
 	}
 
 	public void SetMargins(int left, int top, int right, int bottom) {

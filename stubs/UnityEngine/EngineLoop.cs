@@ -16,6 +16,8 @@ namespace UnityEngine {
 		static readonly Dictionary<string, MethodInfo> s_methods = new Dictionary<string, MethodInfo>();
 		internal static double s_time;
 		static int s_building;
+		// The objects of the prefab being instantiated (not those the wiring adds), where a field may find its child deeper.
+		static HashSet<Transform> s_recipe = new HashSet<Transform>();
 		static bool s_quitSent;
 
 		public static int FrameSleepMs;
@@ -216,6 +218,7 @@ namespace UnityEngine {
 			s_building++;
 			try {
 				go = Copy(src, parent, made);
+				s_recipe = new HashSet<Transform>(go.GetComponentsInChildren<Transform>(true));
 				foreach (Component c in made) Wire(c, 0);
 			} finally {
 				s_building--;
@@ -266,8 +269,17 @@ namespace UnityEngine {
 			return t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && !t.ContainsGenericParameters
 				&& t != typeof(MonoBehaviour) && t != owner.GetType();
 		}
+		// A child that prefabs.txt placed under another child of the prefab ("<path>/m_go_role/m_btn_buy").
+		static Transform Nested(Transform t, string name) {
+			foreach (Transform ch in t.m_children) {
+				if (!s_recipe.Contains(ch)) continue;
+				Transform found = ch.name == name ? ch : Nested(ch, name);
+				if (found != null) return found;
+			}
+			return null;
+		}
 		static object Child(Component owner, string name, Type type, int depth) {
-			Transform t = owner.transform.Find(name);
+			Transform t = owner.transform.Find(name) ?? Nested(owner.transform, name);
 			if (t == null) {
 				t = new GameObject(name).transform;
 				t.SetParent(owner.transform, false);
