@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using UnityEngine;
 
@@ -19,7 +18,7 @@ public static class GameScene
 		Common.port = port;
 	}
 
-	public static GameObject Build(string channelId = "host")
+	public static void Build()
 	{
 		root = new GameObject("GameRoot");
 		root.AddComponent<ErrorLogHandle>();
@@ -33,10 +32,9 @@ public static class GameScene
 		root.AddComponent<MicroPhoneTool>();
 		root.AddComponent<UdpClientManager>();
 		ClientInfo info = root.AddComponent<ClientInfo>();
-		info.channelId = channelId;
+		info.channelId = "host";
 		info.verpos1 = 1;
 		root.AddComponent<ApplicationQuit>();
 		root.AddComponent<GameInit>();
-		return root;
 	}
 }

@@ -94,7 +94,7 @@ public class HostShell
 	}
 
 	// The windows are the active children of the UI manager's layers.
-	public List<GameObject> Windows()
+	List<GameObject> Windows()
 	{
 		List<GameObject> list = new List<GameObject>();
 		Transform ui = GameScene.root.transform;
@@ -145,17 +145,15 @@ public class HostShell
 			}
 			return null;
 		}
+		Transform any = null;
 		for (int i = 0; i < t.childCount; i++) {
-			if (t.GetChild(i).name == name && t.GetChild(i).gameObject.activeSelf) {
-				return t.GetChild(i);
+			Transform c = t.GetChild(i);
+			if (c.name == name && c.gameObject.activeSelf) {
+				return c;
 			}
+			any = any ?? (c.name == name ? c : null);
 		}
-		for (int i = 0; i < t.childCount; i++) {
-			if (t.GetChild(i).name == name) {
-				return t.GetChild(i);
-			}
-		}
-		return null;
+		return any;
 	}
 
 	public string Screen()

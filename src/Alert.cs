@@ -22,7 +22,6 @@ public class Alert : GWindow {
 		Hashtable table = data as Hashtable;
 		callBack = table["callBack"] as AlertResultHandler;
 		m_txt_content.text = table["txt_content"] as string;
-		m_btn_cancel.SetActive(!(bool)table["onlyOk"]);
 	}
 
 	public override void OnHide() {
@@ -46,12 +45,11 @@ public class Alert : GWindow {
 		}
 	}
 
-	// onlyOk: no cancel button; isModal: blocks what is behind (no caller sets either).
+	// onlyOk (no cancel button) and isModal: every caller passes false.
 	public static void ShowAlert(AlertResultHandler callBack, string txt_content, bool onlyOk = false, bool isModal = false) {
 		Hashtable table = new Hashtable();
 		table["callBack"] = callBack;
 		table["txt_content"] = txt_content;
-		table["onlyOk"] = onlyOk;
-		Common.ui.OpenSysPopupWin("UI/Common/Alert", Common.ui.sysTopLayer, table, 0, isModal);
+		Common.ui.OpenSysPopupWin("UI/Common/Alert", Common.ui.sysTopLayer, table);
 	}
 }

@@ -16,10 +16,7 @@ public class AssetsManager : MonoBehaviour {
 	}
 
 	public GameObject AddChildLocal(GameObject parent, string path) {
-		GameObject prefab = Resources.Load<GameObject>(path);
-		GameObject go = NGUITools.AddChild(parent, prefab);
-		go.name = prefab.name;
-		return go;
+		return NGUITools.AddChild(parent, Resources.Load<GameObject>(path));
 	}
 
 	// Puts an object already made (a loaded head, tail or poster) under parent.
@@ -28,19 +25,13 @@ public class AssetsManager : MonoBehaviour {
 		child.transform.localPosition = Vector3.zero;
 		child.transform.localRotation = Quaternion.identity;
 		child.transform.localScale = Vector3.one;
-		child.layer = parent.layer;
 	}
 
 	static void Tex(string path, object id, OnResLoaded cb) { cb(Resources.Load<Texture2D>(path + id)); }
 	static void Spr(string path, object id, OnResLoaded cb) { cb(Resources.Load<Sprite>(path + id)); }
 	static void Txt(string path, object id, OnResLoaded cb) { cb(Resources.Load<TextAsset>(path + id)); }
 	// Objects are handed over made (not the prefab), for the caller to place.
-	static void Obj(string path, object id, OnResLoaded cb) {
-		GameObject prefab = Resources.Load<GameObject>(path + id);
-		GameObject go = Object.Instantiate(prefab);
-		go.name = prefab.name;
-		cb(go);
-	}
+	static void Obj(string path, object id, OnResLoaded cb) { cb(Object.Instantiate(Resources.Load<GameObject>(path + id))); }
 
 	public void GetHeadIconPicId(int id, OnResLoaded cb) { Tex("Texture/HeadIcon/", id, cb); }
 	public void GetHeadPicId(int id, OnResLoaded cb) { Tex("Texture/HeadPic/", id, cb); }

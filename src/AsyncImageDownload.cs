@@ -9,15 +9,15 @@ public class AsyncImageDownload : MonoBehaviour {
 		return d != null ? d : go.AddComponent<AsyncImageDownload>();
 	}
 
-	// id: a picture's file id under Common.resHost (or a whole URL); the size kind changes nothing here.
+	// id: a picture's file id under Common.resHost; the size kind changes nothing here.
 	public void SetAsyncImage(string id, UITexture texture, int size = 0) {
-		StartCoroutine(Download(id.Contains("://") ? id : Common.resHost + id, texture));
+		StartCoroutine(Download(Common.resHost + id, texture));
 	}
 
 	IEnumerator Download(string url, UITexture texture) {
 		WWW www = new WWW(url);
 		yield return www;
-		if (www.error == null && texture != null) {
+		if (www.error == null) {
 			texture.mainTexture = www.texture;
 		}
 	}

@@ -9,7 +9,7 @@ public class CSVReader
 
 	public CSVReader(string text)
 	{
-		string[] lines = text.TrimStart('\uFEFF').Replace("\r", string.Empty).Split('\n');
+		string[] lines = text.Replace("\r", string.Empty).Split('\n');
 		bool head = true;
 		foreach (string line in lines)
 		{
@@ -22,7 +22,7 @@ public class CSVReader
 			{
 				for (int i = 0; i < cells.Count; i++)
 				{
-					m_columns[cells[i].Trim()] = i;
+					m_columns[cells[i]] = i;
 				}
 				head = false;
 			}

@@ -4,13 +4,8 @@ using UnityEngine;
 public class ChatImgItem : MonoBehaviour {
 
 	public UISprite spr_bg;
-	int mIdx;
 
 	public int idx {
-		get { return mIdx; }
-		set {
-			mIdx = value;
-			spr_bg.spriteName = value.ToString("00");
-		}
+		set { spr_bg.spriteName = value.ToString("00"); }
 	}
 }

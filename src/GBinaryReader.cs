@@ -22,14 +22,8 @@ namespace PokeSockets
 		public static GBinaryReader ReadFrame(Stream s)
 		{
 			byte[] head = ReadExactly(s, 4);
-			if (head == null) {
-				return null;
-			}
-			byte[] body = ReadExactly(s, BitConverter.ToInt32(head, 0));
-			if (body == null) {
-				throw new EndOfStreamException();
-			}
-			return new GBinaryReader(new MemoryStream(body));
+			byte[] body = head == null ? null : ReadExactly(s, BitConverter.ToInt32(head, 0));
+			return body == null ? null : new GBinaryReader(new MemoryStream(body));
 		}
 
 		static byte[] ReadExactly(Stream s, int n)

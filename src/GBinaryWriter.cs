@@ -61,7 +61,7 @@ namespace PokeSockets
 			case "int": Write(Convert.ToInt32(v)); break;
 			case "long": Write(Convert.ToInt64(v)); break;
 			case "string":
-				byte[] b = Encoding.UTF8.GetBytes((string)v ?? "");
+				byte[] b = Encoding.UTF8.GetBytes((string)v);
 				Write(b.Length);
 				Write(b);
 				break;

@@ -191,9 +191,7 @@ public class GameServer : MonoBehaviour {
 				TcpClient c = new TcpClient();
 				c.Connect(host, port);
 				m_client = c;
-				Thread t = new Thread(() => ReadLoop(c));
-				t.IsBackground = true;
-				t.Start();
+				new Thread(() => ReadLoop(c)) { IsBackground = true }.Start();
 			} catch (Exception e) {
 				Debug.Log("GameServer: cannot connect to " + host + ":" + port + ": " + e.Message);
 				m_lost = true;
@@ -240,9 +238,7 @@ public class GameServer : MonoBehaviour {
 			while ((r = GBinaryReader.ReadFrame(s)) != null) {
 				int id = r.ReadInt32();
 				int err = r.ReadInt32();
-				Type t;
-				IRemoteStruct msg = MsgTypes.TryGetValue(id, out t) ? r.Read((IRemoteStruct)Activator.CreateInstance(t)) : null;
-				m_inbox.Enqueue(new RemoteMessageVO(id, err, msg));
+				m_inbox.Enqueue(new RemoteMessageVO(id, err, r.Read((IRemoteStruct)Activator.CreateInstance(MsgTypes[id]))));
 			}
 		} catch (Exception) {
 		}
@@ -260,11 +256,7 @@ public class GameServer : MonoBehaviour {
 	void Update() {
 		RemoteMessageVO vo;
 		while (m_inbox.TryDequeue(out vo)) {
-			if (vo.MsgData == null) {
-				Debug.Log("GameServer: unknown msgId " + vo.MsgId + ", skipped");
-			} else {
-				AppFacade.Instance().SendNotification("remote_notice_" + vo.MsgData.GetType().Name.Substring(4), vo);
-			}
+			AppFacade.Instance().SendNotification("remote_notice_" + vo.MsgData.GetType().Name.Substring(4), vo);
 		}
 		if (m_lost) {
 			m_lost = false;

@@ -1,6 +1,4 @@
-/// <summary>
-/// A request the client sends; msgId tells the server which one it is.
-/// </summary>
+// A request the client sends; msgId tells the server which one it is.
 public interface IRemoteSender
 {
 	int msgId { get; }

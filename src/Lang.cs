@@ -14,23 +14,18 @@ public static class Lang
 		if (!m_texts.TryGetValue (key, out text)) {
 			return key;
 		}
-		return args != null && args.Length > 0 ? string.Format (text, args) : text;
+		return args.Length > 0 ? string.Format (text, args) : text;
 	}
 
 	private static void Load ()
 	{
 		m_texts = new Dictionary<string, string> ();
-		UnityEngine.TextAsset asset = UnityEngine.Resources.Load<UnityEngine.TextAsset> ("Lang");
-		if (asset == null) {
-			return;
-		}
-		foreach (string raw in asset.text.Split ('\n')) {
+		foreach (string raw in UnityEngine.Resources.Load<UnityEngine.TextAsset> ("Lang").text.Split ('\n')) {
 			string line = raw.TrimEnd ('\r');
 			int eq = line.IndexOf ('=');
-			if (line.TrimStart ().StartsWith ("#") || eq <= 0) {
-				continue;
+			if (!line.StartsWith ("#") && eq > 0) {
+				m_texts [line.Substring (0, eq)] = line.Substring (eq + 1);
 			}
-			m_texts [line.Substring (0, eq).Trim ()] = line.Substring (eq + 1);
 		}
 	}
 }

@@ -14,9 +14,7 @@ public static class MyTools {
 	}
 
 	public static void FileDelete(string path) {
-		if (File.Exists(path)) {
-			File.Delete(path);
-		}
+		File.Delete(path);
 	}
 
 	public static void Destroy(GameObject go) {
@@ -33,19 +31,17 @@ public static class MyTools {
 		return Lang.Get("txt_day_last", days);
 	}
 
-	// Seconds as m:ss, or h:mm:ss from an hour on.
+	// Seconds (a code's countdown) as m:ss.
 	public static string TimeFormat(int seconds) {
-		TimeSpan t = TimeSpan.FromSeconds(Math.Max(seconds, 0));
-		return t.Hours > 0 || t.Days > 0 ? string.Format("{0}:{1:00}:{2:00}", (int)t.TotalHours, t.Minutes, t.Seconds)
-			: string.Format("{0}:{1:00}", t.Minutes, t.Seconds);
+		return seconds / 60 + ":" + (seconds % 60).ToString("00");
 	}
 
 	// 9999 as it is, 12345 as 12.3K, 1234567 as 1.2M.
 	public static string NumFormat(long n) {
-		if (Math.Abs(n) >= 1000000) {
+		if (n >= 1000000) {
 			return (Math.Floor(n / 100000.0) / 10).ToString("0.#", System.Globalization.CultureInfo.InvariantCulture) + "M";
 		}
-		if (Math.Abs(n) >= 10000) {
+		if (n >= 10000) {
 			return (Math.Floor(n / 100.0) / 10).ToString("0.#", System.Globalization.CultureInfo.InvariantCulture) + "K";
 		}
 		return n.ToString();
@@ -72,7 +68,7 @@ public static class MyTools {
 
 	// An emoji message: "//" and the two-digit sprite name.
 	public static bool isImgChat(string msg) {
-		return msg != null && Regex.IsMatch(msg, @"^//\d\d$");
+		return Regex.IsMatch(msg, @"^//\d\d$");
 	}
 
 	// The effects below draw particles and spine art, of which there is none here.

@@ -5,7 +5,7 @@ public class Notification : INotification {
 	public string Type { get; private set; }
 	public object Body { get; private set; }
 
-	public Notification(string type, object body = null) {
+	public Notification(string type, object body) {
 		Type = type;
 		Body = body;
 	}

@@ -4,13 +4,8 @@ using UnityEngine;
 public class RewardItem : MonoBehaviour {
 
 	public UILabel m_txt_num;
-	RewardDropVO mvo;
 
 	public RewardDropVO vo {
-		get { return mvo; }
-		set {
-			mvo = value;
-			m_txt_num.text = "x" + mvo.num;
-		}
+		set { m_txt_num.text = "x" + value.num; }
 	}
 }

@@ -124,9 +124,7 @@ public class UIManager : MonoBehaviour {
 	// One tip at a time, its text in the prefab's UILabel; it goes after 2 seconds.
 	public void ShowTips(string path, string text) {
 		CloseTips();
-		GameObject prefab = Resources.Load<GameObject>(path);
-		GameObject go = NGUITools.AddChild(tipLayer, prefab);
-		go.name = prefab.name;
+		GameObject go = NGUITools.AddChild(tipLayer, Resources.Load<GameObject>(path));
 		UILabel label = go.GetComponentInChildren<UILabel>();
 		if (label != null) {
 			label.text = text;
@@ -149,14 +147,7 @@ public class UIManager : MonoBehaviour {
 	GameObject Show(string path, GameObject layer, object data) {
 		GameObject go;
 		if (!mWins.TryGetValue(path, out go) || go == null) {
-			GameObject prefab = Resources.Load<GameObject>(path);
-			go = NGUITools.AddChild(layer, prefab);
-			go.name = prefab.name;
-			mWins[path] = go;
-			GWindow w = go.GetComponent<GWindow>();
-			if (w != null) {
-				w.winName = path;
-			}
+			go = mWins[path] = NGUITools.AddChild(layer, Resources.Load<GameObject>(path));
 		} else if (go.activeSelf) {
 			return go;
 		} else {
@@ -167,6 +158,7 @@ public class UIManager : MonoBehaviour {
 			AppFacade.Instance().RegisterResponder((INoticeResponder)win);
 		}
 		if (win != null) {
+			win.winName = path;
 			win.OnShow(data);
 		}
 		return go;

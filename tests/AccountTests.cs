@@ -27,6 +27,12 @@ public class AccountTests : GameTest
 		Do("type " + input + " " + text);
 	}
 
+	// Runs frames until the server's answer has done this.
+	void Wait(System.Func<bool> done)
+	{
+		Assert.True(Until(done));
+	}
+
 	[Fact]
 	public void LogInWithPhoneAndPasswordSavesThePasswordAndCloses()
 	{
@@ -35,11 +41,10 @@ public class AccountTests : GameTest
 		Type("ChangeAccIdPop/m_input_email", "13800000000");
 		Type("ChangeAccIdPop/m_input_pwd", "secret1");
 		Do("click ChangeAccIdPop/m_btn_change");
-		Until(() => !Shown("ChangeAccIdPop"));
+		Wait(() => !Shown("ChangeAccIdPop"));
 		C2GSLoginAsk login = Sent<C2GSLoginAsk>().Last();
 		Assert.Equal(("13800000000", "secret1", 1), (login.accountId, login.password, login.type));
 		Assert.Equal("secret1", PlayerPrefs.GetString("pwd"));
-		Assert.False(Shown("ChangeAccIdPop"));
 	}
 
 	[Fact]
@@ -69,18 +74,21 @@ public class AccountTests : GameTest
 		Assert.True(Shown("RegisterPop") && !Shown("ChangeAccIdPop"));
 		Do("open UI/Info/ChangeAccIdPop pop");
 		Do("click ChangeAccIdPop/m_btn_dev");
-		Assert.Equal(0, Sent<C2GSLoginAsk>().Last().type);
 		Assert.False(Shown("ChangeAccIdPop"));
+		Wait(() => Sent<C2GSLoginAsk>().Length == 2);
+		Assert.Equal(0, Sent<C2GSLoginAsk>()[1].type);
 		Do("open UI/Info/ChangeAccIdPop pop");
 		Do("click ChangeAccIdPop/m_btn_close");
 		Assert.False(Shown("ChangeAccIdPop") || Application.isQuit);
 	}
 
+	// 14001 and 105 take the same branch.
 	[Fact]
 	public void ARefusedLoginOpensTheLoginPopWhoseCloseQuits()
 	{
 		Boot(@"{ ""C2GSLoginAsk"": [ { ""msg"": ""GS2CLoginBack"", ""errorCode"": 14001 } ] }", waitLogin: false);
-		Assert.True(Until(() => Shown("ChangeAccIdPop")));
+		Wait(() => Shown("ChangeAccIdPop"));
+		Assert.Single(Sent<C2GSLoginAsk>());
 		Do("click ChangeAccIdPop/m_btn_close");
 		Assert.True(Application.isQuit);
 	}
@@ -90,11 +98,11 @@ public class AccountTests : GameTest
 	{
 		Boot(Replies);
 		Do("open UI/Info/RegisterPop pop");
-		Assert.Contains("m_input_nick [Plum]", Screen());
+		Wait(() => Screen().Contains("m_input_nick [Plum]"));
 		Type("RegisterPop/m_input_email", "13800000000");
 		Do("click RegisterPop/m_btn_get_code");
+		Wait(() => Screen().Contains("m_txt_code_cool \"0:59\""));
 		Assert.Equal("13800000000", Sent<C2GSRegisterValidationAsk>().Single().username);
-		Assert.Contains("m_txt_code_cool \"0:59\"", Screen());
 		Assert.Contains(Lang.Get("m_get_code_succ_tip"), Screen());
 		Do("click RegisterPop/m_btn_get_code");
 		Assert.Single(Sent<C2GSRegisterValidationAsk>());
@@ -103,11 +111,12 @@ public class AccountTests : GameTest
 		shell.framesPerCommand = 0;
 		Do("click RegisterPop/m_btn_create");
 		Do("click RegisterPop/m_btn_create");
-		Until(() => !Shown("RegisterPop"));
+		Wait(() => Sent<C2GSLoginAsk>().Length == 2);
 		C2GSCreateRoleAsk create = Sent<C2GSCreateRoleAsk>().Single();
 		Assert.Equal(("13800000000", "abcdef", "Plum", 1, "1234"), (create.accountId, create.password, create.nickname, create.type, create.code));
-		Until(() => Sent<C2GSLoginAsk>().Length == 2);
-		Assert.Equal(("13800000000", "abcdef", 1), (Sent<C2GSLoginAsk>()[1].accountId, Sent<C2GSLoginAsk>()[1].password, Sent<C2GSLoginAsk>()[1].type));
+		C2GSLoginAsk login = Sent<C2GSLoginAsk>()[1];
+		Assert.Equal(("13800000000", "abcdef", 1), (login.accountId, login.password, login.type));
+		Assert.False(Shown("RegisterPop"));
 	}
 
 	[Fact]
@@ -141,9 +150,9 @@ public class AccountTests : GameTest
 		Type("RegisterPop/m_input_pwd", "abcdef");
 		Type("RegisterPop/m_input_nick", "Zed");
 		Type("RegisterPop/m_input_code", "1234");
-		Do("click RegisterPop/m_btn_create");
-		Do("click RegisterPop/m_btn_create");
-		Assert.True(Until(() => Sent<C2GSCreateRoleAsk>().Length == 2));
+		// clicked each frame until the refusal has freed the button
+		GameObject create = shell.Find("RegisterPop/m_btn_create");
+		Wait(() => { UICamera.Click(create); return Sent<C2GSCreateRoleAsk>().Length >= 2; });
 		Assert.True(Shown("RegisterPop"));
 	}
 
@@ -155,19 +164,19 @@ public class AccountTests : GameTest
 		Do("open UI/Info/GetCodePop pop");
 		Type("GetCodePop/m_input_acc", "13800000000");
 		Do("click GetCodePop/m_btn_get");
+		Wait(() => Screen().Contains(Lang.Get("m_get_code_succ_tip")));
 		Assert.Equal("13800000000", Sent<C2GSGetValidationAsk>().Single().username);
-		Assert.Contains(Lang.Get("m_get_code_succ_tip"), Screen());
 		Type("GetCodePop/m_input_code", "4321");
 		Do("click GetCodePop/m_btn_ok");
+		Wait(() => Shown("FindPwdPop") && !Shown("GetCodePop"));
 		Assert.Equal(("13800000000", "4321"), (Sent<C2GSSubmitValidationAsk>().Single().username, Sent<C2GSSubmitValidationAsk>().Single().code));
-		Assert.True(Shown("FindPwdPop") && !Shown("GetCodePop"));
 		Type("FindPwdPop/m_input_pwd", "newpwd1");
 		Type("FindPwdPop/m_input_r_pwd", "newpwd1");
 		Do("click FindPwdPop/m_btn_ok");
+		Wait(() => !Shown("FindPwdPop"));
 		C2GSSubmitPasswordAsk submit = Sent<C2GSSubmitPasswordAsk>().Single();
 		Assert.Equal(("acc1", "newpwd1", "4321"), (submit.username, submit.password, submit.code));
 		Assert.Contains(Lang.Get("m_reset_pwd_succ"), Screen());
-		Assert.False(Shown("FindPwdPop"));
 		Assert.Equal("newpwd1", PlayerPrefs.GetString("pwd"));
 	}
 
@@ -183,13 +192,15 @@ public class AccountTests : GameTest
 		Type("GetCodePop/m_input_code", "");
 		Do("click GetCodePop/m_btn_ok");
 		Assert.Empty(Sent<C2GSSubmitValidationAsk>());
+		// the minute runs from the server's answer
 		Do("click GetCodePop/m_btn_get");
+		Wait(() => Screen().Contains(Lang.Get("m_get_code_succ_tip")));
 		Do("frames 1780");
 		Do("click GetCodePop/m_btn_get");
 		Assert.Contains(Lang.Get("m_get_code_less_time_tip"), Screen());
 		Do("frames 30");
 		Do("click GetCodePop/m_btn_get");
-		Assert.Equal(2, Sent<C2GSGetValidationAsk>().Length);
+		Wait(() => Sent<C2GSGetValidationAsk>().Length == 2);
 	}
 
 	[Fact]
@@ -212,18 +223,18 @@ public class AccountTests : GameTest
 	public void AltAccountCheckOpensOnThePushAndVerifiesTheCode()
 	{
 		Boot(Replies);
-		Assert.True(Until(() => Shown("AuthPop")));
+		Wait(() => Shown("AuthPop"));
 		Assert.Contains("m_txt_acc \"acc1\"", Screen());
 		Do("click AuthPop/m_btn_auth");
 		Assert.Contains(Lang.Get("m_get_code_none_tip"), Screen());
 		Do("click AuthPop/m_btn_get_code");
+		Wait(() => Screen().Contains("m_txt_code_cool \"0:59\""));
 		Do("click AuthPop/m_btn_get_code");
 		Assert.Single(Sent<C2GSGetXiaohaoSafeCodeAsk>());
-		Assert.Contains("m_txt_code_cool \"0:59\"", Screen());
 		Type("AuthPop/m_input_code", "5678");
 		Do("click AuthPop/m_btn_auth");
+		Wait(() => !Shown("AuthPop"));
 		Assert.Equal("5678", Sent<C2GSVerifyXiaohaoAsk>().Single().code);
 		Assert.Contains(Lang.Get("m_check_auth_succ_tip"), Screen());
-		Assert.False(Shown("AuthPop"));
 	}
 }

@@ -41,7 +41,8 @@ public class BattleTests : GameTest
 		Assert.Contains("m_self_rank \"2\"", screen);
 		Assert.Contains("m_txt_nick \"Alice\"\n      m_txt_team \"[Reds]\"\n      m_txt_score \"15.3K\"", screen);
 		Assert.Contains("  selfItem\n    m_txt_rank \"\"\n    m_txt_nick \"Me\"", screen);
-		Assert.Equal(new[] { 1, 2, -1 }, Model<BattleModel>().battleOvreList.Select(v => v.kuangId));
+		// frames from the server's list; ball 1101 shown as its picture, -1 (random) kept
+		Assert.Equal(new[] { "1 -1", "2 11001", "-1 -1" }, Model<BattleModel>().battleOvreList.Select(v => v.kuangId + " " + v.picId));
 
 		Do("click BattleOverWin/m_grid_list/BattleOverItem[0]");
 		Assert.Contains("SocialUIWin", Screen());

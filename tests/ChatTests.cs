@@ -1,6 +1,8 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
+using Game.FrameWork.Interfaces;
 using UnityEngine;
 using Xunit;
 
@@ -9,6 +11,16 @@ using Xunit;
 public class ChatTests : GameTest
 {
 	const string W = "ChatUIWin/";
+
+	// Counts the free-count answers: a world, team or horn send is refused until one is in.
+	class Counts : INoticeResponder
+	{
+		public int n;
+		public IList<string> NotificationList() { return new[] { "mv_get_chat_count_succ" }; }
+		public void NotifyHandler(INotification note) { n++; }
+	}
+
+	Counts counts = new Counts();
 
 	static string Row(string content, int tunnel, long roleId, string nick, int t, int mine = 0)
 	{
@@ -38,8 +50,26 @@ public class ChatTests : GameTest
 			"C2GSGetOtherRoleBaseInfoListAsk": [ { "msg": "GS2CGetOtherRoleBaseInfoListBack", "fields": { "roleBaseList": [ { "roleId": 201, "kuangId": 2 }, { "roleId": 203, "kuangId": 3 } ] } } ]
 			{{extra}} }
 			""");
-		Assert.True(Until(() => Common.pm_serialize_roleId == 5001));
-		Frames(5);
+		AppFacade.Instance().RegisterResponder(counts);
+		Assert.True(Until(() => Common.pm_serialize_roleId == 5001 && Sent<C2GSSetAddrAsk>().Length == 1));
+	}
+
+	// Does act, then runs frames until the free count it makes the window ask for has come back.
+	void Counted(System.Action act)
+	{
+		int n = counts.n;
+		act();
+		Assert.True(Until(() => counts.n > n));
+	}
+
+	void Open(int tab)
+	{
+		Counted(() => Do("open UI/Chat/ChatUIWin pop " + tab));
+	}
+
+	void Tab(string item)
+	{
+		Counted(() => Do("click " + W + "m_grid_tab/" + item));
 	}
 
 	string[] Rows(string grid = "m_chat_grid")
@@ -68,6 +98,7 @@ public class ChatTests : GameTest
 	public override void Dispose()
 	{
 		ClientSocketState.gm_player_world_talk_update = 0;
+		AppFacade.Instance().RemoveResponder(counts);
 		base.Dispose();
 	}
 
@@ -76,24 +107,25 @@ public class ChatTests : GameTest
 	{
 		BootChat(Chats(Row("Hello world", 1, 201, "Alice", 1), Row("Hi all", 1, 5001, "Me", 2, 1), Row("Restart at 2am", 3, -1, "", 3),
 			Row("Practice tonight", 2, 202, "Bob", 4), Row("Team up?", 5, 201, "Alice", 5)));
-		Do("open UI/Chat/ChatUIWin pop 1");
+		Open(1);
 		Assert.Equal(1, Sent<C2GSGetChatCountAsk>().Single().type);
 		Assert.Empty(Sent<C2GSChatListAsk>());
 		Assert.Contains(201L, Sent<C2GSGetOtherRoleBaseInfoListAsk>()[0].roleIds);
 		string[] rows = Rows();
 		Assert.Equal(new[] { "ChatItem Hello world", "ChatSelfItem Hi all" }, rows.Take(2));
 		Assert.StartsWith("ChatSysItem Restart at 2am  [", rows[2]);
-		Assert.Equal("2", shell.Find(W + "m_chat_grid/ChatItem").GetComponent<ChatItem>().m_t_avatar_kuang.mainTexture.name);
+		ChatItem alice = shell.Find(W + "m_chat_grid/ChatItem").GetComponent<ChatItem>();
+		Assert.True(Until(() => alice.m_t_avatar_kuang.mainTexture != null && alice.m_t_avatar_kuang.mainTexture.name == "2"));
 		Assert.Equal((false, true, true), (Shown("m_s_world"), Shown("m_s_guild"), Shown("m_s_pm")));
 		Assert.Contains("m_txt_qq \"[u]" + Common.qq + "[/u]\"", Screen());
 
-		Do("click " + W + "m_grid_tab/ChatTabTeamItem");
+		Tab("ChatTabTeamItem");
 		Assert.Equal(new[] { "ChatItem Practice tonight" }, Rows());
 		Assert.Equal((2, false), (Sent<C2GSGetChatCountAsk>().Last().type, Shown("m_s_guild")));
 		Do("click " + W + "m_grid_tab/ChatTabItem[2]");
 		Assert.Single(Rows());
 		Assert.False(Shown("m_input_msg") || Shown("m_btn_send") || Shown("m_btn_chatimg"));
-		Do("click " + W + "m_grid_tab/ChatTabItem[1]");
+		Tab("ChatTabItem[1]");
 		Assert.Contains("m_txt_lb \"x3\"", Screen());
 	}
 
@@ -125,6 +157,7 @@ public class ChatTests : GameTest
 		Do("click " + W + "m_btn_back");
 		Do("open UI/Chat/ChatUIWin pop 2");
 		Assert.Null(shell.Find(W + "m_grid_tab/ChatTabTeamItem"));
+		Assert.True(Until(() => Sent<C2GSGetChatCountAsk>().Length == 3));
 		Assert.Equal(new[] { 2, 1, 1 }, Sent<C2GSGetChatCountAsk>().Select(a => a.type));
 	}
 
@@ -145,12 +178,11 @@ public class ChatTests : GameTest
 		string[] many = Enumerable.Range(1, 35).Select(i => Row("m" + i, 1, 201, "Alice", i)).ToArray();
 		BootChat(Chats(many), ", \"C2GSChatAsk\": [ { \"msg\": \"GS2CChatBack\" }, " + Chats(many) + " ]");
 		Assert.Equal("m6", Model<ChatModel>().worldChatList[0].content);
-		Do("open UI/Chat/ChatUIWin pop 1");
+		Open(1);
 		Assert.Equal(30, Rows().Length);
+		// each send's answer brings the 35 rows again, then the window asks the count again
 		for (int n = 1; n <= 3; n++) {
-			Send("more");
-			Assert.True(Until(() => Sent<C2GSGetChatCountAsk>().Length == n + 1));
-			Frames(5);
+			Counted(() => Send("more"));
 			Assert.Equal(System.Math.Min(30 + n * 30, 90), Rows().Length);
 		}
 	}
@@ -159,7 +191,7 @@ public class ChatTests : GameTest
 	public void SendingOnWorldClearsTheInputAndShowsTheReply()
 	{
 		BootChat(extra: ", \"C2GSChatAsk\": [ { \"msg\": \"GS2CChatBack\" }, " + Chats(Row("Nice to meet you", 1, 5001, "Me", 9, 1)) + " ]");
-		Do("open UI/Chat/ChatUIWin pop 1");
+		Open(1);
 		Send("Nice to meet you");
 		Assert.True(Until(() => Rows().Length == 1));
 		C2GSChatAsk ask = Sent<C2GSChatAsk>().Single();
@@ -172,7 +204,7 @@ public class ChatTests : GameTest
 	public void EmptyLongAndSystemTabMessagesAreNotSent()
 	{
 		BootChat();
-		Do("open UI/Chat/ChatUIWin pop 1");
+		Open(1);
 		Send("");
 		Send(new string('a', 41));
 		Assert.Equal("The message is too long", Tip());
@@ -181,6 +213,7 @@ public class ChatTests : GameTest
 		Do("click " + W + "m_grid_tab/ChatTabItem[2]");
 		Do("click " + W + "m_grid_chatimg/ChatImgItem[0]");
 		Assert.Equal("You cannot send messages in the System channel", Tip());
+		Assert.True(Until(() => Sent<C2GSChatAsk>().Length > 0));
 		Assert.Equal(new string('a', 40), Sent<C2GSChatAsk>().Single().content);
 	}
 
@@ -188,13 +221,16 @@ public class ChatTests : GameTest
 	public void AfterTenWorldSendsTheNextWaitsTenSeconds()
 	{
 		BootChat();
-		Do("open UI/Chat/ChatUIWin pop 1");
+		Open(1);
 		for (int i = 1; i <= 11; i++) {
 			Send("msg" + i);
 		}
-		Assert.Equal(("You are sending messages too fast", 10), (Tip(), Sent<C2GSChatAsk>().Length));
+		Assert.Equal("You are sending messages too fast", Tip());
+		Assert.True(Until(() => Sent<C2GSChatAsk>().Length == 10));
 		Frames(300);
+		Assert.Equal(10, Sent<C2GSChatAsk>().Length);
 		Do("click " + W + "m_btn_send");
+		Assert.True(Until(() => Sent<C2GSChatAsk>().Length == 11));
 		Assert.Equal("msg11", Sent<C2GSChatAsk>()[10].content);
 	}
 
@@ -203,7 +239,7 @@ public class ChatTests : GameTest
 	{
 		BootChat(extra: ", \"C2GSBuyRadioAsk\": [ { \"msg\": \"GS2CBuyRadioBack\" }, "
 			+ List("GS2CSendSmallRadioInfo", "radioInfo", Row("Join my room!", 4, 5001, "Me", 8, 1), Row("Selling", 4, 203, "Cleo", 9)) + " ]");
-		Do("open UI/Chat/ChatUIWin pop 4");
+		Open(4);
 		Send("Join my room!");
 		Assert.True(Until(() => Rows().Length == 2));
 		Assert.Equal("Join my room!", Sent<C2GSBuyRadioAsk>().Single().content);
@@ -217,9 +253,9 @@ public class ChatTests : GameTest
 	public void WithoutAFreeCountWorldIsSilentAndAHornCostsTenDiamonds()
 	{
 		BootChat(count: 0);
-		Do("open UI/Chat/ChatUIWin pop 1");
+		Open(1);
 		Send("hello");
-		Do("click " + W + "m_grid_tab/ChatTabItem[1]");
+		Tab("ChatTabItem[1]");
 		Send("horn");
 		Assert.Equal("A horn message costs 10 diamonds. Send it?", shell.Find("Alert/m_txt_content").GetComponent<UILabel>().text);
 		Do("click Alert/m_btn_cancel");
@@ -228,6 +264,7 @@ public class ChatTests : GameTest
 		Model<InfoModel>().selfRoleVO.rmb = 9;
 		Send("poor");
 		Assert.Equal(("Not enough diamonds", false), (Tip(), Screen().Contains("Alert")));
+		Assert.True(Until(() => Sent<C2GSBuyRadioAsk>().Length == 1));
 		Assert.Empty(Sent<C2GSChatAsk>());
 		Assert.Equal("horn", Sent<C2GSBuyRadioAsk>().Single().content);
 	}
@@ -236,7 +273,7 @@ public class ChatTests : GameTest
 	public void AnEmojiIsSentAsItsSpriteAtMostOnceInThreeSeconds()
 	{
 		BootChat();
-		Do("open UI/Chat/ChatUIWin pop 1");
+		Open(1);
 		Do("type " + W + "m_input_msg draft");
 		Do("click " + W + "m_btn_chatimg");
 		Assert.Equal(15, shell.Find(W + "m_grid_chatimg").transform.childCount);
@@ -246,6 +283,7 @@ public class ChatTests : GameTest
 		Assert.Equal("You are sending emojis too fast", Tip());
 		Frames(90);
 		Do("click " + W + "m_grid_chatimg/ChatImgItem[6]");
+		Assert.True(Until(() => Sent<C2GSChatAsk>().Length == 2));
 		Assert.Equal(new[] { "//05", "//07" }, Sent<C2GSChatAsk>().Select(a => a.content));
 		Assert.Equal("draft", shell.Find(W + "m_input_msg").GetComponent<UIInput>().value);
 	}
@@ -283,6 +321,7 @@ public class ChatTests : GameTest
 			new XmlSerializer(saved.GetType()).Serialize(fs, saved);
 		}
 		BootChat();
+		Assert.True(Until(() => Sent<C2GSGetOtherRoleBaseInfoListAsk>().Length == 1));
 		Assert.Equal(new long[] { 203 }, Sent<C2GSGetOtherRoleBaseInfoListAsk>().Single().roleIds);
 		Do("open UI/Chat/ChatUIWin pop 5");
 		Assert.Equal("Cleo", shell.Find(W + "m_grid_role/ChatPmRoleItem").GetComponent<ChatPmRoleItem>().m_txt_name.text);
@@ -297,7 +336,7 @@ public class ChatTests : GameTest
 		BootChat(Chats(alice), ", \"C2GSChatAsk\": [ " + Chats(others) + " ]");
 		ChatModel chat = Model<ChatModel>();
 		Assert.Equal((30, "a2"), (chat.pmRoleChatDic[201].listChat.Count, chat.pmRoleChatDic[201].listChat[0].content));
-		Do("open UI/Chat/ChatUIWin pop 1");
+		Open(1);
 		Send("hi");
 		Assert.True(Until(() => chat.pmRoleChatDic.ContainsKey(320)));
 		Assert.Equal((20, false), (chat.pmRoleChatDic.Count, chat.pmRoleChatDic.ContainsKey(201)));
@@ -317,6 +356,7 @@ public class ChatTests : GameTest
 		Assert.Contains("m_txt_del \"Confirm delete\"", Screen());
 		Do("click " + W + "m_grid_role/ChatPmRoleItem[1]");
 		Assert.True(shell.Find(W + "m_grid_role/ChatPmRoleItem[1]").GetComponent<ChatPmRoleItem>().m_s_isselect.activeSelf);
+		Assert.True(Until(() => Sent<C2GSGetOtherRoleBaseInfoListAsk>().Length > 0));
 		int asked = server.Received.Count;
 		Do("click " + W + "m_btn_del");
 		Assert.Equal(asked, server.Received.Count);

@@ -151,6 +151,7 @@ public class FriendTests : GameTest
 		Do("open UI/Friend/FriendUIWin");
 		Do("click FriendUIWin/m_btn_code");
 		Do("type InvitationCodeWin/m_input_code AB12");
+		Assert.True(Until(() => Sent<C2GSGetNewFriendAsk>().Length == 1));
 		int sent = server.Received.Count;
 		Do("click InvitationCodeWin/m_btn_ok");
 		Frames(20);
@@ -161,8 +162,8 @@ public class FriendTests : GameTest
 	[Fact]
 	public void NewFollowerToastShowsEachNameThenSlidesAway()
 	{
-		Boot(onConnect: "[" + Push + "," + Push.Replace("Kira", "Leo") + "]");
-		Assert.Contains("m_txt_name \"Kira\"", Screen());
+		Boot(onConnect: "[" + Push + "," + Push.Replace("Kira", "Leo") + "]", waitLogin: false);
+		Assert.True(Until(() => Screen().Contains("m_txt_name \"Kira\"")));
 		Assert.True(Until(() => Screen().Contains("m_txt_name \"Leo\"")));
 		Assert.True(Until(() => !Screen().Contains("FollowPop")));
 	}

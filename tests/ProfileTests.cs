@@ -97,10 +97,11 @@ public class ProfileTests : GameTest
 		Do("open UI/Info/AchievementUIWin");
 		string row = "AchievementUIWin/m_looper_list/m_element_grid/AchievementItem";
 		Until(() => shell.Find(row + "[2]") != null);
+		// achievement 2's rewards "1,2,1;0,1201,1": two items
+		Assert.Equal(2, shell.Find(row + "[1]/m_grid_list").transform.childCount);
 		Do("click " + row + "[0]/m_btn_get");
-		Until(() => shell.Find("SharePop") != null);
+		Until(() => shell.Find("SharePop") != null && Sent<C2GSGetAchievementAsk>().Length == 2);
 		Assert.Equal(1, Sent<C2GSGetAchievementRewardAsk>().Single().id);
-		Assert.Equal(2, Sent<C2GSGetAchievementAsk>().Length);
 		Assert.Contains(Lang.Get("m_get_succ_tip"), Screen());
 		string desc = StaticDataModel.mStaticAchievementDic[1].sharedesc;
 		Assert.Equal(desc, Texts("SharePop/m_txt_desc")[0]);
@@ -111,7 +112,6 @@ public class ProfileTests : GameTest
 		// Achievement 2 has no share text.
 		Do("click " + row + "[1]/m_btn_get");
 		Until(() => Sent<C2GSGetAchievementAsk>().Length == 3);
-		Frames(10);
 		Assert.Null(shell.Find("SharePop"));
 	}
 
@@ -125,9 +125,12 @@ public class ProfileTests : GameTest
 		Assert.False(shell.Find(row + "[2]/m_btn_get").GetComponent<UIButton>().isEnabled);
 		UICamera.Click(shell.Find(row + "[2]/m_btn_get"));
 		UICamera.Click(shell.Find(row + "[0]/m_btn_get"));
+		Notes fail = new Notes("mv_get_achievement_reward_fail");
+		AppFacade.Instance().RegisterResponder(fail);
 		UICamera.Click(shell.Find(row + "[1]/m_btn_get"));
-		Until(() => Sent<C2GSGetAchievementRewardAsk>().Length > 0);
-		Frames(10);
+		Until(() => fail.got.Count > 0);
+		AppFacade.Instance().RemoveResponder(fail);
+		Assert.Single(Sent<C2GSGetAchievementRewardAsk>());
 		Do("click " + row + "[1]/m_btn_get");
 		Until(() => Sent<C2GSGetAchievementRewardAsk>().Length > 1);
 		Assert.Equal(new[] { 1, 2 }, Sent<C2GSGetAchievementRewardAsk>().Select(a => a.id));

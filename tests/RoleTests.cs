@@ -172,9 +172,10 @@ public class RoleTests : GameTest
 		Assert.Equal(new[] { "12/5", "3/2" }, new[] { 0, 1 }.Select(i => Label("EvolveRoleUIWin/m_list_cost/CostListItem[" + i + "]/m_txt_num")));
 		Do("click EvolveRoleUIWin/m_list_cost/CostListItem[0]");
 		Assert.True(Shown("CostInfoPop"));
-		Click("EvolveRoleUIWin/m_btn_evolve", () => Label("EvolveRoleUIWin/m_txt_curname") == "Slime King" && Sent<C2GSChangePicAsk>().Length > 0);
-		Assert.Equal(1201, Sent<C2GSEvoLutionAsk>().Single().id);
+		Click("EvolveRoleUIWin/m_btn_evolve", () => Label("EvolveRoleUIWin/m_txt_curname") == "Slime King");
 		Assert.Contains(Lang.Get("m_evolve_succ_tip"), Screen());
+		Assert.True(Until(() => Sent<C2GSChangePicAsk>().Length > 0));
+		Assert.Equal(1201, Sent<C2GSEvoLutionAsk>().Single().id);
 		Assert.Single(Sent<C2GSRefreshCharacterAsk>());
 		Assert.Equal(1202, Sent<C2GSChangePicAsk>().Single().picId);
 		Assert.Equal("Slime Emperor", Label("EvolveRoleUIWin/m_txt_aftername"));
@@ -217,9 +218,12 @@ public class RoleTests : GameTest
 		Do("click RoleGetWayPop/m_btn_evolve");
 		Assert.Equal(("Not owned yet", "Slime", "100"), (Label("EvolveRoleUIWin/m_txt_not_get"), Label("EvolveRoleUIWin/m_txt_aftername"), Label("EvolveRoleUIWin/m_txt_cost")));
 		Assert.False(Shown("EvolveRoleUIWin/m_curinfo"));
-		Click("EvolveRoleUIWin/m_btn_evolve", () => Label("EvolveRoleUIWin/m_txt_curname") == "Slime" && Sent<C2GSChangePicAsk>().Length > 0);
-		Assert.Equal(1200, Sent<C2GSComposeSkin>().Single().id);
+		// enabled once the bag asked on show has come (5 crystals)
+		Assert.True(Until(() => Find<UIButton>("EvolveRoleUIWin/m_btn_evolve").isEnabled));
+		Click("EvolveRoleUIWin/m_btn_evolve", () => Label("EvolveRoleUIWin/m_txt_curname") == "Slime");
 		Assert.Contains(Lang.Get("m_hecheng_succ_tip"), Screen());
+		Assert.True(Until(() => Sent<C2GSChangePicAsk>().Length > 0));
+		Assert.Equal(1200, Sent<C2GSComposeSkin>().Single().id);
 		Assert.Equal(1201, Sent<C2GSChangePicAsk>().Single().picId);
 		Assert.Equal("Slime King", Label("EvolveRoleUIWin/m_txt_aftername"));
 		Click("EvolveRoleUIWin/m_btn_evolve", () => Label("EvolveRoleUIWin/m_txt_curname") == "Slime King");

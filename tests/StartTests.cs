@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Start-up: S1 boot, A1 auto login, S4 geolocate, S3 quit, A6 reconnect and M1 the OK dialog.
+// Start-up: S1 boot, A1 auto login (codes 14001/105: AccountTests), S4 geolocate, S3 quit, A6 reconnect and M1 the OK dialog.
 public class StartTests : GameTest
 {
 	static string J(string s)
@@ -21,6 +21,7 @@ public class StartTests : GameTest
 	public void BootSendsGameInitVersionLoginAndShowsTheMainWindow()
 	{
 		Boot();
+		Assert.True(Until(() => Sent<C2GSArrowFlagAsk>().Length == 1));
 		Assert.Equal(new[] { "C2GSGameInitAsk", "C2GSVersionAsk", "C2GSLoginAsk", "C2GSArrowFlagAsk" }, server.Received.Take(4).Select(r => r.GetType().Name));
 		Assert.Equal(0, Sent<C2GSLoginAsk>()[0].type);
 		Assert.StartsWith("MainUIWin", Screen());
@@ -45,16 +46,6 @@ public class StartTests : GameTest
 		} finally {
 			Common.isShowBattleCircle = 0;
 		}
-	}
-
-	[Theory]
-	[InlineData(14001)]
-	[InlineData(105)]
-	public void LoginErrorCodesOpenChangeAccIdPop(int code)
-	{
-		Boot(J("{'C2GSLoginAsk': [{'msg': 'GS2CLoginBack', 'errorCode': " + code + "}]}"), waitLogin: false);
-		Assert.True(Until(() => Screen().Contains("ChangeAccIdPop")));
-		Assert.Single(Sent<C2GSLoginAsk>());
 	}
 
 	[Fact]
@@ -85,21 +76,13 @@ public class StartTests : GameTest
 	{
 		Boot();
 		Do("key escape");
-		Assert.Contains("ShowInfoTip \"Press Back again to quit\"", Screen());
-		Do("key escape");
-		Assert.True(Application.isQuit);
-	}
-
-	[Fact]
-	public void TheSecondEscapeAfterMoreThanASecondOnlyShowsTheTipAgain()
-	{
-		Boot();
-		Do("key escape");
 		Do("frames 70");
 		Assert.DoesNotContain("ShowInfoTip", Screen());
 		Do("key escape");
 		Assert.False(Application.isQuit);
-		Assert.Contains("Press Back again to quit", Screen());
+		Assert.Contains("ShowInfoTip \"Press Back again to quit\"", Screen());
+		Do("key escape");
+		Assert.True(Application.isQuit);
 	}
 
 	[Fact]

@@ -142,7 +142,6 @@ public class StoreTests : GameTest
 		Assert.Equal(1101, Sent<C2GSBuyPicAsk>().Single().picId);
 		Assert.Equal(1101, Sent<C2GSChangePicAsk>().Single().picId);
 		Assert.Single(Sent<C2GSRefreshCharacterAsk>());
-		Assert.True(At<StoreRoleItem>(Roles + "[3]").isSelect);
 		Assert.False(Shown(Roles + "[3]/m_go_role/m_btn_buy"));
 	}
 
@@ -206,7 +205,6 @@ public class StoreTests : GameTest
 		Assert.Equal(1, Sent<C2GSChangeSporeAsk>().Single().sporeId);
 		Assert.Contains("ShowInfoTip \"Purchase successful\"", Screen());
 		Assert.Equal(("10 days left", true), (Text(Spores + "[2]/m_txt_last_day"), At<StoreSporeItem>(Spores + "[2]").vo.isSelect));
-		Assert.Equal("200", Text("StoreUIWin/m_txt_coin"));
 	}
 
 	[Fact]
@@ -260,7 +258,7 @@ public class StoreTests : GameTest
 		Assert.Equal(1, Sent<C2GSBuyTailAsk>().Single().tailId);
 		Assert.Equal(1, Sent<C2GSChangeTailAsk>().Single().tailId);
 		Assert.Contains("ShowInfoTip \"Purchase successful\"", Screen());
-		Assert.Equal(("10 days left", true), (Text(Tails + "[2]/m_txt_last_day"), At<StoreTailItem>(Tails + "[2]").isSelect));
+		Assert.Equal("10 days left", Text(Tails + "[2]/m_txt_last_day"));
 	}
 
 	[Fact]

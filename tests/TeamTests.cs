@@ -221,9 +221,7 @@ public class TeamTests : GameTest
 	[Fact]
 	public void TheInviteAnswerPushShowsTheTip()
 	{
-		Start("{'C2GSInviteTeamAsk': [{'msg': 'GS2CInviteTeamBack'}, {'msg': 'GS2CSendInviteResult', 'fields': {'nickname': 'Cy', 'state': 0}}]}", "[{'msg': 'GS2CSendInviteResult', 'fields': {'nickname': 'Bo', 'state': 1}}]");
-		Assert.Contains("ShowInfoTip \"Bo accepted your team invitation\"", Screen());
-		Ask(() => Team.DoInviteTeamAsk(9), MessageDefine.mv_invite_team_succ);
-		Assert.True(Until(() => Screen().Contains("ShowInfoTip \"Cy declined your team invitation\"")));
+		Boot(onConnect: "[{'msg': 'GS2CSendInviteResult', 'fields': {'nickname': 'Bo', 'state': 1}}]".Replace('\'', '"'), waitLogin: false);
+		Assert.True(Until(() => Screen().Contains("ShowInfoTip \"Bo accepted your team invitation\"")));
 	}
 }

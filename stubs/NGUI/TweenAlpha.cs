@@ -1,4 +1,4 @@
-// Stand-in for NGUI's TweenAlpha: tweens the alpha of the object's widget (kept here when it has none).
+// Stand-in for NGUI's TweenAlpha: tweens the alpha of the object's widget.
 using UnityEngine;
 
 public class TweenAlpha : UITweener {
@@ -6,29 +6,17 @@ public class TweenAlpha : UITweener {
 	public float from = 1f;
 	public float to = 1f;
 
-	float mAlpha = 1f;
-
-	public float value {
-		get {
-			UIWidget w = GetComponent<UIWidget>();
-			return w != null ? w.alpha : mAlpha;
-		}
-		set {
-			mAlpha = value;
-			UIWidget w = GetComponent<UIWidget>();
-			if (w != null) {
-				w.alpha = value;
-			}
-		}
-	}
-
 	protected override void OnUpdate(float factor) {
-		value = Mathf.Lerp(from, to, factor);
+		UIWidget w = GetComponent<UIWidget>();
+		if (w != null) {
+			w.alpha = Mathf.Lerp(from, to, factor);
+		}
 	}
 
 	public static TweenAlpha Begin(GameObject go, float duration, float alpha) {
 		TweenAlpha comp = Begin<TweenAlpha>(go, duration);
-		comp.from = comp.value;
+		UIWidget w = go.GetComponent<UIWidget>();
+		comp.from = w != null ? w.alpha : 1f;
 		comp.to = alpha;
 		return comp;
 	}

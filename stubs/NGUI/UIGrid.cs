@@ -5,7 +5,6 @@ using UnityEngine;
 
 public class UIGrid : MonoBehaviour {
 
-	public float cellWidth = 200f;
 	public float cellHeight = 200f;
 	public int maxPerLine = 0;
 	// The game hides the first playAnimNum items and sets needPlayAnim; the entry animation shows them.
@@ -29,7 +28,7 @@ public class UIGrid : MonoBehaviour {
 	}
 
 	// Children in name order (hierarchy order among equal names), row by row.
-	public void Reposition() {
+	void Reposition() {
 		mReposition = false;
 		List<Transform> list = new List<Transform>();
 		for (int i = 0; i < transform.childCount; i++) {
@@ -39,7 +38,7 @@ public class UIGrid : MonoBehaviour {
 		for (int i = 0; i < list.Count; i++) {
 			int x = maxPerLine > 0 ? i % maxPerLine : i;
 			int y = maxPerLine > 0 ? i / maxPerLine : 0;
-			list[i].localPosition = new Vector3(x * cellWidth, -y * cellHeight, list[i].localPosition.z);
+			list[i].localPosition = new Vector3(x * 200f, -y * cellHeight, list[i].localPosition.z);
 			if (needPlayAnim && i < playAnimNum) {
 				list[i].gameObject.SetActive(true);
 			}

@@ -3,10 +3,5 @@ using UnityEngine;
 
 public class UIInput : MonoBehaviour {
 
-	string mValue = "";
-
-	public string value {
-		get { return mValue; }
-		set { mValue = value ?? ""; }
-	}
+	public string value = "";
 }

@@ -4,11 +4,10 @@ using UnityEngine;
 public class UIPanel : MonoBehaviour {
 
 	public int sortingOrder = 0;
-	public Vector4 baseClipRegion = new Vector4(0f, 0f, 300f, 200f);
 	public Vector2 clipOffset = Vector2.zero;
 
 	public Vector4 finalClipRegion {
-		get { return new Vector4(baseClipRegion.x + clipOffset.x, baseClipRegion.y + clipOffset.y, baseClipRegion.z, baseClipRegion.w); }
+		get { return new Vector4(clipOffset.x, clipOffset.y, 300f, 200f); }
 	}
 
 	// What dragging or a spring does: the content moves by delta and the clip region stays over it.

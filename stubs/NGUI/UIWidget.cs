@@ -3,17 +3,12 @@ using UnityEngine;
 
 public class UIWidget : MonoBehaviour {
 
-	public enum Pivot { TopLeft, Top, TopRight, Left, Center, Right, BottomLeft, Bottom, BottomRight }
+	public enum Pivot { TopLeft, TopRight, Center }
 
 	public Color color = Color.white;
 	public int width = 100;
 	public int height = 100;
 	public Pivot rawPivot = Pivot.Center;
-
-	public Pivot pivot {
-		get { return rawPivot; }
-		set { rawPivot = value; }
-	}
 
 	public float alpha {
 		get { return color.a; }
@@ -21,7 +16,7 @@ public class UIWidget : MonoBehaviour {
 	}
 
 	// No atlas here, so the sprite keeps its size; like NGUI the position snaps to whole pixels.
-	public virtual void MakePixelPerfect() {
+	public void MakePixelPerfect() {
 		Vector3 p = transform.localPosition;
 		transform.localPosition = new Vector3(Mathf.RoundToInt(p.x), Mathf.RoundToInt(p.y), p.z);
 	}

@@ -14,7 +14,7 @@ namespace Spine.Unity {
 		}
 
 		// Rebuilds the skeleton from skeletonDataAsset.
-		public virtual void Reset() {
+		public void Reset() {
 		}
 	}
 }

@@ -1,36 +1,27 @@
-// Stands in for Unity's Resources and asset/renderer types (TextAsset, Texture2D, Sprite, Material, renderers, colliders).
+// Stands in for Unity's Resources and asset/renderer types (TextAsset, Texture2D, Sprite, Material, renderers, BoxCollider).
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Text;
 
 namespace UnityEngine {
 	public static class Resources {
 		static readonly Dictionary<string, Object> s_cache = new Dictionary<string, Object>();
-		static readonly string[] s_exts = { ".txt", ".csv", ".json", ".xml", ".bytes" };
+		// Stand-in: the folder the game's data files are read from (the build copies src/Resources there).
+		public static string RootPath = Path.Combine(AppContext.BaseDirectory, "Resources");
 		static Dictionary<string, string[]> s_prefabs;
-		static string s_prefabsRoot;
 
-		// Stand-in: the folder the game's Resources files are read from.
-		public static string RootPath { get; set; } = Path.Combine(AppContext.BaseDirectory, "Resources");
-
-		public static Object Load(string path) { return Load(path, typeof(Object)); }
-		public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
-		public static Object Load(string path, Type type) {
-			string key = RootPath + "|" + type.FullName + "|" + path;
-			if (s_cache.TryGetValue(key, out Object o)) return o;
-			if (type.IsAssignableFrom(typeof(TextAsset))) o = LoadText(path);
-			if (o == null && type != typeof(TextAsset)) {
-				if (type.IsAssignableFrom(typeof(GameObject))) o = Prefab(path);
-				else if (typeof(Component).IsAssignableFrom(type)) o = Prefab(path).GetComponent(type);
-				else {
-					o = (Object)Activator.CreateInstance(type.IsAssignableFrom(typeof(Texture2D)) ? typeof(Texture2D) : type, true);
-					o.name = path.Substring(path.LastIndexOf('/') + 1);
-				}
+		public static T Load<T>(string path) where T : Object {
+			string key = typeof(T).FullName + "|" + path;
+			if (s_cache.TryGetValue(key, out Object o)) return (T)o;
+			if (typeof(T) == typeof(TextAsset)) o = LoadText(path);
+			else if (typeof(T) == typeof(GameObject)) o = Prefab(path);
+			else {
+				o = (Object)Activator.CreateInstance(typeof(T), true);
+				o.name = path.Substring(path.LastIndexOf('/') + 1);
 			}
-			return s_cache[key] = o;
+			return (T)(s_cache[key] = o);
 		}
 		internal static void Clear() {
 			s_cache.Clear();
@@ -38,17 +29,15 @@ namespace UnityEngine {
 		}
 
 		static TextAsset LoadText(string path) {
-			foreach (string ext in s_exts) {
+			foreach (string ext in new[] { ".txt", ".csv" }) {
 				string file = Path.Combine(RootPath, path + ext);
-				if (File.Exists(file)) return new TextAsset(File.ReadAllBytes(file)) { name = Path.GetFileName(path) };
+				if (File.Exists(file)) return new TextAsset(File.ReadAllText(file)) { name = Path.GetFileName(path) };
 			}
 			return null;
 		}
 
 		// A placeholder prefab: the component named like the path's last segment (or + "Mediator"), or those prefabs.txt lists.
 		static GameObject Prefab(string path) {
-			string key = "prefab|" + RootPath + "|" + path;
-			if (s_cache.TryGetValue(key, out Object o)) return (GameObject)o;
 			string name = path.Substring(path.LastIndexOf('/') + 1);
 			var go = new GameObject(name, false);
 			if (Listed().TryGetValue(path, out string[] comps)) {
@@ -78,16 +67,12 @@ namespace UnityEngine {
 					if (ct != null && t.gameObject.GetComponent(ct) == null) t.gameObject.AddComponent(ct);
 				}
 			}
-			s_cache[key] = go;
 			return go;
 		}
 		static Dictionary<string, string[]> Listed() {
-			if (s_prefabs != null && s_prefabsRoot == RootPath) return s_prefabs;
+			if (s_prefabs != null) return s_prefabs;
 			s_prefabs = new Dictionary<string, string[]>();
-			s_prefabsRoot = RootPath;
-			string file = Path.Combine(RootPath, "prefabs.txt");
-			if (!File.Exists(file)) return s_prefabs;
-			foreach (string line in File.ReadAllLines(file)) {
+			foreach (string line in File.ReadAllLines(Path.Combine(RootPath, "prefabs.txt"))) {
 				string[] p = line.Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 				if (p.Length > 0 && !p[0].StartsWith("#")) s_prefabs[p[0]] = p.Skip(1).ToArray();
 			}
@@ -108,31 +93,24 @@ namespace UnityEngine {
 	}
 
 	public class TextAsset : Object {
-		readonly byte[] m_bytes;
-		string m_text;
-
-		public TextAsset(string text) { m_text = text; m_bytes = Encoding.UTF8.GetBytes(text); }
-		internal TextAsset(byte[] bytes) { m_bytes = bytes; }
-		public byte[] bytes { get { return m_bytes; } }
-		public string text { get { return m_text ?? (m_text = new StreamReader(new MemoryStream(m_bytes), Encoding.UTF8, true).ReadToEnd()); } }
+		internal TextAsset(string text) { this.text = text; }
+		public string text { get; }
 	}
 
 	public class Texture : Object {
-		public virtual int width { get; set; }
-		public virtual int height { get; set; }
+		public int width { get { return 2; } }
+		public int height { get { return 2; } }
 	}
 
+	// The blank placeholder Resources.Load and WWW give.
 	public class Texture2D : Texture {
-		public Texture2D(int width, int height) { this.width = width; this.height = height; }
-		// The blank placeholder Resources.Load and WWW give.
-		internal Texture2D() : this(2, 2) { }
+		internal Texture2D() { }
 	}
 
 	public class Sprite : Object {
 		Sprite() { }
-		public Texture2D texture { get; private set; }
-		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit = 100f) {
-			return new Sprite { texture = texture, name = texture ? texture.name : "" };
+		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit) {
+			return new Sprite { name = texture.name };
 		}
 	}
 
@@ -141,7 +119,6 @@ namespace UnityEngine {
 	}
 
 	public abstract class Renderer : Component {
-		public bool enabled { get; set; } = true;
 		public int sortingOrder { get; set; }
 	}
 
@@ -152,11 +129,7 @@ namespace UnityEngine {
 
 	public class MeshRenderer : Renderer { }
 
-	public abstract class Collider : Component {
-		public bool enabled { get; set; } = true;
-	}
-
-	public class BoxCollider : Collider {
+	public class BoxCollider : Component {
 		public Vector3 size { get; set; } = Vector3.one;
 	}
 }

@@ -1,4 +1,4 @@
-// Stands in for Unity's Component, Transform, Behaviour, MonoBehaviour and the coroutine types.
+// Stands in for Unity's Component, Transform, MonoBehaviour and the coroutine types.
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
@@ -11,12 +11,11 @@ namespace UnityEngine {
 		public Transform transform { get { return m_go.transform; } }
 		public override string name { get { return m_go.name; } set { m_go.name = value; } }
 		public T GetComponent<T>() { return m_go.GetComponent<T>(); }
-		public Component GetComponent(System.Type type) { return m_go.GetComponent(type); }
-		public T GetComponentInChildren<T>(bool includeInactive = false) { return m_go.GetComponentInChildren<T>(includeInactive); }
+		public T GetComponentInChildren<T>() { return m_go.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return m_go.GetComponentsInChildren<T>(includeInactive); }
 	}
 
-	public class Transform : Component, IEnumerable {
+	public class Transform : Component {
 		internal Transform m_parent;
 		internal readonly List<Transform> m_children = new List<Transform>();
 
@@ -27,7 +26,6 @@ namespace UnityEngine {
 		public Transform parent { get { return m_parent; } set { SetParent(value, true); } }
 		public int childCount { get { return m_children.Count; } }
 
-		public void SetParent(Transform p) { SetParent(p, true); }
 		// Local values are kept either way (nothing is drawn, so world positions are not kept).
 		public void SetParent(Transform p, bool worldPositionStays) {
 			if (ReferenceEquals(p, m_parent)) return;
@@ -47,46 +45,21 @@ namespace UnityEngine {
 			return t;
 		}
 		public Transform FindChild(string path) { return Find(path); }
-		public IEnumerator GetEnumerator() { return new List<Transform>(m_children).GetEnumerator(); }
 	}
 
-	public abstract class Behaviour : Component {
-		bool m_enabled = true;
-
-		public bool enabled {
-			get { return m_enabled; }
-			set {
-				if (m_enabled == value) return;
-				m_enabled = value;
-				if (m_go != null && this is MonoBehaviour b) EngineLoop.Refresh(new[] { b });
-			}
-		}
-		public bool isActiveAndEnabled { get { return m_enabled && m_go.activeInHierarchy; } }
-	}
-
-	public class MonoBehaviour : Behaviour {
-		internal bool m_awoken, m_onEnabled, m_started;
+	public class MonoBehaviour : Component {
+		internal bool m_awoken, m_started;
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return EngineLoop.StartCoroutine(this, routine, null); }
 		public Coroutine StartCoroutine(string methodName) {
 			MethodInfo m = EngineLoop.FindMethod(GetType(), methodName);
-			if (m == null) {
-				Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
-				return null;
-			}
 			return EngineLoop.StartCoroutine(this, (IEnumerator)m.Invoke(this, new object[m.GetParameters().Length]), methodName);
 		}
 		// As in Unity, the string form stops only coroutines started by name.
 		public void StopCoroutine(string methodName) { EngineLoop.StopCoroutines(this, c => c.m_name == methodName); }
-		public void StopAllCoroutines() { EngineLoop.StopCoroutines(this, c => true); }
-		public void Invoke(string methodName, float time) { EngineLoop.s_invokes.Add(new EngineLoop.Timer { owner = this, method = methodName, at = EngineLoop.s_time + time }); }
-		public void CancelInvoke() { EngineLoop.s_invokes.RemoveAll(t => t.owner == this); }
-		public void CancelInvoke(string methodName) { EngineLoop.s_invokes.RemoveAll(t => t.owner == this && t.method == methodName); }
 	}
 
-	public class YieldInstruction { }
-
-	public sealed class Coroutine : YieldInstruction {
+	public sealed class Coroutine {
 		internal MonoBehaviour m_owner;
 		internal IEnumerator m_routine;
 		internal string m_name;
@@ -97,7 +70,7 @@ namespace UnityEngine {
 		internal Coroutine() { }
 	}
 
-	public sealed class WaitForSeconds : YieldInstruction {
+	public sealed class WaitForSeconds {
 		internal readonly float m_seconds;
 		public WaitForSeconds(float seconds) { m_seconds = seconds; }
 	}

@@ -1,4 +1,4 @@
-// Stands in for Unity's player loop (frames in virtual time: Start, Update, coroutines, Invoke, destroys), Time and Input.
+// Stands in for Unity's player loop (frames in virtual time: Start, Update, coroutines, destroys), Time and Input.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -7,21 +7,19 @@ using System.Threading;
 
 namespace UnityEngine {
 	public static class EngineLoop {
-		internal class Timer { public MonoBehaviour owner; public string method; public double at; }
 		internal static readonly List<GameObject> s_objects = new List<GameObject>();
 		internal static readonly List<MonoBehaviour> s_behaviours = new List<MonoBehaviour>();
-		internal static readonly List<Timer> s_invokes = new List<Timer>();
 		static readonly List<Coroutine> s_coroutines = new List<Coroutine>();
-		static readonly List<KeyValuePair<Object, double>> s_destroys = new List<KeyValuePair<Object, double>>();
+		internal static readonly List<GameObject> s_destroys = new List<GameObject>();
 		static readonly Dictionary<string, MethodInfo> s_methods = new Dictionary<string, MethodInfo>();
 		internal static double s_time;
 		static int s_building;
 		// The objects of the prefab being instantiated (not those the wiring adds), where a field may find its child deeper.
 		static HashSet<Transform> s_recipe = new HashSet<Transform>();
 		static bool s_quitSent;
+		static int s_frame;
 
 		public static int FrameSleepMs;
-		public static int FrameCount { get; private set; }
 
 		public static void RunFrames(int n) {
 			for (int i = 0; i < n && !Application.isQuit; i++) {
@@ -34,48 +32,41 @@ namespace UnityEngine {
 			foreach (GameObject g in s_objects.ToArray()) DestroyNow(g);
 			s_objects.Clear();
 			s_behaviours.Clear();
-			s_invokes.Clear();
 			s_coroutines.Clear();
 			s_destroys.Clear();
 			Resources.Clear();
 			PlayerPrefs.Clear();
 			Input.Clear();
 			s_time = 0;
-			FrameCount = 0;
+			s_frame = 0;
 			s_building = 0;
 			s_quitSent = false;
 			Application.isQuit = false;
 		}
 
 		static void Frame() {
-			FrameCount++;
+			s_frame++;
 			s_time += 1.0 / 30;
 			Input.BeginFrame();
 			s_objects.RemoveAll(g => g.m_destroyed);
 			s_behaviours.RemoveAll(b => b.m_destroyed);
 			MonoBehaviour[] all = s_behaviours.ToArray();
 			foreach (MonoBehaviour b in all) {
-				if (b && !b.m_started && b.m_awoken && b.isActiveAndEnabled) {
+				if (b && !b.m_started && b.m_awoken && b.m_go.activeInHierarchy) {
 					b.m_started = true;
 					Call(b, "Start");
 				}
 			}
-			foreach (MonoBehaviour b in all) if (b && b.m_started && b.isActiveAndEnabled) Call(b, "Update");
+			foreach (MonoBehaviour b in all) if (b && b.m_started && b.m_go.activeInHierarchy) Call(b, "Update");
 			foreach (Coroutine c in s_coroutines.ToArray()) {
 				if (c.m_done) continue;
 				if (!c.m_owner || !c.m_owner.gameObject.activeInHierarchy) c.m_done = true;
 				else if (Ready(c)) Step(c);
 			}
 			s_coroutines.RemoveAll(c => c.m_done);
-			foreach (Timer t in s_invokes.ToArray()) {
-				if (s_time < t.at - 1e-6 || !s_invokes.Remove(t)) continue;
-				if (t.owner) Call(t.owner, t.method);
-			}
-			foreach (var d in s_destroys.ToArray()) {
-				if (s_time < d.Value - 1e-6) continue;
-				s_destroys.Remove(d);
-				DestroyNow(d.Key);
-			}
+			GameObject[] due = s_destroys.ToArray();
+			s_destroys.Clear();
+			foreach (GameObject g in due) DestroyNow(g);
 			if (Application.isQuit && !s_quitSent) {
 				s_quitSent = true;
 				foreach (MonoBehaviour b in s_behaviours.ToArray()) if (b) Call(b, "OnApplicationQuit");
@@ -108,7 +99,7 @@ namespace UnityEngine {
 			}
 		}
 
-		// Awake (once the object is active) for all, then OnEnable / OnDisable where the state changed.
+		// Awake (once the object is active) for all; an inactive object's coroutines stop.
 		internal static void Refresh(GameObject root) {
 			if (root.m_inScene && s_building == 0) Refresh(root.GetComponentsInChildren<MonoBehaviour>(true));
 		}
@@ -120,14 +111,7 @@ namespace UnityEngine {
 					Call(b, "Awake");
 				}
 			}
-			foreach (MonoBehaviour b in list) {
-				if (!b || !b.m_go.m_inScene) continue;
-				bool active = b.m_go.activeInHierarchy, on = active && b.m_awoken && b.enabled;
-				if (!active) StopCoroutines(b, c => true);
-				if (on == b.m_onEnabled) continue;
-				b.m_onEnabled = on;
-				Call(b, on ? "OnEnable" : "OnDisable");
-			}
+			foreach (MonoBehaviour b in list) if (b && b.m_go.m_inScene && !b.m_go.activeInHierarchy) StopCoroutines(b, c => true);
 		}
 
 		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string name) {
@@ -144,10 +128,9 @@ namespace UnityEngine {
 			foreach (Coroutine c in s_coroutines) if (ReferenceEquals(c.m_owner, owner) && match(c)) c.m_done = true;
 		}
 		static bool Ready(Coroutine c) {
-			if (FrameCount < c.m_frame) return false;
+			if (s_frame < c.m_frame) return false;
 			if (c.m_wait is WaitForSeconds) return s_time >= c.m_until - 1e-6;
 			if (c.m_wait is WWW w) return w.isDone;
-			if (c.m_wait is Coroutine o) return o.m_done;
 			return true;
 		}
 		static void Step(Coroutine c) {
@@ -162,40 +145,21 @@ namespace UnityEngine {
 				return;
 			}
 			object w = c.m_routine.Current;
-			if (w is IEnumerator nested) w = StartCoroutine(c.m_owner, nested, null);
 			c.m_wait = w;
-			c.m_frame = FrameCount + 1;
+			c.m_frame = s_frame + 1;
 			if (w is WaitForSeconds s) c.m_until = s_time + s.m_seconds;
 		}
 
-		internal static void QueueDestroy(Object o, float delay) { s_destroys.Add(new KeyValuePair<Object, double>(o, s_time + delay)); }
-
-		internal static void DestroyNow(Object o) {
-			if (!o || o is Transform) return;
-			if (o is GameObject go) {
-				MonoBehaviour[] list = go.GetComponentsInChildren<MonoBehaviour>(true);
-				foreach (MonoBehaviour b in list) Disable(b);
-				foreach (MonoBehaviour b in list) if (b.m_awoken) Call(b, "OnDestroy");
-				Transform p = go.transform.m_parent;
-				if (p != null) p.m_children.Remove(go.transform);
-				go.transform.m_parent = null;
-				foreach (Transform t in go.GetComponentsInChildren<Transform>(true)) {
-					t.m_go.m_destroyed = true;
-					foreach (Component c in t.m_go.m_comps) c.m_destroyed = true;
-				}
-			} else if (o is Component c) {
-				if (c is MonoBehaviour b) {
-					Disable(b);
-					if (b.m_awoken) Call(b, "OnDestroy");
-				}
-				c.m_go.m_comps.Remove(c);
-				c.m_destroyed = true;
-			} else o.m_destroyed = true;
-		}
-		static void Disable(MonoBehaviour b) {
-			if (!b.m_onEnabled) return;
-			b.m_onEnabled = false;
-			Call(b, "OnDisable");
+		internal static void DestroyNow(GameObject go) {
+			if (!go) return;
+			foreach (MonoBehaviour b in go.GetComponentsInChildren<MonoBehaviour>(true)) if (b.m_awoken) Call(b, "OnDestroy");
+			Transform p = go.transform.m_parent;
+			if (p != null) p.m_children.Remove(go.transform);
+			go.transform.m_parent = null;
+			foreach (Transform t in go.GetComponentsInChildren<Transform>(true)) {
+				t.m_go.m_destroyed = true;
+				foreach (Component c in t.m_go.m_comps) c.m_destroyed = true;
+			}
 		}
 
 		internal static Object Find(Type type) {
@@ -208,11 +172,8 @@ namespace UnityEngine {
 			return null;
 		}
 
-		// Instantiate: a recipe copy (name, component types, children), then the public fields wired, then Awake / OnEnable.
-		internal static Object Clone(Object original, Transform parent) {
-			if (!original) throw new ArgumentException("The Object you want to instantiate is null.");
-			if (original is Component oc) return ((GameObject)Clone(oc.m_go, parent)).GetComponent(oc.GetType());
-			if (!(original is GameObject src)) return original.Copy();
+		// Instantiate: a recipe copy (name, component types, children), then the public fields wired, then Awake.
+		internal static GameObject Clone(GameObject src, Transform parent) {
 			GameObject go;
 			var made = new List<Component>();
 			s_building++;
@@ -235,9 +196,7 @@ namespace UnityEngine {
 			if (parent != null) t.SetParent(parent, false);
 			foreach (Component c in src.m_comps) {
 				if (c is Transform) continue;
-				Component n = go.AddComponent(c.GetType());
-				if (c is Behaviour b) ((Behaviour)n).enabled = b.enabled;
-				made.Add(n);
+				made.Add(go.AddComponent(c.GetType()));
 			}
 			foreach (Transform ch in s.m_children.ToArray()) Copy(ch.m_go, t, made);
 			return go;
@@ -297,11 +256,10 @@ namespace UnityEngine {
 
 	public static class Time {
 		public static float deltaTime { get { return 1f / 30f; } }
-		public static float time { get { return (float)EngineLoop.s_time; } }
 		public static float realtimeSinceStartup { get { return (float)EngineLoop.s_time; } }
 	}
 
-	public enum KeyCode { None = 0, Return = 13, Escape = 27 }
+	public enum KeyCode { Escape = 27 }
 
 	public static class Input {
 		static HashSet<KeyCode> s_next = new HashSet<KeyCode>(), s_now = new HashSet<KeyCode>();

@@ -3,14 +3,13 @@ using System;
 using System.Collections.Generic;
 
 namespace UnityEngine {
-	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+	public enum SendMessageOptions { DontRequireReceiver }
 
 	public sealed class GameObject : Object {
 		internal readonly List<Component> m_comps = new List<Component>();
 		internal readonly bool m_inScene;
 		internal bool m_active = true;
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, true) { }
 		// inScene false: a prefab from Resources.Load, never updated nor awoken.
 		internal GameObject(string name, bool inScene) {
@@ -23,7 +22,6 @@ namespace UnityEngine {
 
 		public Transform transform { get; }
 		public GameObject gameObject { get { return this; } }
-		public int layer { get; set; }
 		public bool activeSelf { get { return m_active; } }
 		public bool activeInHierarchy { get { return m_active && (transform.m_parent == null || transform.m_parent.m_go.activeInHierarchy); } }
 
@@ -53,8 +51,8 @@ namespace UnityEngine {
 			foreach (Component c in m_comps) if (type.IsInstanceOfType(c)) return c;
 			return null;
 		}
-		public T GetComponentInChildren<T>(bool includeInactive = false) {
-			T[] all = GetComponentsInChildren<T>(includeInactive);
+		public T GetComponentInChildren<T>() {
+			T[] all = GetComponentsInChildren<T>();
 			return all.Length > 0 ? all[0] : default(T);
 		}
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) {
@@ -69,14 +67,8 @@ namespace UnityEngine {
 		}
 
 		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
-		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) {
-			bool found = false;
-			foreach (Component c in m_comps.ToArray()) {
-				if (!(c is MonoBehaviour b) || EngineLoop.FindMethod(b.GetType(), methodName) == null) continue;
-				found = true;
-				EngineLoop.Call(b, methodName, value);
-			}
-			if (!found && options == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessage " + methodName + " has no receiver!");
+		public void SendMessage(string methodName, object value, SendMessageOptions options) {
+			foreach (Component c in m_comps.ToArray()) if (c is MonoBehaviour b) EngineLoop.Call(b, methodName, value);
 		}
 	}
 }

@@ -15,18 +15,12 @@ namespace UnityEngine {
 		public override bool Equals(object o) { return o is Object u ? this == u : o == null && !this; }
 		public override int GetHashCode() { return RuntimeHelpers.GetHashCode(this); }
 		public override string ToString() { return m_destroyed ? "null" : name + " (" + GetType().FullName + ")"; }
-		internal Object Copy() { return (Object)MemberwiseClone(); }
 
-		public static T Instantiate<T>(T original) where T : Object { return (T)EngineLoop.Clone(original, null); }
-		public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)EngineLoop.Clone(original, parent); }
-		public static Object Instantiate(Object original) { return EngineLoop.Clone(original, null); }
-		public static Object Instantiate(Object original, Transform parent) { return EngineLoop.Clone(original, parent); }
-		public static void Destroy(Object obj, float t = 0f) { if (obj) EngineLoop.QueueDestroy(obj, t); }
+		public static GameObject Instantiate(GameObject original) { return EngineLoop.Clone(original, null); }
+		public static GameObject Instantiate(GameObject original, Transform parent) { return EngineLoop.Clone(original, parent); }
+		public static void Destroy(GameObject obj) { if (obj) EngineLoop.s_destroys.Add(obj); }
 		public static Object FindObjectOfType(Type type) { return EngineLoop.Find(type); }
-		public static T FindObjectOfType<T>() where T : Object { return (T)EngineLoop.Find(typeof(T)); }
 	}
 
-	public class ScriptableObject : Object {
-		public static T CreateInstance<T>() where T : ScriptableObject { return Activator.CreateInstance<T>(); }
-	}
+	public class ScriptableObject : Object { }
 }

@@ -49,12 +49,11 @@ namespace UnityEngine {
 		// Stand-in: the file the prefs are kept in.
 		public static string FilePath { get { return s_path; } set { s_path = value; s_data = null; } }
 		public static bool HasKey(string key) { return Data.ContainsKey(key); }
-		public static int GetInt(string key, int defaultValue = 0) { return Data.TryGetValue(key, out object v) && v is int i ? i : defaultValue; }
-		public static string GetString(string key, string defaultValue = "") { return Data.TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
-		public static void SetInt(string key, int value) { Data[key] = value; Save(); }
+		public static int GetInt(string key) { return Data.TryGetValue(key, out object v) && v is int i ? i : 0; }
+		public static string GetString(string key) { return Data.TryGetValue(key, out object v) && v is string s ? s : ""; }
 		public static void SetString(string key, string value) { Data[key] = value; Save(); }
 		public static void DeleteKey(string key) { if (Data.Remove(key)) Save(); }
-		public static void Save() {
+		static void Save() {
 			Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(s_path)));
 			var options = new JsonSerializerOptions { WriteIndented = true, Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
 			File.WriteAllText(s_path, JsonSerializer.Serialize(Data, options));
@@ -74,17 +73,14 @@ namespace UnityEngine {
 	}
 
 	// The Android bridge: every call is logged and answers default; nothing pretends an SDK answered.
-	public class AndroidJavaObject : IDisposable {
+	public class AndroidJavaObject {
 		readonly string m_class;
 
-		public AndroidJavaObject(string className, params object[] args) { m_class = className; }
-		public void Call(string methodName, params object[] args) { Log(methodName, args); }
-		public T Call<T>(string methodName, params object[] args) { Log(methodName, args); return default(T); }
+		public AndroidJavaObject(string className) { m_class = className; }
 		public void CallStatic(string methodName, params object[] args) { Log(methodName, args); }
 		public T CallStatic<T>(string methodName, params object[] args) { Log(methodName, args); return default(T); }
 		public T GetStatic<T>(string fieldName) { Log("get " + fieldName, null); return default(T); }
 		public void SetStatic<T>(string fieldName, T value) { Log("set " + fieldName, new object[] { value }); }
-		public void Dispose() { }
 		void Log(string what, object[] args) {
 			Console.WriteLine("AndroidJava stand-in: " + m_class + "." + what + "(" + string.Join(", ", Array.ConvertAll(args ?? new object[0], a => a ?? "null")) + ")");
 		}
