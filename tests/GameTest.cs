@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using Game.FrameWork.Interfaces;
 using System.IO;
 using System.Linq;
 using System.Text.Json.Nodes;
@@ -70,6 +72,36 @@ public abstract class GameTest : IDisposable
 	protected T Model<T>() where T : Model
 	{
 		return AppFacade.Instance().RetrieveModel(typeof(T).Name) as T;
+	}
+
+	// Hears the notices Ask names, as the screens that are not here would.
+	protected class Heard : INoticeResponder
+	{
+		public List<string> Types = new List<string>();
+		public List<INotification> Got = new List<INotification>();
+		public IList<string> NotificationList() { return Types; }
+		public void NotifyHandler(INotification note) { Got.Add(note); }
+	}
+
+	protected Heard heard = new Heard();
+
+	// Boots (scenario JSON written with ' for ") with heard listening from the start.
+	protected void Start(string replies, string onConnect = "[]")
+	{
+		Boot(replies.Replace('\'', '"'), onConnect.Replace('\'', '"'), false);
+		AppFacade.Instance().RegisterResponder(heard);
+		Until(() => Common.isLoginSucc);
+		Frames(10);
+	}
+
+	// Runs the call and waits for the notice; returns its body.
+	protected object Ask(Action call, string notice)
+	{
+		heard.Types.Add(notice);
+		int before = heard.Got.Count(n => n.Type == notice);
+		call();
+		Xunit.Assert.True(Until(() => heard.Got.Count(n => n.Type == notice) > before), notice + " not heard");
+		return heard.Got.Last(n => n.Type == notice).Body;
 	}
 
 	public virtual void Dispose()

@@ -8,35 +8,7 @@ using Xunit;
 // The models' calls that no window here makes: the request as the server got it, the notice and its body.
 public class ModelCallTests : GameTest
 {
-	class Heard : INoticeResponder
-	{
-		public List<string> Types = new List<string>();
-		public List<INotification> Got = new List<INotification>();
-		public IList<string> NotificationList() { return Types; }
-		public void NotifyHandler(INotification note) { Got.Add(note); }
-	}
-
-	Heard heard = new Heard();
-
 	InfoModel Info { get { return Model<InfoModel>(); } }
-
-	void Start(string replies, string onConnect = "[]")
-	{
-		Boot(replies.Replace('\'', '"'), onConnect.Replace('\'', '"'), false);
-		AppFacade.Instance().RegisterResponder(heard);
-		Until(() => Common.isLoginSucc);
-		Frames(10);
-	}
-
-	// Runs the call, waits for the notice and returns its body.
-	object Ask(Action call, string notice)
-	{
-		heard.Types.Add(notice);
-		int before = heard.Got.Count(n => n.Type == notice);
-		call();
-		Assert.True(Until(() => heard.Got.Count(n => n.Type == notice) > before), notice + " not heard");
-		return heard.Got.Last(n => n.Type == notice).Body;
-	}
 
 	static string Join(params object[] values)
 	{

@@ -8,36 +8,7 @@ using Xunit;
 // TeamModel's calls (request, scenario reply, notification and body), T1 ChooseAddWay, T2 the invite-answer tip.
 public class TeamTests : GameTest
 {
-	// Hears the notices Ask names, as a team screen would.
-	class Heard : INoticeResponder
-	{
-		public List<string> Types = new List<string>();
-		public List<INotification> Got = new List<INotification>();
-		public IList<string> NotificationList() { return Types; }
-		public void NotifyHandler(INotification note) { Got.Add(note); }
-	}
-
-	Heard heard = new Heard();
-
 	TeamModel Team { get { return Model<TeamModel>(); } }
-
-	void Start(string replies, string onConnect = "[]")
-	{
-		Boot(replies.Replace('\'', '"'), onConnect.Replace('\'', '"'), false);
-		AppFacade.Instance().RegisterResponder(heard);
-		Until(() => Common.isLoginSucc);
-		Frames(10);
-	}
-
-	// Runs the call and waits for the notice; returns its body.
-	object Ask(Action call, string notice)
-	{
-		heard.Types.Add(notice);
-		int before = heard.Got.Count(n => n.Type == notice);
-		call();
-		Assert.True(Until(() => heard.Got.Count(n => n.Type == notice) > before), notice + " not heard");
-		return heard.Got.Last(n => n.Type == notice).Body;
-	}
 
 	static string Empty(params string[] pairs)
 	{
