@@ -52,7 +52,7 @@ public class HostShell
 			break;
 		case "open":
 			if (parts.Length < 2) {
-				return "usage: open <prefab path> [pop] [int data] [key=value ...]";
+				return "usage: open <prefab path> [pop|tip] [int data] [key=value ...]";
 			}
 			string[] rest = parts.Length > 2 ? parts[2].Split(' ') : new string[0];
 			bool pop = Array.IndexOf(rest, "pop") >= 0;
@@ -68,7 +68,9 @@ public class HostShell
 					data = n;
 				}
 			}
-			if (pop) {
+			if (Array.IndexOf(rest, "tip") >= 0) {
+				Common.ui.OpenSysPopupWin(parts[1], Common.ui.tipLayer, data);
+			} else if (pop) {
 				Common.ui.OpenPopUpWindow(parts[1], data);
 			} else {
 				Common.ui.SwitchWin(parts[1], data, true);

@@ -206,6 +206,7 @@ public class FriendUIWinMediator : GWindow, INoticeResponder
 
     void onFollowDelSucc()
     {
+        selectIds.Clear();
         getFriend(mFriendModel.curPage);
     }
 

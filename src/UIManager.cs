@@ -113,7 +113,7 @@ public class UIManager : MonoBehaviour {
 	}
 
 	// depth and isModal order and mask the pop on its layer; nothing is drawn here, so they change nothing.
-	public GameObject OpenSysPopupWin(string path, GameObject layer, Hashtable data, int depth = 0, bool isModal = true) {
+	public GameObject OpenSysPopupWin(string path, GameObject layer, object data, int depth = 0, bool isModal = true) {
 		return Show(path, layer, data);
 	}
 
@@ -121,9 +121,8 @@ public class UIManager : MonoBehaviour {
 		ClosePopUpWinByName(path);
 	}
 
-	// One tip at a time, its text in the prefab's UILabel; it goes after 2 seconds.
+	// A tip, its text in the prefab's UILabel, over those already shown; each goes after its own 2 seconds.
 	public void ShowTips(string path, string text) {
-		CloseTips();
 		GameObject go = NGUITools.AddChild(tipLayer, Resources.Load<GameObject>(path));
 		UILabel label = go.GetComponentInChildren<UILabel>();
 		if (label != null) {

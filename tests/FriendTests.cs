@@ -71,6 +71,10 @@ public class FriendTests : GameTest
 		Assert.True(Until(() => Sent<C2GSGetNewFriendAsk>().Length == 3));
 		Assert.Equal(new long[] { 11, 13 }, Sent<C2GSDeleteGuanzhuAsk>().Single().roleList);
 		Assert.Equal(1, Sent<C2GSGetNewFriendAsk>()[2].page);
+		Do("click FriendUIWin/m_btn_del");
+		Do("click FriendUIWin/m_btn_del");
+		Assert.Contains("m_txt_del \"Delete\"", Screen());
+		Assert.Single(Sent<C2GSDeleteGuanzhuAsk>());
 	}
 
 	[Fact]

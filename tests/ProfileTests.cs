@@ -287,11 +287,15 @@ public class ProfileTests : GameTest
 	}
 
 	[Fact]
-	public void LevelUpShowsTheLevel()
+	public void LevelUpShowsTheLevelAndGoesAfterTwoSeconds()
 	{
 		Boot();
-		Do("open UI/Main/LVUpPop pop 7");
-		Assert.Equal(Lang.Get("txt_lv_tip") + 7, Texts("LVUpPop/m_txt_lv")[0]);
+		Do("open UI/Main/LVUpPop tip 12");
+		Assert.Equal(Lang.Get("txt_lv_tip") + 12, Texts("LVUpPop/m_txt_lv")[0]);
+		Frames(45);
+		Assert.NotNull(shell.Find("LVUpPop"));
+		Frames(10);
+		Assert.Null(shell.Find("LVUpPop"));
 	}
 
 	[Fact]

@@ -317,5 +317,9 @@ public class RoleTests : GameTest
 		Assert.Equal((3, 1), (Sent<C2GSSellItemAsk>().Single().itemId, Sent<C2GSSellItemAsk>().Single().count));
 		Assert.Equal(2, shell.Find("ItemListWin/m_list_grid").transform.childCount);
 		Assert.False(Info.itemDic.ContainsKey(3));
+		Assert.Contains(Lang.Get("m_item_succ_tip"), Screen());
+		Assert.Contains(Lang.Get("m_item_succ_none", "Crown Shard"), Screen());
+		Frames(60);
+		Assert.DoesNotContain("ShowInfoTip", Screen());
 	}
 }

@@ -139,9 +139,9 @@ public class TeamTests : GameTest
 	[Fact]
 	public void TasksAndTheirReward()
 	{
-		Start("{'C2GSGetTeamTaskAsk': [{'msg': 'GS2CGetTeamTaskBack', 'fields': {'teamTask': [{'id': 1}, {'id': 2}]}}], 'C2GSGetTeamTaskRewardAsk': [{'msg': 'GS2CGetTeamTaskRewardBack'}]}");
+		Start("{'C2GSGetTeamTaskAsk': [{'msg': 'GS2CGetTeamTaskBack', 'fields': {'teamTask': [{'id': 1, 'progress': 3, 'state': 0}, {'id': 2, 'progress': 5, 'state': 1}]}}], 'C2GSGetTeamTaskRewardAsk': [{'msg': 'GS2CGetTeamTaskRewardBack'}]}");
 		Ask(() => Team.DoGetTeamTaskAsk(), MessageDefine.mv_get_team_task_succ);
-		Assert.Equal(2, Team.teamTaskList.Count);
+		Assert.Equal(new[] { 1, 3, 0, 2, 5, 1 }, Team.teamTaskList.SelectMany(t => new[] { t.id, t.progress, t.state }));
 		Ask(() => Team.DoGetTeamTaskRewardAsk(2), MessageDefine.mv_get_team_task_reward_succ);
 	}
 
