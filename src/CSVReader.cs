@@ -1,11 +1,11 @@
 using System.Collections.Generic;
 using System.Text;
 
-// A static table: first line = column names, then one row per line; a "quoted" cell may hold commas ("" is a quote).
+// A static table: first line = column names, then one row per line; a "quoted" cell may hold commas.
 public class CSVReader
 {
-	private Dictionary<string, int> m_columns = new Dictionary<string, int>();
-	private List<List<string>> m_rows = new List<List<string>>();
+	private Dictionary<string, int> mColumns = new Dictionary<string, int>();
+	private List<List<string>> mRows = new List<List<string>>();
 
 	public CSVReader(string text)
 	{
@@ -22,24 +22,24 @@ public class CSVReader
 			{
 				for (int i = 0; i < cells.Count; i++)
 				{
-					m_columns[cells[i]] = i;
+					mColumns[cells[i]] = i;
 				}
 				head = false;
 			}
 			else
 			{
-				m_rows.Add(cells);
+				mRows.Add(cells);
 			}
 		}
 	}
 
-	public int rowCount { get { return m_rows.Count; } }
+	public int rowCount { get { return mRows.Count; } }
 
 	// row counts data rows from 0; a row shorter than the header reads "" for the missing cells.
 	public string GetTableValue(int row, string column)
 	{
-		List<string> cells = m_rows[row];
-		int col = m_columns[column];
+		List<string> cells = mRows[row];
+		int col = mColumns[column];
 		return col < cells.Count ? cells[col] : string.Empty;
 	}
 
@@ -71,11 +71,6 @@ public class CSVReader
 				if (c != '"')
 				{
 					cell.Append(c);
-				}
-				else if (i + 1 < line.Length && line[i + 1] == '"')
-				{
-					cell.Append('"');
-					i++;
 				}
 				else
 				{

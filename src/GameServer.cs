@@ -175,9 +175,9 @@ public class GameServer : MonoBehaviour {
 
 	public bool isConnecting;
 
-	private TcpClient m_client;
-	private volatile bool m_lost;
-	private ConcurrentQueue<RemoteMessageVO> m_inbox = new ConcurrentQueue<RemoteMessageVO>();
+	private TcpClient mClient;
+	private volatile bool mLost;
+	private ConcurrentQueue<RemoteMessageVO> mInbox = new ConcurrentQueue<RemoteMessageVO>();
 
 	// isBattle: false for the login/game server (the only kind the code connects to).
 	public void Connect(string host, int port, bool isBattle) {
@@ -185,16 +185,16 @@ public class GameServer : MonoBehaviour {
 		IPAddress ip;
 		if (host != "localhost" && !(IPAddress.TryParse(host, out ip) && IPAddress.IsLoopback(ip))) {
 			Debug.Log("GameServer: " + host + " is not contacted (loopback only)");
-			m_lost = true;
+			mLost = true;
 		} else {
 			try {
 				TcpClient c = new TcpClient();
 				c.Connect(host, port);
-				m_client = c;
+				mClient = c;
 				new Thread(() => ReadLoop(c)) { IsBackground = true }.Start();
 			} catch (Exception e) {
 				Debug.Log("GameServer: cannot connect to " + host + ":" + port + ": " + e.Message);
-				m_lost = true;
+				mLost = true;
 			}
 		}
 		isConnecting = false;
@@ -202,10 +202,10 @@ public class GameServer : MonoBehaviour {
 
 	// Not connected: connects to Common.host:Common.port first (login after start-up or after a lost link).
 	public void SendMsg(object msg, bool isFirst = false) {
-		if (m_client == null) {
+		if (mClient == null) {
 			Connect(Common.host, Common.port, false);
 		}
-		TcpClient c = m_client;
+		TcpClient c = mClient;
 		if (c == null) {
 			Debug.Log("GameServer: not connected, dropped " + msg.GetType().Name);
 			return;
@@ -220,11 +220,11 @@ public class GameServer : MonoBehaviour {
 	}
 
 	public void Close() {
-		TcpClient c = Interlocked.Exchange(ref m_client, null);
+		TcpClient c = Interlocked.Exchange(ref mClient, null);
 		if (c != null) {
 			c.Close();
 		}
-		m_lost = false;
+		mLost = false;
 	}
 
 	public void gameNoConenntion() {
@@ -238,7 +238,7 @@ public class GameServer : MonoBehaviour {
 			while ((r = GBinaryReader.ReadFrame(s)) != null) {
 				int id = r.ReadInt32();
 				int err = r.ReadInt32();
-				m_inbox.Enqueue(new RemoteMessageVO(id, err, r.Read((IRemoteStruct)Activator.CreateInstance(MsgTypes[id]))));
+				mInbox.Enqueue(new RemoteMessageVO(id, err, r.Read((IRemoteStruct)Activator.CreateInstance(MsgTypes[id]))));
 			}
 		} catch (Exception) {
 		}
@@ -247,19 +247,19 @@ public class GameServer : MonoBehaviour {
 
 	// The link c ended without Close(): Update reports it once.
 	void Lost(TcpClient c) {
-		if (Interlocked.CompareExchange(ref m_client, null, c) == c) {
+		if (Interlocked.CompareExchange(ref mClient, null, c) == c) {
 			c.Close();
-			m_lost = true;
+			mLost = true;
 		}
 	}
 
 	void Update() {
 		RemoteMessageVO vo;
-		while (m_inbox.TryDequeue(out vo)) {
+		while (mInbox.TryDequeue(out vo)) {
 			AppFacade.Instance().SendNotification("remote_notice_" + vo.MsgData.GetType().Name.Substring(4), vo);
 		}
-		if (m_lost) {
-			m_lost = false;
+		if (mLost) {
+			mLost = false;
 			gameNoConenntion();
 		}
 	}

@@ -3,15 +3,15 @@ using System.Collections.Generic;
 // UI texts by key from Resources/Lang.txt (key=value a line, # comments), read once on first use.
 public static class Lang
 {
-	private static Dictionary<string, string> m_texts;
+	private static Dictionary<string, string> mTexts;
 
 	public static string Get (string key, params object[] args)
 	{
-		if (m_texts == null) {
+		if (mTexts == null) {
 			Load ();
 		}
 		string text;
-		if (!m_texts.TryGetValue (key, out text)) {
+		if (!mTexts.TryGetValue (key, out text)) {
 			return key;
 		}
 		return args.Length > 0 ? string.Format (text, args) : text;
@@ -19,12 +19,12 @@ public static class Lang
 
 	private static void Load ()
 	{
-		m_texts = new Dictionary<string, string> ();
+		mTexts = new Dictionary<string, string> ();
 		foreach (string raw in UnityEngine.Resources.Load<UnityEngine.TextAsset> ("Lang").text.Split ('\n')) {
 			string line = raw.TrimEnd ('\r');
 			int eq = line.IndexOf ('=');
 			if (!line.StartsWith ("#") && eq > 0) {
-				m_texts [line.Substring (0, eq)] = line.Substring (eq + 1);
+				mTexts [line.Substring (0, eq)] = line.Substring (eq + 1);
 			}
 		}
 	}

@@ -10,15 +10,51 @@ public class ModelCallTests : GameTest
 {
 	InfoModel Info { get { return Model<InfoModel>(); } }
 
+	// The values, a list as [its items], between spaces.
 	static string Join(params object[] values)
 	{
-		return string.Join(" ", values.Select(v => v is IEnumerable && !(v is string) ? "[" + Join(((IEnumerable)v).Cast<object>().ToArray()) + "]" : v + ""));
+		List<string> parts = new List<string>();
+		foreach (object v in values) {
+			IEnumerable list = v as IEnumerable;
+			if (list != null && !(v is string)) {
+				List<object> items = new List<object>();
+				foreach (object item in list) {
+					items.Add(item);
+				}
+				parts.Add("[" + Join(items.ToArray()) + "]");
+			} else {
+				parts.Add(v + "");
+			}
+		}
+		return string.Join(" ", parts);
 	}
 
 	// Rows of "request class, reply class[, 'fields': ... or 'errorCode': n]", one reply each, for Start.
 	static string Replies(params string[] rows)
 	{
-		return "{" + string.Join(",", rows.Select(r => r.Split(' ', 3)).Select(p => "'" + p[0] + "': [{'msg': '" + p[1] + "'" + (p.Length > 2 ? ", " + p[2] : "") + "}]")) + "}";
+		List<string> parts = new List<string>();
+		foreach (string row in rows) {
+			string[] p = row.Split(' ', 3);
+			parts.Add("'" + p[0] + "': [{'msg': '" + p[1] + "'" + (p.Length > 2 ? ", " + p[2] : "") + "}]");
+		}
+		return "{" + string.Join(",", parts) + "}";
+	}
+
+	// A model call, the notice it waits for, and what got reads after it.
+	class Row
+	{
+		public Action call;
+		public string notice;
+		public string expected;
+		public Func<object> got;
+
+		public Row(Action call, string notice, string expected, Func<object> got)
+		{
+			this.call = call;
+			this.notice = notice;
+			this.expected = expected;
+			this.got = got;
+		}
 	}
 
 	const string RoleFrames = "C2GSGetOtherRoleBaseInfoListAsk GS2CGetOtherRoleBaseInfoListBack 'fields': {'roleBaseList': [{'roleId': 201, 'kuangId': 1}, {'roleId': 202, 'kuangId': 2}]}";
@@ -44,27 +80,27 @@ public class ModelCallTests : GameTest
 			"C2GSGetSeasonInfoAsk GS2CGetSeasonInfoBack 'fields': {'seasonInfo': [{}, {}]}",
 			"C2GSGetBillBoardListAsk GS2CGetBillBoardListBack 'fields': {'billBoardList': [{'type': 0}, {'type': 1}]}",
 			"C2GSDianzanAsk GS2CDianzanBack 'fields': {'count': 8, 'state': 1}", "C2GSExitTeamAsk GS2CExitTeamBack"));
-		var rows = new (Action call, string notice, string expected, Func<object> got)[] {
-			(() => Info.DoAdvertisementAsk(), EventName.mv_ad_num_succ, "2 5 10", () => Join(Info.adWatchNum, Info.adWatchMaxNum, Info.adWatchRmb)),
-			(() => Info.DoAdvertisementWatchedAsk("sig9", "1700000000"), EventName.mv_ad_watch_succ, "sig9 1700000000 3", () => Join(Sent<C2GSAdvertisementWatchedAsk>()[0].sign, Sent<C2GSAdvertisementWatchedAsk>()[0].time, Info.adWatchNum)),
-			(() => Info.DoGetAdvertisementSignAsk(), EventName.mv_get_ad_sgin_succ, "sig9", () => Info.adSgin),
-			(() => Info.DoBindRoleAsk("dev1", "13800000000", "pw1", "4321"), EventName.mv_bind_role_succ, "dev1 13800000000 pw1 4321 13800000000 pw2", () => Join(Sent<C2GSBindRoleAsk>()[0].oldAccountId, Sent<C2GSBindRoleAsk>()[0].accountId, Sent<C2GSBindRoleAsk>()[0].password, Sent<C2GSBindRoleAsk>()[0].code, UnityEngine.PlayerPrefs.GetString("accId"), UnityEngine.PlayerPrefs.GetString("pwd"))),
-			(() => Info.DoBindValidationAsk("13800000000"), EventName.mv_bind_validation_succ, "13800000000", () => Sent<C2GSBindValidationAsk>()[0].username),
-			(() => Info.DoBuyFlowerAsk(9), EventName.mv_buy_flower_succ, "9", () => Sent<C2GSBuyFlowerAsk>()[0].count),
-			(() => Info.DoSendFlowerAsk(201, 3), EventName.mv_send_flower_succ, "201 3", () => Join(Sent<C2GSSendFlowerAsk>()[0].roleId, Sent<C2GSSendFlowerAsk>()[0].count)),
-			(() => Info.DoBuyPowerAsk(), EventName.mv_buy_power_succ, "1", () => Sent<C2GSBuyPowerAsk>().Length),
-			(() => Info.DoGetPowerTimeAsk(), EventName.mv_get_power_time_succ, "120", () => Info.leftTime),
-			(() => Info.DoChangeIpStateAsk(1), EventName.mv_ip_change_succ, "1", () => Sent<C2GSChangeIpStateAsk>()[0].ipState),
-			(() => Info.DoChangePwdAsk("pw2", "pw3"), EventName.mv_change_pwd_succ, "pw2 pw3 pw3", () => Join(Sent<C2GSChangePassword>()[0].oldPassword, Sent<C2GSChangePassword>()[0].newPassword, UnityEngine.PlayerPrefs.GetString("pwd"))),
-			(() => Info.DoChangeSexAsk(2), EventName.mv_sex_change_succ, "2", () => Sent<C2GSChangeSexAsk>()[0].sex),
-			(() => Info.DoUploadInfoSucc("f1"), EventName.mv_upload_success_succ, "f1", () => Sent<C2GSUploadSuccess>()[0].fileId),
-			(() => Info.DoSeasonInfoAsk(201), EventName.mv_get_season_info_succ, "201 2", () => Join(Sent<C2GSGetSeasonInfoAsk>()[0].roleId, Info.seasonList.Count)),
-			(() => Info.DoGetBillBoardListAsk(), EventName.mv_bill_board_list_succ, "2", () => Info.billBoardQueue.Count),
-			(() => Info.DoDianzanAsk(201, 1), EventName.mv_dian_zan_succ, "201 1 8 1", () => Join(Sent<C2GSDianzanAsk>()[0].roleId, Sent<C2GSDianzanAsk>()[0].state, Info.roleInfoVOSelect.zannum, Info.roleInfoVOSelect.zanstate)),
+		Row[] rows = new Row[] {
+			new Row(() => Info.DoAdvertisementAsk(), EventName.mv_ad_num_succ, "2 5 10", () => Join(Info.adWatchNum, Info.adWatchMaxNum, Info.adWatchRmb)),
+			new Row(() => Info.DoAdvertisementWatchedAsk("sig9", "1700000000"), EventName.mv_ad_watch_succ, "sig9 1700000000 3", () => Join(Sent<C2GSAdvertisementWatchedAsk>()[0].sign, Sent<C2GSAdvertisementWatchedAsk>()[0].time, Info.adWatchNum)),
+			new Row(() => Info.DoGetAdvertisementSignAsk(), EventName.mv_get_ad_sgin_succ, "sig9", () => Info.adSgin),
+			new Row(() => Info.DoBindRoleAsk("dev1", "13800000000", "pw1", "4321"), EventName.mv_bind_role_succ, "dev1 13800000000 pw1 4321 13800000000 pw2", () => Join(Sent<C2GSBindRoleAsk>()[0].oldAccountId, Sent<C2GSBindRoleAsk>()[0].accountId, Sent<C2GSBindRoleAsk>()[0].password, Sent<C2GSBindRoleAsk>()[0].code, UnityEngine.PlayerPrefs.GetString("accId"), UnityEngine.PlayerPrefs.GetString("pwd"))),
+			new Row(() => Info.DoBindValidationAsk("13800000000"), EventName.mv_bind_validation_succ, "13800000000", () => Sent<C2GSBindValidationAsk>()[0].username),
+			new Row(() => Info.DoBuyFlowerAsk(9), EventName.mv_buy_flower_succ, "9", () => Sent<C2GSBuyFlowerAsk>()[0].count),
+			new Row(() => Info.DoSendFlowerAsk(201, 3), EventName.mv_send_flower_succ, "201 3", () => Join(Sent<C2GSSendFlowerAsk>()[0].roleId, Sent<C2GSSendFlowerAsk>()[0].count)),
+			new Row(() => Info.DoBuyPowerAsk(), EventName.mv_buy_power_succ, "1", () => Sent<C2GSBuyPowerAsk>().Length),
+			new Row(() => Info.DoGetPowerTimeAsk(), EventName.mv_get_power_time_succ, "120", () => Info.leftTime),
+			new Row(() => Info.DoChangeIpStateAsk(1), EventName.mv_ip_change_succ, "1", () => Sent<C2GSChangeIpStateAsk>()[0].ipState),
+			new Row(() => Info.DoChangePwdAsk("pw2", "pw3"), EventName.mv_change_pwd_succ, "pw2 pw3 pw3", () => Join(Sent<C2GSChangePassword>()[0].oldPassword, Sent<C2GSChangePassword>()[0].newPassword, UnityEngine.PlayerPrefs.GetString("pwd"))),
+			new Row(() => Info.DoChangeSexAsk(2), EventName.mv_sex_change_succ, "2", () => Sent<C2GSChangeSexAsk>()[0].sex),
+			new Row(() => Info.DoUploadInfoSucc("f1"), EventName.mv_upload_success_succ, "f1", () => Sent<C2GSUploadSuccess>()[0].fileId),
+			new Row(() => Info.DoSeasonInfoAsk(201), EventName.mv_get_season_info_succ, "201 2", () => Join(Sent<C2GSGetSeasonInfoAsk>()[0].roleId, Info.seasonList.Count)),
+			new Row(() => Info.DoGetBillBoardListAsk(), EventName.mv_bill_board_list_succ, "2", () => Info.billBoardQueue.Count),
+			new Row(() => Info.DoDianzanAsk(201, 1), EventName.mv_dian_zan_succ, "201 1 8 1", () => Join(Sent<C2GSDianzanAsk>()[0].roleId, Sent<C2GSDianzanAsk>()[0].state, Info.roleInfoVOSelect.zannum, Info.roleInfoVOSelect.zanstate)),
 			// the id is not sent (the request goes without its code); TeamModel hears the reply
-			(() => Info.DoExitTeamAsk("9876"), MessageDefine.mv_exit_team_succ, "", () => Sent<C2GSExitTeamAsk>()[0].code),
+			new Row(() => Info.DoExitTeamAsk("9876"), MessageDefine.mv_exit_team_succ, "", () => Sent<C2GSExitTeamAsk>()[0].code),
 		};
-		foreach (var row in rows) {
+		foreach (Row row in rows) {
 			Ask(row.call, row.notice);
 			Assert.Equal(row.notice + " " + row.expected, row.notice + " " + row.got());
 		}
@@ -89,21 +125,21 @@ public class ModelCallTests : GameTest
 			"C2GSGetFansAsk GS2CGetFansBack 'fields': {'fans': " + lists + "}",
 			"C2GSGetChourenAsk GS2CGetChourenBack 'fields': {'Chouren': " + lists + "}", "C2GSDeleteDiyPicIdAsk GS2CDeleteDiyPicIdBack"));
 		FriendModel friend = Model<FriendModel>();
-		var rows = new (Action call, string notice, string expected, Func<object> got)[] {
-			(() => Info.DoGetFlowerFromAsk(5), EventName.mv_get_flower_from_succ, "5 [1 2]", () => Join(Sent<C2GSGetFlowerFromAsk>()[0].roleId, Info.flowerInfoList.Select(v => v.kuangId))),
-			(() => Info.DoGetSendFlowerRankAsk(2), EventName.mv_get_send_flower_rank_succ, "2 [1 2]", () => Join(Sent<C2GSGetSendFlowerRankAsk>()[0].rankType, Info.flowerRankList.Select(v => v.kuangId))),
-			(() => Info.DoGetDianzanRankAsk(1), EventName.mv_get_dian_zan_rank_succ, "1 [1 2]", () => Join(Sent<C2GSGetDianzanRankAsk>()[0].state, Info.zanRankList.Select(v => v.kuangId))),
-			(() => Info.DoGetSeasonRankAsk(), EventName.mv_get_season_rank_succ, "5 [1 2]", () => Join(Info.selfSeasonRank.roleId, Info.seasonRankList.Select(v => v.kuangId))),
-			(() => Info.DoGetDailyRankAsk(), EventName.mv_get_season_subtype_rank_succ, "[1 2]", () => Join(Info.seasonRankList.Select(v => v.kuangId))),
-			(() => Info.DoGetWeekRankAsk(), EventName.mv_get_season_subtype_rank_succ, "[1 2]", () => Join(Info.seasonRankList.Select(v => v.kuangId))),
-			(() => Info.DoGetGameRecordAsk(5), EventName.mv_get_game_record_succ, "5 [1 2] [2 2]", () => Join(Sent<C2GSGetGameRecordAsk>()[0].roleId, Info.gameRecordList.Select(v => v.kuangId), Info.gameRecordList.Select(v => v.sex))),
-			(() => Info.DoGetOtherRoleAsk(202), EventName.mv_get_other_role_succ, "202 Bo 2 2", () => Join(Sent<C2GSGetOtherRoleAsk>()[0].roleId, Info.roleInfoVOSelect.nick, Info.roleInfoVOSelect.kuangId, Info.roleInfoVOSelect.photoLists.Count)),
-			(() => Info.DoGetOtherRoleTeamInfoAsk(202), EventName.mv_get_other_role_teaminfo_succ, "202 201 1", () => Join(Sent<C2GSGetOtherRoleTeamInfoAsk>()[0].roleId, Info.otherTeamVO.leaderId, Info.otherTeamVO.leaderkuangId)),
-			(() => friend.DoGetFriendAsk(), "mv_friend_role_base_info_back", "[1 2] [1 2]", () => Join(friend.showFriendList.Select(v => v.kuangId), friend.showFriendList.Select(v => v.sex))),
-			(() => friend.DoGetFansAsk(), "mv_friend_role_base_info_back", "[1 2] False", () => Join(friend.showFriendList.Select(v => v.kuangId), friend.showFriendList[0].isCHouRen)),
-			(() => friend.DoGetChourenAsk(), "mv_friend_role_base_info_back", "[1 2] True", () => Join(friend.showFriendList.Select(v => v.kuangId), friend.showFriendList[0].isCHouRen)),
+		Row[] rows = new Row[] {
+			new Row(() => Info.DoGetFlowerFromAsk(5), EventName.mv_get_flower_from_succ, "5 [1 2]", () => Join(Sent<C2GSGetFlowerFromAsk>()[0].roleId, Info.flowerInfoList.Select(v => v.kuangId))),
+			new Row(() => Info.DoGetSendFlowerRankAsk(2), EventName.mv_get_send_flower_rank_succ, "2 [1 2]", () => Join(Sent<C2GSGetSendFlowerRankAsk>()[0].rankType, Info.flowerRankList.Select(v => v.kuangId))),
+			new Row(() => Info.DoGetDianzanRankAsk(1), EventName.mv_get_dian_zan_rank_succ, "1 [1 2]", () => Join(Sent<C2GSGetDianzanRankAsk>()[0].state, Info.zanRankList.Select(v => v.kuangId))),
+			new Row(() => Info.DoGetSeasonRankAsk(), EventName.mv_get_season_rank_succ, "5 [1 2]", () => Join(Info.selfSeasonRank.roleId, Info.seasonRankList.Select(v => v.kuangId))),
+			new Row(() => Info.DoGetDailyRankAsk(), EventName.mv_get_season_subtype_rank_succ, "[1 2]", () => Join(Info.seasonRankList.Select(v => v.kuangId))),
+			new Row(() => Info.DoGetWeekRankAsk(), EventName.mv_get_season_subtype_rank_succ, "[1 2]", () => Join(Info.seasonRankList.Select(v => v.kuangId))),
+			new Row(() => Info.DoGetGameRecordAsk(5), EventName.mv_get_game_record_succ, "5 [1 2] [2 2]", () => Join(Sent<C2GSGetGameRecordAsk>()[0].roleId, Info.gameRecordList.Select(v => v.kuangId), Info.gameRecordList.Select(v => v.sex))),
+			new Row(() => Info.DoGetOtherRoleAsk(202), EventName.mv_get_other_role_succ, "202 Bo 2 2", () => Join(Sent<C2GSGetOtherRoleAsk>()[0].roleId, Info.roleInfoVOSelect.nick, Info.roleInfoVOSelect.kuangId, Info.roleInfoVOSelect.photoLists.Count)),
+			new Row(() => Info.DoGetOtherRoleTeamInfoAsk(202), EventName.mv_get_other_role_teaminfo_succ, "202 201 1", () => Join(Sent<C2GSGetOtherRoleTeamInfoAsk>()[0].roleId, Info.otherTeamVO.leaderId, Info.otherTeamVO.leaderkuangId)),
+			new Row(() => friend.DoGetFriendAsk(), "mv_friend_role_base_info_back", "[1 2] [1 2]", () => Join(friend.showFriendList.Select(v => v.kuangId), friend.showFriendList.Select(v => v.sex))),
+			new Row(() => friend.DoGetFansAsk(), "mv_friend_role_base_info_back", "[1 2] False", () => Join(friend.showFriendList.Select(v => v.kuangId), friend.showFriendList[0].isCHouRen)),
+			new Row(() => friend.DoGetChourenAsk(), "mv_friend_role_base_info_back", "[1 2] True", () => Join(friend.showFriendList.Select(v => v.kuangId), friend.showFriendList[0].isCHouRen)),
 		};
-		foreach (var row in rows) {
+		foreach (Row row in rows) {
 			int asked = Sent<C2GSGetOtherRoleBaseInfoListAsk>().Length;
 			Ask(row.call, row.notice);
 			Assert.Equal(row.notice + " " + row.expected, row.notice + " " + row.got());
