@@ -153,7 +153,9 @@ public class HostShell
 			if (c.name == name && c.gameObject.activeSelf) {
 				return c;
 			}
-			any = any ?? (c.name == name ? c : null);
+			if (ReferenceEquals(any, null)) {
+				any = c.name == name ? c : null;
+			}
 		}
 		return any;
 	}

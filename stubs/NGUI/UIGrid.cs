@@ -14,7 +14,11 @@ public class UIGrid : MonoBehaviour {
 	bool mReposition = false;
 
 	public bool repositionNow {
-		set { if (value) mReposition = true; }
+		set {
+			if (value) {
+				mReposition = true;
+			}
+		}
 	}
 
 	void Start() {

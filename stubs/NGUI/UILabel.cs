@@ -12,7 +12,7 @@ public class UILabel : UIWidget {
 		get {
 			float w = 0f;
 			int lines = 0;
-			foreach (string line in Regex.Replace(text ?? "", @"\[([0-9a-fA-F]{6}|-|/?[bisu]|/?sub|/?sup)\]", "").Split('\n')) {
+			foreach (string line in Regex.Replace(text != null ? text : "", @"\[([0-9a-fA-F]{6}|-|/?[bisu]|/?sub|/?sup)\]", "").Split('\n')) {
 				float lw = 0f;
 				foreach (char c in line) {
 					lw += c < 128 ? 8f : 16f;

@@ -14,10 +14,15 @@ namespace UnityEngine {
 
 		public static T Load<T>(string path) where T : Object {
 			string key = typeof(T).FullName + "|" + path;
-			if (s_cache.TryGetValue(key, out Object o)) return (T)o;
-			if (typeof(T) == typeof(TextAsset)) o = LoadText(path);
-			else if (typeof(T) == typeof(GameObject)) o = Prefab(path);
-			else {
+			Object o;
+			if (s_cache.TryGetValue(key, out o)) {
+				return (T)o;
+			}
+			if (typeof(T) == typeof(TextAsset)) {
+				o = LoadText(path);
+			} else if (typeof(T) == typeof(GameObject)) {
+				o = Prefab(path);
+			} else {
 				o = (Object)Activator.CreateInstance(typeof(T), true);
 				o.name = path.Substring(path.LastIndexOf('/') + 1);
 			}
@@ -31,7 +36,9 @@ namespace UnityEngine {
 		static TextAsset LoadText(string path) {
 			foreach (string ext in new[] { ".txt", ".csv" }) {
 				string file = Path.Combine(RootPath, path + ext);
-				if (File.Exists(file)) return new TextAsset(File.ReadAllText(file)) { name = Path.GetFileName(path) };
+				if (File.Exists(file)) {
+					return new TextAsset(File.ReadAllText(file)) { name = Path.GetFileName(path) };
+				}
 			}
 			return null;
 		}
@@ -40,19 +47,30 @@ namespace UnityEngine {
 		static GameObject Prefab(string path) {
 			string name = path.Substring(path.LastIndexOf('/') + 1);
 			var go = new GameObject(name, false);
-			if (Listed().TryGetValue(path, out string[] comps)) {
+			string[] comps;
+			if (Listed().TryGetValue(path, out comps)) {
 				foreach (string c in comps) {
 					Type t = FindType(c);
-					if (t != null) go.AddComponent(t);
-					else Debug.LogWarning("prefabs.txt: no component type " + c);
+					if (t != null) {
+						go.AddComponent(t);
+					} else {
+						Debug.LogWarning("prefabs.txt: no component type " + c);
+					}
 				}
 			} else {
-				Type t = FindType(name) ?? FindType(name + "Mediator");
-				if (t != null) go.AddComponent(t);
+				Type t = FindType(name);
+				if (t == null) {
+					t = FindType(name + "Mediator");
+				}
+				if (t != null) {
+					go.AddComponent(t);
+				}
 			}
 			// A line "<path>/<child>[/...] <Component>..." gives a child of the prefab its components.
 			foreach (KeyValuePair<string, string[]> kv in Listed()) {
-				if (!kv.Key.StartsWith(path + "/")) continue;
+				if (!kv.Key.StartsWith(path + "/")) {
+					continue;
+				}
 				Transform t = go.transform;
 				foreach (string n in kv.Key.Substring(path.Length + 1).Split('/')) {
 					Transform ch = t.Find(n);
@@ -64,17 +82,23 @@ namespace UnityEngine {
 				}
 				foreach (string c in kv.Value) {
 					Type ct = FindType(c);
-					if (ct != null && t.gameObject.GetComponent(ct) == null) t.gameObject.AddComponent(ct);
+					if (ct != null && t.gameObject.GetComponent(ct) == null) {
+						t.gameObject.AddComponent(ct);
+					}
 				}
 			}
 			return go;
 		}
 		static Dictionary<string, string[]> Listed() {
-			if (s_prefabs != null) return s_prefabs;
+			if (s_prefabs != null) {
+				return s_prefabs;
+			}
 			s_prefabs = new Dictionary<string, string[]>();
 			foreach (string line in File.ReadAllLines(Path.Combine(RootPath, "prefabs.txt"))) {
 				string[] p = line.Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
-				if (p.Length > 0 && !p[0].StartsWith("#")) s_prefabs[p[0]] = p.Skip(1).ToArray();
+				if (p.Length > 0 && !p[0].StartsWith("#")) {
+					s_prefabs[p[0]] = p.Skip(1).ToArray();
+				}
 			}
 			return s_prefabs;
 		}
@@ -83,9 +107,13 @@ namespace UnityEngine {
 			Assembly stubs = typeof(Object).Assembly;
 			string stubsName = stubs.GetName().Name;
 			foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies()) {
-				if (a != stubs && !a.GetReferencedAssemblies().Any(r => r.Name == stubsName)) continue;
+				if (a != stubs && !a.GetReferencedAssemblies().Any(r => r.Name == stubsName)) {
+					continue;
+				}
 				foreach (Type t in a.GetTypes()) {
-					if (t.Name == name && typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && !t.IsGenericTypeDefinition) return t;
+					if (t.Name == name && typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && !t.IsGenericTypeDefinition) {
+						return t;
+					}
 				}
 			}
 			return null;

@@ -28,10 +28,16 @@ namespace UnityEngine {
 
 		// Local values are kept either way (nothing is drawn, so world positions are not kept).
 		public void SetParent(Transform p, bool worldPositionStays) {
-			if (ReferenceEquals(p, m_parent)) return;
-			if (m_parent != null) m_parent.m_children.Remove(this);
+			if (ReferenceEquals(p, m_parent)) {
+				return;
+			}
+			if (m_parent != null) {
+				m_parent.m_children.Remove(this);
+			}
 			m_parent = p;
-			if (p != null) p.m_children.Add(this);
+			if (p != null) {
+				p.m_children.Add(this);
+			}
 			EngineLoop.Refresh(m_go);
 		}
 		public Transform GetChild(int index) { return m_children[index]; }
@@ -40,7 +46,9 @@ namespace UnityEngine {
 			Transform t = this;
 			foreach (string part in path.Split('/')) {
 				t = t.m_children.Find(c => c.name == part);
-				if (t == null) return null;
+				if (t == null) {
+					return null;
+				}
 			}
 			return t;
 		}

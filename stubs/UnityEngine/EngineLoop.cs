@@ -24,12 +24,16 @@ namespace UnityEngine {
 		public static void RunFrames(int n) {
 			for (int i = 0; i < n && !Application.isQuit; i++) {
 				Frame();
-				if (FrameSleepMs > 0) Thread.Sleep(FrameSleepMs);
+				if (FrameSleepMs > 0) {
+					Thread.Sleep(FrameSleepMs);
+				}
 			}
 		}
 
 		public static void Reset() {
-			foreach (GameObject g in s_objects.ToArray()) DestroyNow(g);
+			foreach (GameObject g in s_objects.ToArray()) {
+				DestroyNow(g);
+			}
 			s_objects.Clear();
 			s_behaviours.Clear();
 			s_coroutines.Clear();
@@ -57,19 +61,34 @@ namespace UnityEngine {
 					Call(b, "Start");
 				}
 			}
-			foreach (MonoBehaviour b in all) if (b && b.m_started && b.m_go.activeInHierarchy) Call(b, "Update");
+			foreach (MonoBehaviour b in all) {
+				if (b && b.m_started && b.m_go.activeInHierarchy) {
+					Call(b, "Update");
+				}
+			}
 			foreach (Coroutine c in s_coroutines.ToArray()) {
-				if (c.m_done) continue;
-				if (!c.m_owner || !c.m_owner.gameObject.activeInHierarchy) c.m_done = true;
-				else if (Ready(c)) Step(c);
+				if (c.m_done) {
+					continue;
+				}
+				if (!c.m_owner || !c.m_owner.gameObject.activeInHierarchy) {
+					c.m_done = true;
+				} else if (Ready(c)) {
+					Step(c);
+				}
 			}
 			s_coroutines.RemoveAll(c => c.m_done);
 			GameObject[] due = s_destroys.ToArray();
 			s_destroys.Clear();
-			foreach (GameObject g in due) DestroyNow(g);
+			foreach (GameObject g in due) {
+				DestroyNow(g);
+			}
 			if (Application.isQuit && !s_quitSent) {
 				s_quitSent = true;
-				foreach (MonoBehaviour b in s_behaviours.ToArray()) if (b) Call(b, "OnApplicationQuit");
+				foreach (MonoBehaviour b in s_behaviours.ToArray()) {
+					if (b) {
+						Call(b, "OnApplicationQuit");
+					}
+				}
 			}
 			Input.EndFrame();
 		}
@@ -77,11 +96,16 @@ namespace UnityEngine {
 		// The method Unity would call by name: the most derived one, any access, at most one parameter.
 		internal static MethodInfo FindMethod(Type type, string name) {
 			string key = type.FullName + ":" + name;
-			if (s_methods.TryGetValue(key, out MethodInfo found)) return found;
+			MethodInfo found;
+			if (s_methods.TryGetValue(key, out found)) {
+				return found;
+			}
 			const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 			for (Type t = type; found == null && t != null && t != typeof(MonoBehaviour); t = t.BaseType) {
 				foreach (MethodInfo m in t.GetMethods(flags)) {
-					if (m.Name == name && !m.IsGenericMethodDefinition && m.GetParameters().Length <= 1 && (found == null || m.GetParameters().Length == 0)) found = m;
+					if (m.Name == name && !m.IsGenericMethodDefinition && m.GetParameters().Length <= 1 && (found == null || m.GetParameters().Length == 0)) {
+						found = m;
+					}
 				}
 			}
 			return s_methods[key] = found;
@@ -90,28 +114,42 @@ namespace UnityEngine {
 		// Calls a game callback; an exception is logged and the loop goes on, as in Unity.
 		internal static void Call(MonoBehaviour b, string name, object arg = null) {
 			MethodInfo m = FindMethod(b.GetType(), name);
-			if (m == null) return;
+			if (m == null) {
+				return;
+			}
 			try {
 				object r = m.Invoke(b, m.GetParameters().Length == 1 ? new[] { arg } : null);
-				if (r is IEnumerator e) StartCoroutine(b, e, null);
+				IEnumerator e = r as IEnumerator;
+				if (e != null) {
+					StartCoroutine(b, e, null);
+				}
 			} catch (Exception e) {
-				Debug.LogException(e is TargetInvocationException t && t.InnerException != null ? t.InnerException : e);
+				TargetInvocationException t = e as TargetInvocationException;
+				Debug.LogException(t != null && t.InnerException != null ? t.InnerException : e);
 			}
 		}
 
 		// Awake (once the object is active) for all; an inactive object's coroutines stop.
 		internal static void Refresh(GameObject root) {
-			if (root.m_inScene && s_building == 0) Refresh(root.GetComponentsInChildren<MonoBehaviour>(true));
+			if (root.m_inScene && s_building == 0) {
+				Refresh(root.GetComponentsInChildren<MonoBehaviour>(true));
+			}
 		}
 		internal static void Refresh(MonoBehaviour[] list) {
-			if (s_building > 0) return;
+			if (s_building > 0) {
+				return;
+			}
 			foreach (MonoBehaviour b in list) {
 				if (b && b.m_go.m_inScene && !b.m_awoken && b.m_go.activeInHierarchy) {
 					b.m_awoken = true;
 					Call(b, "Awake");
 				}
 			}
-			foreach (MonoBehaviour b in list) if (b && b.m_go.m_inScene && !b.m_go.activeInHierarchy) StopCoroutines(b, c => true);
+			foreach (MonoBehaviour b in list) {
+				if (b && b.m_go.m_inScene && !b.m_go.activeInHierarchy) {
+					StopCoroutines(b, c => true);
+				}
+			}
 		}
 
 		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string name) {
@@ -125,12 +163,23 @@ namespace UnityEngine {
 			return c;
 		}
 		internal static void StopCoroutines(MonoBehaviour owner, Predicate<Coroutine> match) {
-			foreach (Coroutine c in s_coroutines) if (ReferenceEquals(c.m_owner, owner) && match(c)) c.m_done = true;
+			foreach (Coroutine c in s_coroutines) {
+				if (ReferenceEquals(c.m_owner, owner) && match(c)) {
+					c.m_done = true;
+				}
+			}
 		}
 		static bool Ready(Coroutine c) {
-			if (s_frame < c.m_frame) return false;
-			if (c.m_wait is WaitForSeconds) return s_time >= c.m_until - 1e-6;
-			if (c.m_wait is WWW w) return w.isDone;
+			if (s_frame < c.m_frame) {
+				return false;
+			}
+			if (c.m_wait is WaitForSeconds) {
+				return s_time >= c.m_until - 1e-6;
+			}
+			WWW w = c.m_wait as WWW;
+			if (w != null) {
+				return w.isDone;
+			}
 			return true;
 		}
 		static void Step(Coroutine c) {
@@ -147,27 +196,46 @@ namespace UnityEngine {
 			object w = c.m_routine.Current;
 			c.m_wait = w;
 			c.m_frame = s_frame + 1;
-			if (w is WaitForSeconds s) c.m_until = s_time + s.m_seconds;
+			WaitForSeconds s = w as WaitForSeconds;
+			if (s != null) {
+				c.m_until = s_time + s.m_seconds;
+			}
 		}
 
 		internal static void DestroyNow(GameObject go) {
-			if (!go) return;
-			foreach (MonoBehaviour b in go.GetComponentsInChildren<MonoBehaviour>(true)) if (b.m_awoken) Call(b, "OnDestroy");
+			if (!go) {
+				return;
+			}
+			foreach (MonoBehaviour b in go.GetComponentsInChildren<MonoBehaviour>(true)) {
+				if (b.m_awoken) {
+					Call(b, "OnDestroy");
+				}
+			}
 			Transform p = go.transform.m_parent;
-			if (p != null) p.m_children.Remove(go.transform);
+			if (p != null) {
+				p.m_children.Remove(go.transform);
+			}
 			go.transform.m_parent = null;
 			foreach (Transform t in go.GetComponentsInChildren<Transform>(true)) {
 				t.m_go.m_destroyed = true;
-				foreach (Component c in t.m_go.m_comps) c.m_destroyed = true;
+				foreach (Component c in t.m_go.m_comps) {
+					c.m_destroyed = true;
+				}
 			}
 		}
 
 		internal static Object Find(Type type) {
 			foreach (GameObject g in s_objects) {
-				if (!g || !g.activeInHierarchy) continue;
-				if (type.IsInstanceOfType(g)) return g;
+				if (!g || !g.activeInHierarchy) {
+					continue;
+				}
+				if (type.IsInstanceOfType(g)) {
+					return g;
+				}
 				Component c = g.GetComponent(type);
-				if (c) return c;
+				if (c) {
+					return c;
+				}
 			}
 			return null;
 		}
@@ -180,7 +248,9 @@ namespace UnityEngine {
 			try {
 				go = Copy(src, parent, made);
 				s_recipe = new HashSet<Transform>(go.GetComponentsInChildren<Transform>(true));
-				foreach (Component c in made) Wire(c, 0);
+				foreach (Component c in made) {
+					Wire(c, 0);
+				}
 			} finally {
 				s_building--;
 			}
@@ -193,33 +263,54 @@ namespace UnityEngine {
 			t.localPosition = s.localPosition;
 			t.localRotation = s.localRotation;
 			t.localScale = s.localScale;
-			if (parent != null) t.SetParent(parent, false);
+			if (parent != null) {
+				t.SetParent(parent, false);
+			}
 			foreach (Component c in src.m_comps) {
-				if (c is Transform) continue;
+				if (c is Transform) {
+					continue;
+				}
 				made.Add(go.AddComponent(c.GetType()));
 			}
-			foreach (Transform ch in s.m_children.ToArray()) Copy(ch.m_go, t, made);
+			foreach (Transform ch in s.m_children.ToArray()) {
+				Copy(ch.m_go, t, made);
+			}
 			return go;
 		}
 		// A null public field of a GameObject / Transform / Component type gets a child named after it (lists and arrays: five).
 		static void Wire(Component c, int depth) {
-			if (depth >= 3) return;
+			if (depth >= 3) {
+				return;
+			}
 			foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance)) {
-				if (f.IsInitOnly) continue;
-				Type ft = f.FieldType, et = null;
-				if (ft.IsArray) et = ft.GetElementType();
-				else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) et = ft.GetGenericArguments()[0];
-				object v = f.GetValue(c);
-				if (et == null) {
-					if (v == null && Wirable(ft, c)) f.SetValue(c, Child(c, f.Name, ft, depth));
+				if (f.IsInitOnly) {
 					continue;
 				}
-				if (!Wirable(et, c) || (v is IList old && old.Count > 0)) continue;
+				Type ft = f.FieldType, et = null;
+				if (ft.IsArray) {
+					et = ft.GetElementType();
+				} else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) {
+					et = ft.GetGenericArguments()[0];
+				}
+				object v = f.GetValue(c);
+				if (et == null) {
+					if (v == null && Wirable(ft, c)) {
+						f.SetValue(c, Child(c, f.Name, ft, depth));
+					}
+					continue;
+				}
+				IList old = v as IList;
+				if (!Wirable(et, c) || (old != null && old.Count > 0)) {
+					continue;
+				}
 				IList list = ft.IsArray ? Array.CreateInstance(et, 5) : (IList)Activator.CreateInstance(ft);
 				for (int i = 0; i < 5; i++) {
 					object o = Child(c, f.Name + "_" + i, et, depth);
-					if (ft.IsArray) list[i] = o;
-					else list.Add(o);
+					if (ft.IsArray) {
+						list[i] = o;
+					} else {
+						list.Add(o);
+					}
 				}
 				f.SetValue(c, list);
 			}
@@ -231,20 +322,31 @@ namespace UnityEngine {
 		// A child that prefabs.txt placed under another child of the prefab ("<path>/m_go_role/m_btn_buy").
 		static Transform Nested(Transform t, string name) {
 			foreach (Transform ch in t.m_children) {
-				if (!s_recipe.Contains(ch)) continue;
+				if (!s_recipe.Contains(ch)) {
+					continue;
+				}
 				Transform found = ch.name == name ? ch : Nested(ch, name);
-				if (found != null) return found;
+				if (found != null) {
+					return found;
+				}
 			}
 			return null;
 		}
 		static object Child(Component owner, string name, Type type, int depth) {
-			Transform t = owner.transform.Find(name) ?? Nested(owner.transform, name);
+			Transform t = owner.transform.Find(name);
+			if (ReferenceEquals(t, null)) {
+				t = Nested(owner.transform, name);
+			}
 			if (t == null) {
 				t = new GameObject(name).transform;
 				t.SetParent(owner.transform, false);
 			}
-			if (type == typeof(GameObject)) return t.m_go;
-			if (type == typeof(Transform)) return t;
+			if (type == typeof(GameObject)) {
+				return t.m_go;
+			}
+			if (type == typeof(Transform)) {
+				return t;
+			}
 			Component c = t.m_go.GetComponent(type);
 			if (c == null) {
 				c = t.m_go.AddComponent(type);

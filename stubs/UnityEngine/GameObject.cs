@@ -17,7 +17,9 @@ namespace UnityEngine {
 			m_inScene = inScene;
 			transform = new Transform { m_go = this };
 			m_comps.Add(transform);
-			if (inScene) EngineLoop.s_objects.Add(this);
+			if (inScene) {
+				EngineLoop.s_objects.Add(this);
+			}
 		}
 
 		public Transform transform { get; }
@@ -26,7 +28,9 @@ namespace UnityEngine {
 		public bool activeInHierarchy { get { return m_active && (transform.m_parent == null || transform.m_parent.m_go.activeInHierarchy); } }
 
 		public void SetActive(bool value) {
-			if (m_active == value) return;
+			if (m_active == value) {
+				return;
+			}
 			m_active = value;
 			EngineLoop.Refresh(this);
 		}
@@ -36,7 +40,8 @@ namespace UnityEngine {
 			Component c = (Component)Activator.CreateInstance(type, true);
 			c.m_go = this;
 			m_comps.Add(c);
-			if (m_inScene && c is MonoBehaviour b) {
+			MonoBehaviour b = c as MonoBehaviour;
+			if (m_inScene && !ReferenceEquals(b, null)) {
 				EngineLoop.s_behaviours.Add(b);
 				EngineLoop.Refresh(new[] { b });
 			}
@@ -44,11 +49,19 @@ namespace UnityEngine {
 		}
 
 		public T GetComponent<T>() {
-			foreach (Component c in m_comps) if (c is T t) return t;
+			foreach (Component c in m_comps) {
+				if (c is T) {
+					return (T)(object)c;
+				}
+			}
 			return default(T);
 		}
 		public Component GetComponent(Type type) {
-			foreach (Component c in m_comps) if (type.IsInstanceOfType(c)) return c;
+			foreach (Component c in m_comps) {
+				if (type.IsInstanceOfType(c)) {
+					return c;
+				}
+			}
 			return null;
 		}
 		public T GetComponentInChildren<T>() {
@@ -61,14 +74,27 @@ namespace UnityEngine {
 			return list.ToArray();
 		}
 		static void Collect<T>(GameObject g, List<T> list, bool inactive) {
-			if (!inactive && !g.activeInHierarchy) return;
-			foreach (Component c in g.m_comps) if (c is T t) list.Add(t);
-			foreach (Transform ch in g.transform.m_children) Collect(ch.m_go, list, inactive);
+			if (!inactive && !g.activeInHierarchy) {
+				return;
+			}
+			foreach (Component c in g.m_comps) {
+				if (c is T) {
+					list.Add((T)(object)c);
+				}
+			}
+			foreach (Transform ch in g.transform.m_children) {
+				Collect(ch.m_go, list, inactive);
+			}
 		}
 
 		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
 		public void SendMessage(string methodName, object value, SendMessageOptions options) {
-			foreach (Component c in m_comps.ToArray()) if (c is MonoBehaviour b) EngineLoop.Call(b, methodName, value);
+			foreach (Component c in m_comps.ToArray()) {
+				MonoBehaviour b = c as MonoBehaviour;
+				if (!ReferenceEquals(b, null)) {
+					EngineLoop.Call(b, methodName, value);
+				}
+			}
 		}
 	}
 }

@@ -12,13 +12,20 @@ namespace UnityEngine {
 		public static implicit operator bool(Object o) { return !ReferenceEquals(o, null) && !o.m_destroyed; }
 		public static bool operator ==(Object a, Object b) { bool x = a, y = b; return x && y ? ReferenceEquals(a, b) : x == y; }
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
-		public override bool Equals(object o) { return o is Object u ? this == u : o == null && !this; }
+		public override bool Equals(object o) {
+			Object u = o as Object;
+			return !ReferenceEquals(u, null) ? this == u : o == null && !this;
+		}
 		public override int GetHashCode() { return RuntimeHelpers.GetHashCode(this); }
 		public override string ToString() { return m_destroyed ? "null" : name + " (" + GetType().FullName + ")"; }
 
 		public static GameObject Instantiate(GameObject original) { return EngineLoop.Clone(original, null); }
 		public static GameObject Instantiate(GameObject original, Transform parent) { return EngineLoop.Clone(original, parent); }
-		public static void Destroy(GameObject obj) { if (obj) EngineLoop.s_destroys.Add(obj); }
+		public static void Destroy(GameObject obj) {
+			if (obj) {
+				EngineLoop.s_destroys.Add(obj);
+			}
+		}
 		public static Object FindObjectOfType(Type type) { return EngineLoop.Find(type); }
 	}
 

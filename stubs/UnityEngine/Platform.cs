@@ -12,7 +12,7 @@ namespace UnityEngine {
 		// Stand-in: settable; the default is a folder under the system temp folder.
 		public static string persistentDataPath {
 			get {
-				string p = s_dataPath ?? Path.Combine(Path.GetTempPath(), "unity-standin", "persistent");
+				string p = s_dataPath != null ? s_dataPath : Path.Combine(Path.GetTempPath(), "unity-standin", "persistent");
 				Directory.CreateDirectory(p);
 				return p;
 			}
@@ -35,9 +35,9 @@ namespace UnityEngine {
 	}
 
 	public static class Debug {
-		public static void Log(object message) { Console.WriteLine(message ?? "Null"); }
-		public static void LogWarning(object message) { Console.WriteLine("Warning: " + (message ?? "Null")); }
-		public static void LogError(object message) { Console.WriteLine("Error: " + (message ?? "Null")); }
+		public static void Log(object message) { Console.WriteLine(message != null ? message : "Null"); }
+		public static void LogWarning(object message) { Console.WriteLine("Warning: " + (message != null ? message : "Null")); }
+		public static void LogError(object message) { Console.WriteLine("Error: " + (message != null ? message : "Null")); }
 		public static void LogException(Exception e) { Console.WriteLine("Exception: " + e); }
 	}
 
@@ -49,10 +49,21 @@ namespace UnityEngine {
 		// Stand-in: the file the prefs are kept in.
 		public static string FilePath { get { return s_path; } set { s_path = value; s_data = null; } }
 		public static bool HasKey(string key) { return Data.ContainsKey(key); }
-		public static int GetInt(string key) { return Data.TryGetValue(key, out object v) && v is int i ? i : 0; }
-		public static string GetString(string key) { return Data.TryGetValue(key, out object v) && v is string s ? s : ""; }
+		public static int GetInt(string key) {
+			object v;
+			return Data.TryGetValue(key, out v) && v is int ? (int)v : 0;
+		}
+		public static string GetString(string key) {
+			object v;
+			string s = Data.TryGetValue(key, out v) ? v as string : null;
+			return s != null ? s : "";
+		}
 		public static void SetString(string key, string value) { Data[key] = value; Save(); }
-		public static void DeleteKey(string key) { if (Data.Remove(key)) Save(); }
+		public static void DeleteKey(string key) {
+			if (Data.Remove(key)) {
+				Save();
+			}
+		}
 		static void Save() {
 			Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(s_path)));
 			var options = new JsonSerializerOptions { WriteIndented = true, Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
@@ -62,11 +73,17 @@ namespace UnityEngine {
 
 		static Dictionary<string, object> Data {
 			get {
-				if (s_data != null) return s_data;
+				if (s_data != null) {
+					return s_data;
+				}
 				s_data = new Dictionary<string, object>();
-				if (!File.Exists(s_path)) return s_data;
+				if (!File.Exists(s_path)) {
+					return s_data;
+				}
 				var read = JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(File.ReadAllText(s_path));
-				foreach (var kv in read) s_data[kv.Key] = kv.Value.ValueKind == JsonValueKind.Number ? (object)kv.Value.GetInt32() : kv.Value.GetString();
+				foreach (var kv in read) {
+					s_data[kv.Key] = kv.Value.ValueKind == JsonValueKind.Number ? (object)kv.Value.GetInt32() : kv.Value.GetString();
+				}
 				return s_data;
 			}
 		}
@@ -82,7 +99,7 @@ namespace UnityEngine {
 		public T GetStatic<T>(string fieldName) { Log("get " + fieldName, null); return default(T); }
 		public void SetStatic<T>(string fieldName, T value) { Log("set " + fieldName, new object[] { value }); }
 		void Log(string what, object[] args) {
-			Console.WriteLine("AndroidJava stand-in: " + m_class + "." + what + "(" + string.Join(", ", Array.ConvertAll(args ?? new object[0], a => a ?? "null")) + ")");
+			Console.WriteLine("AndroidJava stand-in: " + m_class + "." + what + "(" + string.Join(", ", Array.ConvertAll(args != null ? args : new object[0], a => a != null ? a : "null")) + ")");
 		}
 	}
 

@@ -13,16 +13,19 @@ namespace UnityEngine {
 		Texture2D m_texture;
 
 		public WWW(string url) {
-			if (!Uri.TryCreate(url, UriKind.Absolute, out Uri uri) || !uri.IsLoopback) {
+			Uri uri;
+			if (!Uri.TryCreate(url, UriKind.Absolute, out uri) || !uri.IsLoopback) {
 				m_error = "network unreachable (stand-in: only loopback is contacted)";
 				m_done = true;
 				return;
 			}
-			Task.Run(async () => {
+			Task.Run(() => {
 				try {
-					HttpResponseMessage r = await s_http.GetAsync(uri);
-					m_bytes = await r.Content.ReadAsByteArrayAsync();
-					if (!r.IsSuccessStatusCode) m_error = (int)r.StatusCode + " " + r.ReasonPhrase;
+					HttpResponseMessage r = s_http.GetAsync(uri).GetAwaiter().GetResult();
+					m_bytes = r.Content.ReadAsByteArrayAsync().GetAwaiter().GetResult();
+					if (!r.IsSuccessStatusCode) {
+						m_error = (int)r.StatusCode + " " + r.ReasonPhrase;
+					}
 				} catch (Exception e) {
 					m_error = e.Message;
 				}
@@ -33,7 +36,7 @@ namespace UnityEngine {
 		public bool isDone { get { return m_done; } }
 		public string error { get { return m_done ? m_error : null; } }
 		public string text { get { return m_done ? Encoding.UTF8.GetString(m_bytes) : ""; } }
-		public Texture2D texture { get { return !m_done || m_bytes.Length == 0 ? null : m_texture ?? (m_texture = new Texture2D()); } }
+		public Texture2D texture { get { return !m_done || m_bytes.Length == 0 ? null : !ReferenceEquals(m_texture, null) ? m_texture : (m_texture = new Texture2D()); } }
 	}
 
 	public class WWWForm { }
