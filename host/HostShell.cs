@@ -153,8 +153,8 @@ public class HostShell
 			if (c.name == name && c.gameObject.activeSelf) {
 				return c;
 			}
-			if (ReferenceEquals(any, null)) {
-				any = c.name == name ? c : null;
+			if (any == null && c.name == name) {
+				any = c;
 			}
 		}
 		return any;
