@@ -35,12 +35,10 @@ public class CSVReader
 
 	public int rowCount { get { return mRows.Count; } }
 
-	// row counts data rows from 0; a row shorter than the header reads "" for the missing cells.
+	// row counts data rows from 0.
 	public string GetTableValue(int row, string column)
 	{
-		List<string> cells = mRows[row];
-		int col = mColumns[column];
-		return col < cells.Count ? cells[col] : string.Empty;
+		return mRows[row][mColumns[column]];
 	}
 
 	// "id,num;id,num" -> {id: num}, e.g. an evolve or compose recipe.
