@@ -80,6 +80,7 @@ public class BulletItem : MonoBehaviour
         }
         if(!sporeSpriteTempDic.ContainsKey((int)mvo.icon))
         {
+            int icon = (int)mvo.icon;
             Common.res.GetSporePicId(mvo.icon, delegate(UnityEngine.Object asset)
             {
                 if (asset != null)
@@ -90,11 +91,15 @@ public class BulletItem : MonoBehaviour
                     // Pixels-per-unit equals the texture width, so the sprite is one unit wide
                     // whatever its resolution.
                     Sprite itemSprite = Sprite.Create(mTex2d, frame, pivot, mTex2d.width);
-                    s_avatar.sprite = itemSprite;
-                    // If two pellets request the same icon before either load returns, both
-                    // callbacks reach Add with the same key.
-                    sporeSpriteTempDic.Add((int)mvo.icon, itemSprite);
-                    s_avatar.gameObject.SetActive(true);
+                    // Two pellets may request the same icon before either load returns; the
+                    // later one keeps its sprite in the cache.
+                    sporeSpriteTempDic[icon] = itemSprite;
+                    // A pellet disposed or given another icon meanwhile keeps what it shows now.
+                    if (mvo != null && (int)mvo.icon == icon)
+                    {
+                        s_avatar.sprite = itemSprite;
+                        s_avatar.gameObject.SetActive(true);
+                    }
                 }
             });
         }

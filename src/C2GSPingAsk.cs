@@ -15,10 +15,7 @@ public class C2GSPingAsk : IRemoteSender, IRemoteStruct {
 
     }
 
-    /// <summary>
-    /// No value is assigned, so msgId reads as the int default of 0.
-    /// </summary>
-    private int _msgId;
+    private int _msgId = 4046;
     public int msgId {
         get { return _msgId; }
     }

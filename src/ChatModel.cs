@@ -759,18 +759,18 @@ public class ChatModel : Model, INoticeResponder
 	private void updatePmMsg (ChatVO chatVO)
 	{
 		if (Common.pm_serialize_roleId != -1) {
-			checkNeedDelPmRole ();
 			ChatPmRoleVO chatVO2;
 			if (mPmRoleChatDic.ContainsKey (chatVO.roleId)) {
 				chatVO2 = mPmRoleChatDic [chatVO.roleId];
-				if (chatVO2.listChat.Count >= msgPmNumMax) {
+				checkHasChatByTime (chatVO2.listChat, chatVO);
+				if (chatVO2.listChat.Count > msgPmNumMax) {
 					chatVO2.listChat.RemoveAt (0);
 				}
-				checkHasChatByTime (chatVO2.listChat, chatVO);
 				if (chatVO.time > chatVO2.lastTalkToTick) {
 					chatVO2.lastTalkToTick = chatVO.time;
 				}
 			} else {
+				checkNeedDelPmRole ();
 				chatVO2 = ChatPmRoleVO.Parse (chatVO);
 			}
 			chatVO2.isShowTip = true;

@@ -30,6 +30,7 @@ public class ChatPmRoleItem : MonoBehaviour
 
 	private ChatPmRoleVO mvo;
 	private int lastPic=-1;//last图片
+	private string lastDiyPic=string.Empty;
 
 	public ChatPmRoleVO vo {
 		get {
@@ -42,8 +43,9 @@ public class ChatPmRoleItem : MonoBehaviour
 
 			//设置头像 diy : sys
 
-			if (mvo.picId != lastPic) {//发现图片不一致
+			if (mvo.picId != lastPic || mvo.diyPicId != lastDiyPic) {//发现图片不一致
 				lastPic = mvo.picId;//赋值
+				lastDiyPic = mvo.diyPicId;
 				// Both avatar holders are hidden first so that only the chosen one ends up shown.
 				m_go_diy.SetActive (false);
 				m_go_sys.SetActive (false);

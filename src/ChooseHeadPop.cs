@@ -41,12 +41,18 @@ public class ChooseHeadPop : GWindow, INoticeResponder
     {
         switch (note.Type)
         {
-            // All three notices rebuild the system-picture list, even when the diy tab is the one
-            // showing.
+            // All three notices rebuild the list of the tab that is showing.
             case "mv_get_replace_photo_wall_succ":
             case "mv_diy_head_change_succ":
             case "mv_cos_diy_head_change_succ":
-                updatePicList();
+                if (selectTabDef == EChangeHeadTab.diy)
+                {
+                    updateDiyList();
+                }
+                else
+                {
+                    updatePicList();
+                }
                 break;
         }
     }

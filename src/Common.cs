@@ -115,9 +115,9 @@ public class Common {
 	/// <summary>
 	/// Server time now = client ms now - client ms at sync + server ms at sync. For example, synced
 	/// at client 10000 ms with server 1700000000000, then at client 12500 ms it returns
-	/// 1700000002500. The result is a float, so milliseconds near that size lose precision.
+	/// 1700000002500.
 	/// </summary>
-	public static float getCurrentServerTime(){
+	public static long getCurrentServerTime(){
 		return System.Convert.ToInt64 (
 			UnityEngine.Time.realtimeSinceStartup*1000f) - Common.lastClientTime + Common.severTime;
 	}

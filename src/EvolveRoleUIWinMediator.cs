@@ -359,7 +359,7 @@ public class EvolveRoleUIWinMediator : GWindow, INoticeResponder {
 					go_head.transform.localScale = new Vector3 (256f , 256f , 256f); 
 				}
 			});
-			int starn = mSelectedVO.local.maxStar;
+			int starn = aftervo.local.maxStar;
 			for (int i = 0; i < m_after_star_list.Count; i++)
 			{
 				bool isvisible = i < starn ? true : false;

@@ -42,9 +42,10 @@ public class GetIPInfo : MonoBehaviour {
 				}
 			}catch(System.Exception e)
 			{
-				// A parse failure still sends gm_get_ip_succ below, so the city may be empty or
-				// hold an earlier value.
+				// A parse failure falls back to the location service, as a network error does.
 				Debug.Log("ee" + e);
+				Common.facade.SendNotification("GM_NEED_GET_LBS");
+				yield break;
 			}
 			Common.facade.SendNotification("gm_get_ip_succ");
 		}

@@ -166,7 +166,11 @@ public class ItemListWinMediator : GWindow,INoticeResponder {
 			Common.ui.ShowTips("UI/Common/ShowInfoTip", Lang.Get("m_item_succ_none", selectVO.localvo.name));
 			selectVO = null;
 			updateInfoList();
-			infoIn();
+			// The rebuilt list selects its first row; the panel hides only when the bag is empty.
+			if (selectVO == null)
+			{
+				infoIn();
+			}
 		}
 	}
 	

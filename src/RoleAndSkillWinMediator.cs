@@ -59,7 +59,7 @@ public class RoleAndSkillWinMediator : GWindow, INoticeResponder {
         if (curEquipItem != null) {
             curEquipItem.isSelect = false;
         }
-        if (equipId != -1) {
+        if (equipId != -1 && equipDic.ContainsKey(equipId)) {
             equipDic[equipId].isSelect = true;
             curEquipItem = equipDic[equipId];
         } else {
@@ -74,7 +74,7 @@ public class RoleAndSkillWinMediator : GWindow, INoticeResponder {
         if(picId==-1){
             aritem.isSelect = true;
             curAvatarItem = null;
-        }else{
+        }else if(avatarDic.ContainsKey(picId)){
             aritem.isSelect = false;
             avatarDic[picId].isSelect = true;
             curAvatarItem = avatarDic[picId];
@@ -189,7 +189,7 @@ public class RoleAndSkillWinMediator : GWindow, INoticeResponder {
                     curAvatarItem = item;
                 }
                 m_grid_role.playAnimNum = 9;
-                if (i < m_grid_skill.playAnimNum-1) {
+                if (i < m_grid_role.playAnimNum-1) {
                     item.gameObject.SetActive(false);
                 }
                 avatarDic.Add(vo.id, item);

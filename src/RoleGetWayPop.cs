@@ -270,15 +270,15 @@ public class RoleGetWayPop : GWindow, INoticeResponder
         }
         // Moves the row left 15 per extra star so it stays centred; with 3 max stars x is -30.
         m_star_layer.transform.localPosition = new Vector3(-15 * (mMaxStar - 1), 162, 0);
-        // Buy, evolve and view are reset here, and each getType branch turns back on only what it
-        // needs.
+        // Use, buy, evolve and view are reset here, and each getType branch turns back on only
+        // what it needs.
+        m_btn_use.SetActive(false);
         m_btn_buy.SetActive(false);
         m_btn_evolve.gameObject.SetActive(false);
         m_btn_view.SetActive(false);
 
         m_txt_desc.text = string.Empty;
-        // getType -1 shows no action buttons. Use keeps its earlier state because needSetUsePos is
-        // not called.
+        // getType -1 shows no action buttons.
         if (mSelectedVO.local.getType == -1) {
         } else if (mSelectedVO.local.getType == 2) {
             needSetUsePos(mSelectedVO.isGet, true);

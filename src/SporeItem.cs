@@ -158,7 +158,7 @@ public class SporeItem : MonoBehaviour {
 			}else if(svo.type == 0){//技能
 				if(svo.skillId == -2){//戴皇冠
 					isFuhuo = true;
-					StartCoroutine(setFuhuo());
+					StartCoroutine("setFuhuo");
 				}else{
 					string resId = "skill_"+svo.skillId;
 					if(roleSpriteTempDic.ContainsKey(resId)){
@@ -371,7 +371,7 @@ public class SporeItem : MonoBehaviour {
 
 		}
 
-		StartCoroutine (addTail ());
+		StartCoroutine ("addTail");
 
 		//查看头像是否加载
 		setHeadPic ();
@@ -431,14 +431,13 @@ public class SporeItem : MonoBehaviour {
 			picId = bo.battleCanShowPicIds [3];
 		}
 
-		// The picture is reloaded only when the band's picture changes. lastPicId is set inside
-		// the callback, so until the load returns, each frame with a different picId clears the
-		// head and requests it again.
+		// The picture is reloaded only when the band's picture changes. lastPicId is set when the
+		// load is requested, so the frames until it returns do not request it again.
 		if (lastPicId != picId) {
 			
 			MyTools.DestroyChildren (s_head.gameObject);
+			lastPicId = picId;
 			Common.res.GetHeadId (picId, delegate(UnityEngine.Object asset) {
-				lastPicId = picId;
 				go_head = asset as GameObject;
 				go_head.transform.parent = s_head.transform;
 				go_head.transform.localPosition = pos;
@@ -575,7 +574,7 @@ public class SporeItem : MonoBehaviour {
 
 
 		//把装备挂在在头上
-		if (mInfoModel.selfRoleVO.equipId != -1) {
+		if (mPlayerVO.equipId != -1) {
 			bonefollower.boneName = "maozi";
 			bonefollower.followZPosition = false;
 			bonefollower.followBoneRotation = false;

@@ -97,8 +97,10 @@ public class StoreEquipWin : GWindow, INoticeResponder {
         if (eStoreDic.ContainsKey(equipId)) {
             StoreEquipVO vo = eStoreDic[equipId].vo;
             // Adds the bought quantity locally so the row updates before the equipment refresh
-            // arrives; -1 + 5 gives 4.
-            vo.equipVO.lastCount = vo.equipVO.lastCount + vo.local.num;
+            // arrives; an unlimited count (-1) stays unlimited.
+            if (vo.equipVO.lastCount != -1) {
+                vo.equipVO.lastCount = vo.equipVO.lastCount + vo.local.num;
+            }
             vo.equipVO.isGet = true;
             // Reassigning runs the row's setter again to redraw its labels.
             eStoreDic[equipId].vo = vo;

@@ -196,9 +196,9 @@ public class StoreItemWin : GWindow, INoticeResponder {
             m_txt_dj_choose_num.text = choosenum.ToString();
             string yanse = string.Empty;
             int costcoin = choosenum * mSelectDJVO.local.price;
-            // Always compared against rmb, even when costType is 1 (coin). Example: 3 × price 20 =
+            // Compared against coin when costType is 1, else against rmb. Example: 3 × price 20 =
             // 60 with rmb 50 shows red.
-            if (costcoin <= mInfoModel.selfRoleVO.rmb) {
+            if (costcoin <= (mSelectDJVO.local.costType == 1 ? mInfoModel.selfRoleVO.coin : mInfoModel.selfRoleVO.rmb)) {
                 yanse = "[0000ff]";
             } else {
                 yanse = "[ff0000]";

@@ -189,10 +189,9 @@ public class StoreUIWinMediator : GWindow, INoticeResponder {
 				arraySub = new EStoreType[] {
 					 EStoreType.tail
 				};
-				// The role tab does not exist here; the default becomes spore, though this branch
-				// offers only tail, so no tab may start selected.
+				// The role tab does not exist here; the default becomes tail, the only tab offered.
 				if(selectTabDef == EStoreType.role){
-					selectTabDef = EStoreType.spore;
+					selectTabDef = EStoreType.tail;
 				}
 			}else{
 				arraySub = new EStoreType[] {

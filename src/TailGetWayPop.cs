@@ -196,8 +196,9 @@ public class TailGetWayPop : GWindow, INoticeResponder
     {
         if (selectvo == null)
             return;
-        // Clears the previous head first, because each OnShow adds a new head child.
+        // Clears the previous head and tail first, because each OnShow adds a new child to each.
         MyTools.DestroyChildren(m_go_head.gameObject);
+        MyTools.DestroyChildren(m_go_tail.gameObject);
         // picId of the player's ball static entry is used as the head id for every asset lookup
         // below.
         int headId = StaticDataModel.getBallSaticVO(mInfoModel.selfRoleVO.picId).picId;

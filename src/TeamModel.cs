@@ -703,8 +703,8 @@ public class TeamModel : Model, INoticeResponder {
         {
             TeamMumberVO teamMumber = null;
             for (int i = 0; i < mTeamMumberList.Count; i++) {
-                teamMumber = mTeamMumberList[i];
-                if (teamMumber.roleId == lastRoleId) {
+                if (mTeamMumberList[i].roleId == lastRoleId) {
+                    teamMumber = mTeamMumberList[i];
 
                     // A state of 1 makes the member teamjob 2. Any other state sets teamjob to 0.
                     if (laststate == 1)

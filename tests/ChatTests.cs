@@ -331,8 +331,10 @@ public class ChatTests : GameTest
 	[Fact]
 	public void AContactKeepsThirtyMessagesAndTwentyContactsAreKept()
 	{
-		string[] alice = Enumerable.Range(1, 31).Select(i => Row("a" + i, 5, 201, "Alice", i)).ToArray();
-		string[] others = Enumerable.Range(1, 20).Select(i => Row("o" + i, 5, 300 + i, "P" + i, 100 + i)).ToArray();
+		// a message already kept (same time) is not added again and pushes none out
+		string[] alice = Enumerable.Range(1, 31).Select(i => Row("a" + i, 5, 201, "Alice", i)).Append(Row("a31", 5, 201, "Alice", 31)).ToArray();
+		// the twentieth new contact pushes out the oldest; a kept contact's next message pushes out none
+		string[] others = Enumerable.Range(1, 20).Select(i => Row("o" + i, 5, 300 + i, "P" + i, 100 + i)).Append(Row("o1 again", 5, 301, "P1", 130)).ToArray();
 		BootChat(Chats(alice), ", \"C2GSChatAsk\": [ " + Chats(others) + " ]");
 		ChatModel chat = Model<ChatModel>();
 		Assert.Equal((30, "a2"), (chat.pmRoleChatDic[201].listChat.Count, chat.pmRoleChatDic[201].listChat[0].content));
@@ -340,6 +342,7 @@ public class ChatTests : GameTest
 		Send("hi");
 		Assert.True(Until(() => chat.pmRoleChatDic.ContainsKey(320)));
 		Assert.Equal((20, false), (chat.pmRoleChatDic.Count, chat.pmRoleChatDic.ContainsKey(201)));
+		Assert.Equal(new[] { "o1", "o1 again" }, chat.pmRoleChatDic[301].listChat.Select(c => c.content));
 		Assert.Equal(20, ReadFile().Count);
 	}
 

@@ -238,15 +238,16 @@ public class ProfileTests : GameTest
 		Do("click ChooseHeadPop/m_grid_tab/ChangeHeadTabItem[1]");
 		Until(() => Rows<ChooseDiyHeadItem>(HeadGrid).Length == 2);
 		Assert.Equal(-1, Chosen<ChooseDiyHeadItem>(HeadGrid));
+		ChooseDiyHeadItem photo = Rows<ChooseDiyHeadItem>(HeadGrid)[0];
 		Do("click " + HeadGrid + "/ChooseDiyHeadItem[1]");
-		Until(() => Heads().Length == 3);
+		// the answer rebuilds the photos, the tab that is showing
+		Assert.True(Until(() => photo == null));
 		Assert.Equal("photo_b", Sent<C2GSChangeCosDiyPicIdAsk>().Single().diyPicId);
-		Assert.Equal(-1, Chosen<ChooseHeadItem>(HeadGrid));
-		ChooseHeadItem first = Rows<ChooseHeadItem>(HeadGrid)[0];
-		Do("click ChooseHeadPop/m_grid_tab/ChangeHeadTabItem[0]");
-		Until(() => first == null);
-		Do("click ChooseHeadPop/m_grid_tab/ChangeHeadTabItem[1]");
+		Assert.Empty(Rows<ChooseHeadItem>(HeadGrid));
 		Assert.Equal(1, Chosen<ChooseDiyHeadItem>(HeadGrid));
+		Do("click ChooseHeadPop/m_grid_tab/ChangeHeadTabItem[0]");
+		Until(() => Heads().Length == 3);
+		Assert.Equal(-1, Chosen<ChooseHeadItem>(HeadGrid));
 	}
 
 	[Fact]

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -249,6 +251,21 @@ public class RoleTests : GameTest
 		Assert.False(Find<EquipItem>(Equips + "[1]").isSelect);
 		Click(Equips + "[2]", () => Sent<C2GSChangeEquipAsk>().Length == 2);
 		Assert.Equal(-1, Sent<C2GSChangeEquipAsk>().Last().equipId);
+		// the answer comes after the role tab is shown: nothing of the equipment tab is there to mark
+		StringWriter log = new StringWriter();
+		TextWriter console = Console.Out;
+		Console.SetOut(log);
+		try {
+			UICamera.Click(shell.Find(Equips + "[1]"));
+			UICamera.Click(shell.Find("RoleAndSkillWin/m_grid_roletab/RoleTabItem[0]"));
+			Assert.True(Until(() => Sent<C2GSChangeEquipAsk>().Length == 3));
+			Frames(10);
+		} finally {
+			Console.SetOut(console);
+		}
+		Assert.DoesNotContain("Exception", log.ToString());
+		Do("click RoleAndSkillWin/m_grid_roletab/RoleTabItem[1]");
+		Assert.True(Find<EquipItem>(Equips + "[2]").isSelect);
 		Do("click " + Equips + "[2]/m_t_pic");
 		Assert.Equal(("Attract", "Pull nearby food for 5 s"), (Label("EquipInfoPop/m_txt_skill_name"), Label("EquipInfoPop/m_txt_skill_info")));
 		Do("click EquipInfoPop/m_btn_close");

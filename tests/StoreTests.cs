@@ -125,6 +125,10 @@ public class StoreTests : GameTest
 			Do("open UI/Store/StoreUIWin");
 			Assert.Equal(new[] { "Spores", "Equipment", "Tails", "Items" }, Tabs());
 			Assert.True(Shown(Store + "StoreSporeWin"));
+			Click("StoreUIWin/m_btn_back");
+			Do("open UI/Store/StoreUIWin is_zd_store=1");
+			Assert.Equal(new[] { "Tails" }, Tabs());
+			Assert.True(Shown(Store + "StoreTailWin"));
 		} finally {
 			Common.isOpenRole = 1;
 		}
@@ -277,6 +281,7 @@ public class StoreTests : GameTest
 		Assert.True(At<StoreTailItem>(Tails + "[2]").isSelect);
 		Click(Tails + "[2]/m_go_tail/m_t_pic");
 		Assert.Equal("Take off", Text("TailGetWayPop/m_txt_use"));
+		Assert.Equal(1, shell.Find("TailGetWayPop/m_go_tail").transform.childCount);
 		Click("TailGetWayPop/m_btn_use");
 		Wait(() => Sent<C2GSChangeTailAsk>().Length == 2);
 		Assert.Equal(-1, Sent<C2GSChangeTailAsk>().Last().tailId);
@@ -305,7 +310,7 @@ public class StoreTests : GameTest
 	}
 
 	[Fact]
-	public void St8_QuantityStaysAtLeastOne_CostTurnsRedAboveDiamonds_BuySendsIdAndCount()
+	public void St8_QuantityStaysAtLeastOne_CostTurnsRedAboveTheBalanceOfItsCurrency_BuySendsIdAndCount()
 	{
 		OpenStore(400, 50, 0, "select_tab=4");
 		Assert.Equal(("Flower", "1", "[0000ff]x2"), (Text(Items + "m_txt_dj_name"), Text(Items + "m_txt_dj_choose_num"), Text(Items + "m_txt_dj_cost")));
@@ -316,10 +321,15 @@ public class StoreTests : GameTest
 		Click(Items + "m_list_grid_dj/StoreDJItem[1]");
 		Assert.Equal(("Horn", "2", "1"), (Text(Items + "m_txt_dj_name"), Text(Items + "m_txt_dj_num"), Text(Items + "m_txt_dj_choose_num")));
 		Click(Items + "m_list_grid_dj/StoreDJItem[2]");
-		Assert.Equal("[ff0000]x100", Text(Items + "m_txt_dj_cost"));
+		// energy costs coins: 100 of 400 is blue though above the 50 diamonds, 500 is red
+		Assert.Equal("[0000ff]x100", Text(Items + "m_txt_dj_cost"));
+		for (int i = 0; i < 4; i++) {
+			Click(Items + "m_btn_buy_dj_jia");
+		}
+		Assert.Equal("[ff0000]x500", Text(Items + "m_txt_dj_cost"));
 		Click(Items + "m_btn_buy_dj");
 		Wait(() => Screen().Contains("ShowInfoTip \"Purchase successful\""));
 		C2GSBuyItemShopAsk buy = Sent<C2GSBuyItemShopAsk>().Single();
-		Assert.Equal((3, 1), (buy.id, buy.num));
+		Assert.Equal((3, 5), (buy.id, buy.num));
 	}
 }
