@@ -762,7 +762,10 @@ public class ChatModel : Model, INoticeResponder
 			ChatPmRoleVO chatVO2;
 			if (mPmRoleChatDic.ContainsKey (chatVO.roleId)) {
 				chatVO2 = mPmRoleChatDic [chatVO.roleId];
-				checkHasChatByTime (chatVO2.listChat, chatVO);
+				// A message already kept (sent again at a reconnect) is not news.
+				if (!checkHasChatByTime (chatVO2.listChat, chatVO)) {
+					return;
+				}
 				if (chatVO2.listChat.Count > msgPmNumMax) {
 					chatVO2.listChat.RemoveAt (0);
 				}
@@ -787,7 +790,7 @@ public class ChatModel : Model, INoticeResponder
 	}
 
 
-	private void checkHasChatByTime (List<ChatVO> list, ChatVO curVo)
+	private bool checkHasChatByTime (List<ChatVO> list, ChatVO curVo)
 	{
 		bool hasChat =	false;
 		for (int i = 0; i < list.Count; i++) {
@@ -800,6 +803,7 @@ public class ChatModel : Model, INoticeResponder
 		if (!hasChat) {
 			list.Add (curVo);
 		}
+		return !hasChat;
 	}
 
 

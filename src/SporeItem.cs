@@ -438,6 +438,11 @@ public class SporeItem : MonoBehaviour {
 			MyTools.DestroyChildren (s_head.gameObject);
 			lastPicId = picId;
 			Common.res.GetHeadId (picId, delegate(UnityEngine.Object asset) {
+				// A load overtaken by another picture or by disposeItem is dropped.
+				if (lastPicId != picId) {
+					MyTools.Destroy (asset as GameObject);
+					return;
+				}
 				go_head = asset as GameObject;
 				go_head.transform.parent = s_head.transform;
 				go_head.transform.localPosition = pos;

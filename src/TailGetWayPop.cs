@@ -200,8 +200,9 @@ public class TailGetWayPop : GWindow, INoticeResponder
         MyTools.DestroyChildren(m_go_head.gameObject);
         MyTools.DestroyChildren(m_go_tail.gameObject);
         // picId of the player's ball static entry is used as the head id for every asset lookup
-        // below.
-        int headId = StaticDataModel.getBallSaticVO(mInfoModel.selfRoleVO.picId).picId;
+        // below. The random ball (-1) has no entry, so no head is shown with the tail.
+        int headId = mInfoModel.selfRoleVO.picId == -1 ? -1 : StaticDataModel.getBallSaticVO(mInfoModel.selfRoleVO.picId).picId;
+        if (headId != -1)
         Common.res.GetHeadUIId(headId, (asset) =>
         {
             GameObject head = asset as GameObject;

@@ -97,9 +97,10 @@ public class FoodItem : MonoBehaviour
     public void disposeItem()
     {
         // Clears the record and sprite so a pooled pellet shows nothing stale until setFoodHead
-        // runs again.
+        // runs again; the glide flag is reset so no stale callback fires.
         mvo = null;
         m_s_food.sprite = null;
+        isNeedToPos = false;
     }
 
 

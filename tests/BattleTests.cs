@@ -343,6 +343,12 @@ public class BattleTests : GameTest
 		food.disposeItem();
 		Assert.Null(food.m_s_food.sprite);
 		Assert.Null(food.vo);
+		// a food put back during its glide does not call back
+		done = null;
+		food.tweenToTarget(new Vector2(0, 0), go => done = go);
+		food.disposeItem();
+		Frames(4);
+		Assert.Null(done);
 	}
 
 	GameObject Find(string path)

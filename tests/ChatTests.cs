@@ -292,7 +292,7 @@ public class ChatTests : GameTest
 	public void PrivateChatGoesToTheChosenContactAndIsKeptInTheFile()
 	{
 		BootChat(Chats(Row("Team up?", 5, 201, "Alice", 1), Row("gg", 5, 203, "Cleo", 2)),
-			", \"C2GSSendPrivateChatAsk\": [ { \"msg\": \"GS2CSendPrivateChatBack\" }, " + Chats(Row("Sure", 5, 201, "Alice", 3, 1)) + " ]");
+			", \"C2GSSendPrivateChatAsk\": [ { \"msg\": \"GS2CSendPrivateChatBack\" }, " + Chats(Row("Team up?", 5, 201, "Alice", 1), Row("Sure", 5, 201, "Alice", 3, 1)) + " ]");
 		Do("open UI/Chat/ChatUIWin pop 5");
 		Assert.Equal(new[] { "ChatPmItem gg" }, Rows("m_chat_grid_pm"));
 		Do("click " + W + "m_grid_role/ChatPmRoleItem[0]");
@@ -300,6 +300,7 @@ public class ChatTests : GameTest
 		Assert.True(Until(() => Rows("m_chat_grid_pm").Length == 2));
 		C2GSSendPrivateChatAsk ask = Sent<C2GSSendPrivateChatAsk>().Single();
 		Assert.Equal((201L, "Sure"), (ask.roleId, ask.content));
+		// the message sent again with the answer is shown once
 		Assert.Equal(new[] { "ChatPmItem Team up?", "ChatPmSelfItem Sure" }, Rows("m_chat_grid_pm"));
 		Assert.Equal(new[] { "Team up?", "Sure" }, ReadFile()[201].listChat.Select(c => c.content));
 	}

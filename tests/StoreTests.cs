@@ -285,6 +285,12 @@ public class StoreTests : GameTest
 		Click("TailGetWayPop/m_btn_use");
 		Wait(() => Sent<C2GSChangeTailAsk>().Length == 2);
 		Assert.Equal(-1, Sent<C2GSChangeTailAsk>().Last().tailId);
+		Wait(() => !Shown("TailGetWayPop"));
+		// with the random ball worn (as its change answer leaves it) the tail shows without a head
+		Info.selfRoleVO.picId = -1;
+		Click(Tails + "[0]/m_go_tail/m_t_pic");
+		Assert.Equal("Banner", Text("TailGetWayPop/m_txt_name"));
+		Assert.Equal((0, 1), (shell.Find("TailGetWayPop/m_go_head").transform.childCount, shell.Find("TailGetWayPop/m_go_tail").transform.childCount));
 	}
 
 	[Fact]
