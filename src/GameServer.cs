@@ -12,7 +12,6 @@ public class GameServer : MonoBehaviour {
 
 	// msgId -> reply/push class; ids are 10001.. in ordinal order of the src/GS2C*.cs names.
 	public static readonly Dictionary<int, Type> MsgTypes = new Dictionary<int, Type> {
-		// msgids:begin
 		{ 10001, typeof(GS2CAdvertisementBack) },
 		{ 10002, typeof(GS2CAdvertisementWatchedBack) },
 		{ 10003, typeof(GS2CApplyTeamBack) },
@@ -170,7 +169,6 @@ public class GameServer : MonoBehaviour {
 		{ 10155, typeof(GS2CTransferTeamLeaderBack) },
 		{ 10156, typeof(GS2CUploadSuccess) },
 		{ 10157, typeof(GS2CVerifyXiaohaoBack) },
-		// msgids:end
 	};
 
 	public bool isConnecting;
