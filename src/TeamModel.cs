@@ -173,8 +173,7 @@ public class TeamModel : Model, INoticeResponder {
     /// on failure. Only the notice change and the team deletion check also report a failure.
     /// </summary>
     public void NotifyHandler(INotification note) {
-        string Nname = note.Type;
-        switch(Nname) {
+        switch(note.Type) {
             case MessageDefine.remote_notice_CreateTeamBack://创建战队
                 onCreateTeamBack(note.Body as RemoteMessageVO);
                 break;
@@ -618,9 +617,9 @@ public class TeamModel : Model, INoticeResponder {
                     // Matches by roleId and stops at the first hit. A role missing from the reply
                     // keeps kuangId at its default.
                     for (int j = 0; j < mTeamMumberList.Count; j++) {
-                        TeamMumberVO future = mTeamMumberList[j];
-                        if (future.roleId == roleBaseInfo.roleId) {
-                            future.kuangId = roleBaseInfo.kuangId;
+                        TeamMumberVO member = mTeamMumberList[j];
+                        if (member.roleId == roleBaseInfo.roleId) {
+                            member.kuangId = roleBaseInfo.kuangId;
                             break;
                         }
                     }
@@ -633,9 +632,9 @@ public class TeamModel : Model, INoticeResponder {
                     RoleBaseInfoVO roleBaseInfo = RoleBaseInfoVO.Parse(msgRet.roleBaseList[i]);
 
                     for (int j = 0; j < mTeamMumberList.Count; j++) {
-                        TeamMumberVO future = mTeamMumberList[j];
-                        if (future.roleId == roleBaseInfo.roleId) {
-                            future.kuangId = roleBaseInfo.kuangId;
+                        TeamMumberVO member = mTeamMumberList[j];
+                        if (member.roleId == roleBaseInfo.roleId) {
+                            member.kuangId = roleBaseInfo.kuangId;
                             break;
                         }
                     }
@@ -648,9 +647,9 @@ public class TeamModel : Model, INoticeResponder {
                     RoleBaseInfoVO roleBaseInfo = RoleBaseInfoVO.Parse(msgRet.roleBaseList[i]);
 
                     for (int j = 0; j < mApplyInfoList.Count; j++) {
-                        ApplyInfoVO future = mApplyInfoList[j];
-                        if (future.roleId == roleBaseInfo.roleId) {
-                            future.kuangId = roleBaseInfo.kuangId;
+                        ApplyInfoVO applyer = mApplyInfoList[j];
+                        if (applyer.roleId == roleBaseInfo.roleId) {
+                            applyer.kuangId = roleBaseInfo.kuangId;
                             break;
                         }
                     }

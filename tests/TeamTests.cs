@@ -5,7 +5,7 @@ using System.Linq;
 using Game.FrameWork.Interfaces;
 using Xunit;
 
-// TeamModel's calls (request, scenario reply, notification and body), T1 ChooseAddWay, T2 the invite-answer tip.
+// TeamModel's calls (request, scenario reply, notification and body), ChooseAddWay, the invite-answer tip.
 public class TeamTests : GameTest
 {
 	TeamModel Team { get { return Model<TeamModel>(); } }
