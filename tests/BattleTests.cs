@@ -4,7 +4,7 @@ using Game.FrameWork.Interfaces;
 using UnityEngine;
 using Xunit;
 
-// B1–B4 battle-over windows against the test's scenario; O1–O5 the battle objects on objects the engine stand-in makes.
+// The battle-over windows against the test's scenario; the battle objects on objects the engine stand-in makes.
 public class BattleTests : GameTest
 {
 	const string Pop = "open UI/Battle/GameOverPop pop eatPlayerNum=3 maxWeight=8200 exp=80 coin=40 killname=Alice leftfuhuo=";
@@ -30,7 +30,7 @@ public class BattleTests : GameTest
 	}
 
 	[Fact]
-	public void B1_ResultsShowTheTitleTheOwnRowAndARowPerPlayer()
+	public void ResultsShowTheTitleTheOwnRowAndARowPerPlayer()
 	{
 		BootBattle(2);
 		Do("open UI/Battle/BattleOverWin");
@@ -55,7 +55,7 @@ public class BattleTests : GameTest
 	[Theory]
 	[InlineData(1, "Normal battle over")]
 	[InlineData(7, "Battle over")]
-	public void B1_TheTitleAndShareFollowTheRoomType(int roomType, string title)
+	public void TheTitleAndShareFollowTheRoomType(int roomType, string title)
 	{
 		BootBattle(roomType);
 		Do("open UI/Battle/BattleOverWin");
@@ -65,7 +65,7 @@ public class BattleTests : GameTest
 	}
 
 	[Fact]
-	public void B2_SharingTheResultAndTheShareCoinBadge()
+	public void SharingTheResultAndTheShareCoinBadge()
 	{
 		BootBattle(2, 50, @", ""C2GSGetShareCoinAsk"": [ { ""msg"": ""GS2CGetShareCoinBack"", ""fields"": { ""count"": 3 } } ]");
 		Do("open UI/Battle/BattleOverWin");
@@ -86,7 +86,7 @@ public class BattleTests : GameTest
 	}
 
 	[Fact]
-	public void B3_ReviveAsksBeforeSendingTheRequest()
+	public void ReviveAsksBeforeSendingTheRequest()
 	{
 		BootBattle(1);
 		Do(Pop + "2");
@@ -102,7 +102,7 @@ public class BattleTests : GameTest
 	}
 
 	[Fact]
-	public void B3_NoReviveLeftOrTooFewDiamonds()
+	public void NoReviveLeftOrTooFewDiamonds()
 	{
 		BootBattle(1, 9, @", ""C2GSQuitGameAsk"": [ { ""msg"": ""GS2CQuitGameBack"" } ]");
 		Do(Pop + "0");
@@ -120,7 +120,7 @@ public class BattleTests : GameTest
 	}
 
 	[Fact]
-	public void B4_ReplayOrLeaveClosesThePopOnTheAnswer()
+	public void ReplayOrLeaveClosesThePopOnTheAnswer()
 	{
 		BootBattle(1, 50, @",
 			""C2GSEnterRoomAsk"": [ { ""msg"": ""GS2CPushRoomInfo"", ""fields"": { ""ip"": ""127.0.0.1"", ""port"": 20300, ""roomId"": 8, ""roleId"": 5001 } } ],
@@ -156,7 +156,7 @@ public class BattleTests : GameTest
 	}
 
 	[Fact]
-	public void O1_ABallShowsItsPlayer()
+	public void ABallShowsItsPlayer()
 	{
 		Boot();
 		SporeItem ball = Ball(20, true, 1001, 3);
@@ -193,7 +193,7 @@ public class BattleTests : GameTest
 	[InlineData(60, "12002")]
 	[InlineData(100, "12062")]
 	[InlineData(130, "12062")]
-	public void O1_TheHeadFollowsTheRadiusBand(short r, string head)
+	public void TheHeadFollowsTheRadiusBand(short r, string head)
 	{
 		Boot();
 		SporeItem ball = Ball(r, false, 1203);
@@ -201,7 +201,7 @@ public class BattleTests : GameTest
 	}
 
 	[Fact]
-	public void O2_ABallEasesTowardItsNextPlaceAndTweens()
+	public void ABallEasesTowardItsNextPlaceAndTweens()
 	{
 		Boot();
 		SporeItem ball = Ball(20, true);
@@ -254,7 +254,7 @@ public class BattleTests : GameTest
 	}
 
 	[Fact]
-	public void O3_SkillsSwapTheEquipmentAndTheCrownBlinks()
+	public void SkillsSwapTheEquipmentAndTheCrownBlinks()
 	{
 		Boot();
 		Notes notes = new Notes();
@@ -293,7 +293,7 @@ public class BattleTests : GameTest
 	}
 
 	[Fact]
-	public void O4_APelletShowsItsIconGrowsAndMoves()
+	public void APelletShowsItsIconGrowsAndMoves()
 	{
 		Boot();
 		BulletItem pellet = Make<BulletItem>("Prefab/Battle/BulletItem");
@@ -323,7 +323,7 @@ public class BattleTests : GameTest
 	}
 
 	[Fact]
-	public void O5_FoodSitsAtItsPlaceWithARandomSprite()
+	public void FoodSitsAtItsPlaceWithARandomSprite()
 	{
 		Boot();
 		FoodItem food = Make<FoodItem>("Prefab/Battle/FoodItem");
