@@ -108,8 +108,8 @@ public class GameOverPop : GWindow, INoticeResponder
 
         // weight is set in OnShow from "maxWeight", so sharing depends on that value being an
         // integer string.
-        string m_txt = MyTools.WeightFormat(int.Parse(weight));
-		string text = string.Format(StaticDataModel.mStaticShareDescDic[1], m_txt);
+        string weightText = MyTools.WeightFormat(int.Parse(weight));
+		string text = string.Format(StaticDataModel.mStaticShareDescDic[1], weightText);
 		
         Common.shareTools.ShareAPI(text);
     }

@@ -11,7 +11,7 @@ public class TeamGameRankVO
         vo.size = st.size;
         // Team names come from static team entry 1, indexed by rank id, which must be within that
         // array.
-        vo.nick = StaticDataModel.mStaticTeamDic[1].teamname[(int)st.id];
+        vo.nick = StaticDataModel.mStaticTeamDic[1].teamname[st.id];
         return vo;
     }
 }
