@@ -215,9 +215,7 @@ public class TeamModel : Model, INoticeResponder {
                 onPushTeamMessageResult(note.Body as RemoteMessageVO);
                 break;
             case MessageDefine.remote_notice_GetTeamCode://获取战队图片上传鉴权
-                // This handler's name begins with "om"; it is written that way where it is
-                // declared too.
-                omGetTeamCode(note.Body as RemoteMessageVO);
+                onGetTeamCode(note.Body as RemoteMessageVO);
                 break;
             case MessageDefine.remote_notice_TeamPicUploadSuccess://上传图片成功
                 onTeamPicUploadSuccess(note.Body as RemoteMessageVO);
@@ -745,7 +743,7 @@ public class TeamModel : Model, INoticeResponder {
     /// Stores the upload app id and signature globally for the picture upload, then passes the team
     /// id to the UI.
     /// </summary>
-    private void omGetTeamCode(RemoteMessageVO data)
+    private void onGetTeamCode(RemoteMessageVO data)
     {
         GS2CGetTeamCode msgRet = data.MsgData as GS2CGetTeamCode;
         if (data.ErrorCode == 0)
