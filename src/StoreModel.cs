@@ -120,7 +120,7 @@ public class StoreModel : Model, INoticeResponder
 
 	private void onBuyItemShopBack(RemoteMessageVO data)
 	{
-		GS2CBuyItemShopBack gS2CBuyItemShopBack = data.MsgData as GS2CBuyItemShopBack;
+		GS2CBuyItemShopBack retData = data.MsgData as GS2CBuyItemShopBack;
 		if (data.ErrorCode == 0)
 		{
 			Common.facade.SendNotification("mv_buy_item_shop_succ", null);
@@ -134,15 +134,15 @@ public class StoreModel : Model, INoticeResponder
 
 	private void onGetNewPicListBack(RemoteMessageVO data)
 	{
-		GS2CGetNewPicListBack gS2CGetNewPicListBack = data.MsgData as GS2CGetNewPicListBack;
+		GS2CGetNewPicListBack retData = data.MsgData as GS2CGetNewPicListBack;
 		if (data.ErrorCode == 0)
 		{
 			// The map is rebuilt from scratch, so ids missing from the reply disappear. A repeated
 			// id keeps the last time received.
 			this.mBallTimeDic.Clear();
-			for (int i = 0; i < gS2CGetNewPicListBack.picInfo.Count; i++)
+			for (int i = 0; i < retData.picInfo.Count; i++)
 			{
-				this.mBallTimeDic[gS2CGetNewPicListBack.picInfo[i].id] = gS2CGetNewPicListBack.picInfo[i].time;
+				this.mBallTimeDic[retData.picInfo[i].id] = retData.picInfo[i].time;
 			}
 			Common.facade.SendNotification("mv_get_new_pic_list_succ", null);
 		}
@@ -155,15 +155,15 @@ public class StoreModel : Model, INoticeResponder
 
 	private void onGetSporePackageBack(RemoteMessageVO data)
 	{
-		GS2CGetSporePackageBack gS2CGetSporePackageBack = data.MsgData as GS2CGetSporePackageBack;
+		GS2CGetSporePackageBack retData = data.MsgData as GS2CGetSporePackageBack;
 		if (data.ErrorCode == 0)
 		{
 			// The list is replaced wholesale. Every entry is built by the StSporeInfo overload, so
 			// each one has isGet true.
 			this.mSporeList.Clear();
-			for (int i = 0; i < gS2CGetSporePackageBack.spores.Count; i++)
+			for (int i = 0; i < retData.spores.Count; i++)
 			{
-				this.mSporeList.Add(StoreSporeVO.Parse(gS2CGetSporePackageBack.spores[i]));
+				this.mSporeList.Add(StoreSporeVO.Parse(retData.spores[i]));
 			}
 			Common.facade.SendNotification("mv_get_spore_package_succ", null);
 		}
@@ -176,7 +176,7 @@ public class StoreModel : Model, INoticeResponder
 
 	private void onChangeSporeBack(RemoteMessageVO data)
 	{
-		GS2CChangeSporeBack gS2CChangeSporeBack = data.MsgData as GS2CChangeSporeBack;
+		GS2CChangeSporeBack retData = data.MsgData as GS2CChangeSporeBack;
 		if (data.ErrorCode == 0)
 		{
 			Common.facade.SendNotification("mv_change_spore_succ", null);
@@ -190,19 +190,19 @@ public class StoreModel : Model, INoticeResponder
 
 	private void onBuySporeBack(RemoteMessageVO data)
 	{
-		GS2CBuySporeBack gS2CBuySporeBack = data.MsgData as GS2CBuySporeBack;
+		GS2CBuySporeBack retData = data.MsgData as GS2CBuySporeBack;
 		if (data.ErrorCode == 0)
 		{
 			// This object is used only if the spore is not already in mSporeList. An unlisted
 			// spore is not added to the list, but it is still equipped and broadcast.
-			StoreSporeVO storeSporeVO = StoreSporeVO.Parse(gS2CBuySporeBack.spore);
+			StoreSporeVO storeSporeVO = StoreSporeVO.Parse(retData.spore);
 			for (int i = 0; i < this.mSporeList.Count; i++)
 			{
-				if (this.mSporeList[i].id == gS2CBuySporeBack.spore.id)
+				if (this.mSporeList[i].id == retData.spore.id)
 				{
 					this.mSporeList[i].isGet = true;
-					this.mSporeList[i].id = gS2CBuySporeBack.spore.id;
-					this.mSporeList[i].timeOver = gS2CBuySporeBack.spore.time;
+					this.mSporeList[i].id = retData.spore.id;
+					this.mSporeList[i].timeOver = retData.spore.time;
 					storeSporeVO = this.mSporeList[i];
 					break;
 				}
@@ -221,15 +221,15 @@ public class StoreModel : Model, INoticeResponder
 
 	private void onGetShareBack(RemoteMessageVO data)
 	{
-		GS2CGetShareBack gS2CGetShareBack = data.MsgData as GS2CGetShareBack;
+		GS2CGetShareBack retData = data.MsgData as GS2CGetShareBack;
 		if (data.ErrorCode == 0)
 		{
-			Hashtable hashtable = new Hashtable();
-			hashtable["invitation"] = gS2CGetShareBack.invitation;
-			hashtable["myUri"] = gS2CGetShareBack.myUri;
-			hashtable["sumShare"] = gS2CGetShareBack.sumShare;
-			hashtable["dailyShare"] = gS2CGetShareBack.dailyShare;
-			Common.facade.SendNotification("mv_get_share_succ", hashtable);
+			Hashtable ht = new Hashtable();
+			ht["invitation"] = retData.invitation;
+			ht["myUri"] = retData.myUri;
+			ht["sumShare"] = retData.sumShare;
+			ht["dailyShare"] = retData.dailyShare;
+			Common.facade.SendNotification("mv_get_share_succ", ht);
 		}
 	}
 
@@ -240,10 +240,10 @@ public class StoreModel : Model, INoticeResponder
 
 	private void onBuyEquipBack(RemoteMessageVO data)
 	{
-		GS2CBuyEquipBack gS2CBuyEquipBack = data.MsgData as GS2CBuyEquipBack;
+		GS2CBuyEquipBack retData = data.MsgData as GS2CBuyEquipBack;
 		if (data.ErrorCode == 0)
 		{
-			Common.facade.SendNotification("mv_buy_equip_succ", gS2CBuyEquipBack.equipId);
+			Common.facade.SendNotification("mv_buy_equip_succ", retData.equipId);
 		}
 	}
 
@@ -254,10 +254,10 @@ public class StoreModel : Model, INoticeResponder
 
 	private void onBuyPicBack(RemoteMessageVO data)
 	{
-		GS2CBuyPicBack gS2CBuyPicBack = data.MsgData as GS2CBuyPicBack;
+		GS2CBuyPicBack retData = data.MsgData as GS2CBuyPicBack;
 		if (data.ErrorCode == 0)
 		{
-			Common.facade.SendNotification("mv_buy_role_succ", gS2CBuyPicBack.picId);
+			Common.facade.SendNotification("mv_buy_role_succ", retData.picId);
 		}
 	}
 
@@ -273,14 +273,14 @@ public class StoreModel : Model, INoticeResponder
 
 	private void onChangeTailBack(RemoteMessageVO data)
 	{
-		GS2CChangeTailBack gS2CChangeTailBack = data.MsgData as GS2CChangeTailBack;
+		GS2CChangeTailBack retData = data.MsgData as GS2CChangeTailBack;
 		if (data.ErrorCode == 0)
 		{
 			// Exactly one listed tail ends up selected, the one matching tailId. If tailId is not
 			// in the list, all tails become unselected.
 			for (int i = 0; i < this.mTailList.Count; i++)
 			{
-				if (this.mTailList[i].id == gS2CChangeTailBack.tailId)
+				if (this.mTailList[i].id == retData.tailId)
 				{
 					this.mTailList[i].isSelect = true;
 				}
@@ -289,7 +289,7 @@ public class StoreModel : Model, INoticeResponder
 					this.mTailList[i].isSelect = false;
 				}
 			}
-			Common.facade.SendNotification("mv_change_tail_succ", gS2CChangeTailBack.tailId);
+			Common.facade.SendNotification("mv_change_tail_succ", retData.tailId);
 		}
 	}
 
@@ -300,29 +300,29 @@ public class StoreModel : Model, INoticeResponder
 
 	private void onBuyTailBack(RemoteMessageVO data)
 	{
-		GS2CBuyTailBack gS2CBuyTailBack = data.MsgData as GS2CBuyTailBack;
+		GS2CBuyTailBack retData = data.MsgData as GS2CBuyTailBack;
 		if (data.ErrorCode == 0)
 		{
 			// This is the fallback when the tail is not in mTailList yet. The int overload starts
 			// with isGet false and lastday 0, and both are overwritten below before the tail is
 			// appended.
-			StoreTailVO storeTailVO = StoreTailVO.Parse(gS2CBuyTailBack.tail.id);
-			bool flag = false;
+			StoreTailVO storeTailVO = StoreTailVO.Parse(retData.tail.id);
+			bool found = false;
 			for (int i = 0; i < this.mTailList.Count; i++)
 			{
-				if (this.mTailList[i].id == gS2CBuyTailBack.tail.id)
+				if (this.mTailList[i].id == retData.tail.id)
 				{
-					this.mTailList[i].id = gS2CBuyTailBack.tail.id;
-					this.mTailList[i].lastday = gS2CBuyTailBack.tail.day;
+					this.mTailList[i].id = retData.tail.id;
+					this.mTailList[i].lastday = retData.tail.day;
 					this.mTailList[i].isGet = true;
 					storeTailVO = this.mTailList[i];
-					flag = true;
+					found = true;
 					break;
 				}
 			}
-			if (!flag)
+			if (!found)
 			{
-				storeTailVO.lastday = gS2CBuyTailBack.tail.day;
+				storeTailVO.lastday = retData.tail.day;
 				storeTailVO.isGet = true;
 				this.mTailList.Add(storeTailVO);
 			}
@@ -343,15 +343,15 @@ public class StoreModel : Model, INoticeResponder
 
 	private void onGetTailPkgBack(RemoteMessageVO data)
 	{
-		GS2CGetTailShopBack gS2CGetTailShopBack = data.MsgData as GS2CGetTailShopBack;
+		GS2CGetTailShopBack retData = data.MsgData as GS2CGetTailShopBack;
 		if (data.ErrorCode == 0)
 		{
 			// The list is rebuilt from the reply, so all isSelect flags reset to false until a
 			// ChangeTail reply sets one.
 			this.mTailList.Clear();
-			for (int i = 0; i < gS2CGetTailShopBack.tails.Count; i++)
+			for (int i = 0; i < retData.tails.Count; i++)
 			{
-				StoreTailVO item = StoreTailVO.Parse(gS2CGetTailShopBack.tails[i]);
+				StoreTailVO item = StoreTailVO.Parse(retData.tails[i]);
 				this.mTailList.Add(item);
 			}
 			Common.facade.SendNotification("mv_get_tail_package_succ", null);
