@@ -74,16 +74,16 @@ public class StoreSporeWin : GWindow, INoticeResponder {
 		// The ids may belong to spores not listed under the current filter, so each lookup is
 		// guarded.
 		if(eStoreSporeDic.ContainsKey(oldSporeId)) {
-			var vo1 = eStoreSporeDic[oldSporeId].vo;
-			vo1.isSelect = false;
+			var oldVo = eStoreSporeDic[oldSporeId].vo;
+			oldVo.isSelect = false;
 			// Reassigning vo runs the item's setter again, which redraws the item with the new
 			// flag.
-			eStoreSporeDic[oldSporeId].vo = vo1;
+			eStoreSporeDic[oldSporeId].vo = oldVo;
 		}
 		if(eStoreSporeDic.ContainsKey(newSporeId)) {
-			var vo2 = eStoreSporeDic[newSporeId].vo;
-			vo2.isSelect = true;
-			eStoreSporeDic[newSporeId].vo = vo2;
+			var newVo = eStoreSporeDic[newSporeId].vo;
+			newVo.isSelect = true;
+			eStoreSporeDic[newSporeId].vo = newVo;
 		}
 	}
 
@@ -111,8 +111,7 @@ public class StoreSporeWin : GWindow, INoticeResponder {
 			EStoreSubType.all, EStoreSubType.own
 		};
 		for (int i = 0; i < arraySub.Length; i++) {
-			GameObject il = Common.res.AddChildLocal(m_sub_tab_grid.gameObject, "UI/Store/StoreSubTabItem");
-			StoreSubTabItem item = il.GetComponent<StoreSubTabItem>();
+			StoreSubTabItem item = Common.res.AddChildLocal(m_sub_tab_grid.gameObject, "UI/Store/StoreSubTabItem").GetComponent<StoreSubTabItem>();
 			item.info_type = arraySub[i];
 			
 			if(item.info_type == subtype) {
