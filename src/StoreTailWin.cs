@@ -97,8 +97,7 @@ public class StoreTailWin : GWindow, INoticeResponder {
 			EStoreSubType.all, EStoreSubType.own
 		};
 		for (int i = 0; i < arraySub.Length; i++) {
-			GameObject il = Common.res.AddChildLocal(m_sub_tab_grid.gameObject, "UI/Store/StoreSubTabItem");
-			StoreSubTabItem item = il.GetComponent<StoreSubTabItem>();
+			StoreSubTabItem item = Common.res.AddChildLocal(m_sub_tab_grid.gameObject, "UI/Store/StoreSubTabItem").GetComponent<StoreSubTabItem>();
 			item.info_type = arraySub[i];
 			
 			if(item.info_type == subtype) {

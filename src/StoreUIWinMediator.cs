@@ -216,8 +216,7 @@ public class StoreUIWinMediator : GWindow, INoticeResponder {
 		}
 
 		for (int i = 0; i < arraySub.Length; i++) {
-			GameObject il = Common.res.AddChildLocal(m_tab_grid.gameObject, "UI/Store/StoreTabItem");
-			StoreTabItem item = il.GetComponent<StoreTabItem>();
+			StoreTabItem item = Common.res.AddChildLocal(m_tab_grid.gameObject, "UI/Store/StoreTabItem").GetComponent<StoreTabItem>();
 			item.info_type = arraySub[i];
 
 			if(item.info_type == selectTabDef) {
