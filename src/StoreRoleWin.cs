@@ -188,16 +188,16 @@ public class StoreRoleWin : GWindow,INoticeResponder
         // when the cell was built.
         if (rStoreDic.ContainsKey(-2))
         {
-            bool tb = false;
+            bool isFree = false;
             if (pid != -1)
             {
-                tb = StaticDataModel.getBallSaticVO(pid).getType == -1;
+                isFree = StaticDataModel.getBallSaticVO(pid).getType == -1;
             }
             else
             {
-                tb = true;
+                isFree = true;
             }
-            rStoreDic[-2].isSelect = tb;
+            rStoreDic[-2].isSelect = isFree;
         }
         foreach (StoreFreeRoleItem rf in rFreeStoreDic.Values)
         {
@@ -366,23 +366,23 @@ public class StoreRoleWin : GWindow,INoticeResponder
             itemfree.id = -2;
             // A fixed cell with id -2 always leads the normal grid. It stands for "currently using
             // a free avatar" and opens the free-avatar popup, so it carries no buy handler.
-            StoreRoleItem ts = Common.res.AddChildLocal(m_grid_normal.gameObject, "UI/Store/StoreRoleItem").GetComponent<StoreRoleItem>();
-            ts.vo = itemfree;
-            bool tb = false;
+            StoreRoleItem freeItem = Common.res.AddChildLocal(m_grid_normal.gameObject, "UI/Store/StoreRoleItem").GetComponent<StoreRoleItem>();
+            freeItem.vo = itemfree;
+            bool isFree = false;
             // A picId of -1 (the random free choice) or any avatar whose static getType is -1
             // counts as a free avatar, so the -2 cell shows as selected.
             if (mInfoModel.selfRoleVO.picId != -1)
             {
-                tb = StaticDataModel.getBallSaticVO(mInfoModel.selfRoleVO.picId).getType == -1;
+                isFree = StaticDataModel.getBallSaticVO(mInfoModel.selfRoleVO.picId).getType == -1;
             }
             else
             {
-                tb = true;
+                isFree = true;
             }
-            ts.isSelect = tb;
-            rStoreDic[itemfree.id] = ts;
+            freeItem.isSelect = isFree;
+            rStoreDic[itemfree.id] = freeItem;
             
-                UIEventListener.Get(ts.m_t_pic_free.gameObject).onClick = onFreeChangeClick;
+                UIEventListener.Get(freeItem.m_t_pic_free.gameObject).onClick = onFreeChangeClick;
            
             for (int i = 0; i < normal.Count; i++)
             {
@@ -543,19 +543,19 @@ public class StoreRoleWin : GWindow,INoticeResponder
         // Id -1 is the random free avatar. It always heads the popup, and choosing it is allowed
         // without owning it.
         itemfree.id = -1;
-        StoreFreeRoleItem ts = Common.res.AddChildLocal(m_grid_pop.gameObject, "UI/Store/StoreFreeRoleItem").GetComponent<StoreFreeRoleItem>();
-        ts.vo = itemfree;
+        StoreFreeRoleItem randomItem = Common.res.AddChildLocal(m_grid_pop.gameObject, "UI/Store/StoreFreeRoleItem").GetComponent<StoreFreeRoleItem>();
+        randomItem.vo = itemfree;
 
         if (itemfree.id == mInfoModel.selfRoleVO.picId)
         {
-            ts.isSelect = true;
+            randomItem.isSelect = true;
         }
         else
         {
-            ts.isSelect = false;
+            randomItem.isSelect = false;
         }
-        UIEventListener.Get(ts.m_t_random.gameObject).onClick = onChangeFreeRoleInfoClick;
-        rFreeStoreDic[itemfree.id] = ts;
+        UIEventListener.Get(randomItem.m_t_random.gameObject).onClick = onChangeFreeRoleInfoClick;
+        rFreeStoreDic[itemfree.id] = randomItem;
 
         for (int i = 0; i < show_free.Count; i++)
         {
@@ -589,7 +589,7 @@ public class StoreRoleWin : GWindow,INoticeResponder
             }
             else
             {
-                Common.ui.ShowTips("UI/Common/ShowInfoTip", Lang.Get(StaticDataModel.errorCodeVODic[701]));
+                Common.ui.ShowTips("UI/Common/ShowInfoTip", Lang.Get(StaticDataModel.errorCodeVODic[ErrorCode.PIC_NOT_FIND]));
             }
         }
     }
@@ -611,7 +611,7 @@ public class StoreRoleWin : GWindow,INoticeResponder
             }
             else
             {
-                Common.ui.ShowTips("UI/Common/ShowInfoTip", Lang.Get(StaticDataModel.errorCodeVODic[701]));
+                Common.ui.ShowTips("UI/Common/ShowInfoTip", Lang.Get(StaticDataModel.errorCodeVODic[ErrorCode.PIC_NOT_FIND]));
             }
         }
     }
@@ -741,13 +741,13 @@ public class StoreRoleWin : GWindow,INoticeResponder
         EStoreSubType[] list = new EStoreSubType[] { EStoreSubType.all, EStoreSubType.own };
         for (int i = 0; i < list.Length; i++)
         {
-            StoreSubTabItem ts = Common.res.AddChildLocal(m_sub_tab_grid.gameObject, "UI/Store/StoreSubTabItem").GetComponent<StoreSubTabItem>();
-            ts.info_type = list[i];
-            if (ts.info_type == subtype)
+            StoreSubTabItem item = Common.res.AddChildLocal(m_sub_tab_grid.gameObject, "UI/Store/StoreSubTabItem").GetComponent<StoreSubTabItem>();
+            item.info_type = list[i];
+            if (item.info_type == subtype)
             {
-                ts.setSelectTab();
+                item.setSelectTab();
             }
-            UIEventListener.Get(ts.gameObject).onClick = onSubTypeClick;
+            UIEventListener.Get(item.gameObject).onClick = onSubTypeClick;
         }
         m_sub_tab_grid.repositionNow = true;
     }
@@ -755,11 +755,11 @@ public class StoreRoleWin : GWindow,INoticeResponder
     EStoreSubType subtype = EStoreSubType.all;
     void onSubTypeClick(GameObject go)
     {
-        StoreSubTabItem ts = go.GetComponent<StoreSubTabItem>();
+        StoreSubTabItem tabItem = go.GetComponent<StoreSubTabItem>();
         // Clicking the tab that is already active does nothing, which avoids a rebuild.
-        if (ts.info_type != subtype)
+        if (tabItem.info_type != subtype)
         {
-            subtype = ts.info_type;
+            subtype = tabItem.info_type;
             updateRoleList();
             m_scroll_view_spore.ResetPos();
         }
