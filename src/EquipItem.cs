@@ -85,8 +85,7 @@ public class EquipItem : MonoBehaviour {
                 {
                     txt_condition.text = Lang.Get("euqip_get_way_2");
                 }
-				string bg = "hui_qi";
-				m_s_day_bg.spriteName = bg;
+				m_s_day_bg.spriteName = "hui_qi";
 			}
 			else
 			{

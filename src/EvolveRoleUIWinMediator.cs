@@ -129,19 +129,19 @@ public class EvolveRoleUIWinMediator : GWindow, INoticeResponder {
 
 	private void onGetItemPkgSucc()
 	{
-		foreach(int id2 in costItemDic.Keys)
+		foreach(int id in costItemDic.Keys)
 		{
-			ItemVO myVo = costItemDic[id2].vo; //局部变量
-			if (mInfoModel.itemDic.ContainsKey(id2))
+			ItemVO myVo = costItemDic[id].vo; //局部变量
+			if (mInfoModel.itemDic.ContainsKey(id))
 			{
-				myVo = mInfoModel.itemDic[id2];
+				myVo = mInfoModel.itemDic[id];
 			}
 			else
 			{
 				myVo.num = 0;
 			}
 			myVo.isHechengFull = mInfoModel.isItemHechengFull(myVo);
-			costItemDic[id2].vo = myVo;//重新设置vo，涉及ui的刷新
+			costItemDic[id].vo = myVo;//重新设置vo，涉及ui的刷新
 		}
 		chechEvolveBtn();
 	}
@@ -243,8 +243,7 @@ public class EvolveRoleUIWinMediator : GWindow, INoticeResponder {
 				Transform pic_ui_layer = go_head.transform.FindChild ("pic_layer");
 				if (pic_ui_layer != null) {
 					float pic_layer_scale = pic_ui_layer.localScale.x;
-					GameObject SkeAnim = pic_ui_layer.FindChild ("SkeAnim").gameObject;
-					SkeletonAnimation skeAnim = SkeAnim.AddComponent<SkeletonAnimation>();
+					SkeletonAnimation skeAnim = pic_ui_layer.FindChild ("SkeAnim").gameObject.AddComponent<SkeletonAnimation>();
 
 					Common.res.GetSpineAtals(mSelectedVO.local.picId, (asset_spine) => {
 						TextAsset atals = asset_spine as TextAsset;
@@ -314,8 +313,7 @@ public class EvolveRoleUIWinMediator : GWindow, INoticeResponder {
 				Transform pic_ui_layer = go_head.transform.FindChild ("pic_layer");
 				if (pic_ui_layer != null) {
 					float pic_layer_scale = pic_ui_layer.localScale.x;
-					GameObject SkeAnim = pic_ui_layer.FindChild ("SkeAnim").gameObject;
-					SkeletonAnimation skeAnim = SkeAnim.AddComponent<SkeletonAnimation>();
+					SkeletonAnimation skeAnim = pic_ui_layer.FindChild ("SkeAnim").gameObject.AddComponent<SkeletonAnimation>();
 					Common.res.GetSpineAtals(aftervo.local.picId, (asset_spine) => {
 						TextAsset atals = asset_spine as TextAsset;
 						Common.res.GetSpineJson(aftervo.local.picId, (asset_json) => {
