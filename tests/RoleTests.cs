@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// R1-R4 and I1-I2: set the ball avatar, view a role, evolve or compose, equip skill equipment, the bag, selling items.
+// Set the ball avatar, view a role, evolve or compose, equip skill equipment, the bag, selling items.
 public class RoleTests : GameTest
 {
 	const string Roles = "RoleAndSkillWin/m_grid_role/";

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// St1-St8: the store window, role skins, spores and their pop, tails and their pop, equipment, shop items.
+// The store window, role skins, spores and their pop, tails and their pop, equipment, shop items.
 public class StoreTests : GameTest
 {
 	const string Store = "StoreUIWin/m_win_panel/";
@@ -89,7 +89,7 @@ public class StoreTests : GameTest
 	}
 
 	[Fact]
-	public void St1_StoreShowsTabsBalancesAndItsButtonsOpenTheirWindows()
+	public void StoreShowsTabsBalancesAndItsButtonsOpenTheirWindows()
 	{
 		OpenStore(400, 50, 7);
 		Assert.Equal(new[] { "Roles", "Spores", "Equipment", "Tails", "Items" }, Tabs());
@@ -109,7 +109,7 @@ public class StoreTests : GameTest
 	}
 
 	[Fact]
-	public void St1_TeamStoreHasRoleAndTailTabsAndGoesBack_RolesClosedDropTheRoleTab()
+	public void TeamStoreHasRoleAndTailTabsAndGoesBack_RolesClosedDropTheRoleTab()
 	{
 		BootStore(400, 50, 0);
 		Do("open UI/Evolve/ItemListWin");
@@ -135,7 +135,7 @@ public class StoreTests : GameTest
 	}
 
 	[Fact]
-	public void St2_BuyingARoleWithCoinsSendsTheBuyAndWearsIt()
+	public void BuyingARoleWithCoinsSendsTheBuyAndWearsIt()
 	{
 		OpenStore(1000, 100, 150);
 		Assert.Equal("Kitty", Text(Roles + "[3]/m_txt_name"));
@@ -150,7 +150,7 @@ public class StoreTests : GameTest
 	}
 
 	[Fact]
-	public void St2_DiamondAndTeamCoinRolesAskFirst()
+	public void DiamondAndTeamCoinRolesAskFirst()
 	{
 		OpenStore(1000, 100, 150);
 		Click(Roles + "[2]/m_go_role/m_btn_buy");
@@ -164,7 +164,7 @@ public class StoreTests : GameTest
 	}
 
 	[Fact]
-	public void St2_ShortBalancesTipOrOfferToPay()
+	public void ShortBalancesTipOrOfferToPay()
 	{
 		OpenStore(400, 50, 0);
 		Click(Roles + "[3]/m_go_role/m_btn_buy");
@@ -179,7 +179,7 @@ public class StoreTests : GameTest
 	}
 
 	[Fact]
-	public void St2_OwnedFilterAndRoleTypeNarrowTheList()
+	public void OwnedFilterAndRoleTypeNarrowTheList()
 	{
 		OpenStore(400, 50, 0);
 		Click(Store + "StoreRoleWin/m_sub_tab_grid/StoreSubTabItem[1]");
@@ -195,7 +195,7 @@ public class StoreTests : GameTest
 	}
 
 	[Fact]
-	public void St3_BuyingASporeEquipsItAndTheBalanceRefreshes()
+	public void BuyingASporeEquipsItAndTheBalanceRefreshes()
 	{
 		OpenStore(400, 50, 0, "select_tab=1");
 		Wait(() => Shown(Spores));
@@ -212,7 +212,7 @@ public class StoreTests : GameTest
 	}
 
 	[Fact]
-	public void St3_ShortCoinsTip_PermanentSporeHasNoBuy_OwnedFilter()
+	public void ShortCoinsTip_PermanentSporeHasNoBuy_OwnedFilter()
 	{
 		OpenStore(400, 50, 0, "select_tab=1");
 		Wait(() => Shown(Spores));
@@ -225,7 +225,7 @@ public class StoreTests : GameTest
 	}
 
 	[Fact]
-	public void St4_SporePopEquipsAnOwnedSporeThenTakesItOff()
+	public void SporePopEquipsAnOwnedSporeThenTakesItOff()
 	{
 		OpenStore(400, 50, 0, "select_tab=1");
 		Wait(() => Shown(Spores));
@@ -246,7 +246,7 @@ public class StoreTests : GameTest
 	}
 
 	[Fact]
-	public void St5_BuyingATailEquipsIt_ShortTeamCoinsTip_PermanentHasNoBuy()
+	public void BuyingATailEquipsIt_ShortTeamCoinsTip_PermanentHasNoBuy()
 	{
 		OpenStore(400, 50, 0, "select_tab=3");
 		Wait(() => Shown(Tails));
@@ -266,7 +266,7 @@ public class StoreTests : GameTest
 	}
 
 	[Fact]
-	public void St6_TailPopEquipsAnOwnedTailThenTakesItOff_UnownedCannotBeUsed()
+	public void TailPopEquipsAnOwnedTailThenTakesItOff_UnownedCannotBeUsed()
 	{
 		OpenStore(400, 50, 0, "select_tab=3");
 		Wait(() => Shown(Tails));
@@ -294,7 +294,7 @@ public class StoreTests : GameTest
 	}
 
 	[Fact]
-	public void St7_BuyingEquipmentAddsItsUsesAndRefreshesTheEquipment_PictureShowsItsSkill()
+	public void BuyingEquipmentAddsItsUsesAndRefreshesTheEquipment_PictureShowsItsSkill()
 	{
 		const string Equips = Store + "StoreEquipWin/m_list_grid_equip/StoreEquipItem";
 		OpenStore(400, 50, 0, "select_tab=2");
@@ -316,7 +316,7 @@ public class StoreTests : GameTest
 	}
 
 	[Fact]
-	public void St8_QuantityStaysAtLeastOne_CostTurnsRedAboveTheBalanceOfItsCurrency_BuySendsIdAndCount()
+	public void QuantityStaysAtLeastOne_CostTurnsRedAboveTheBalanceOfItsCurrency_BuySendsIdAndCount()
 	{
 		OpenStore(400, 50, 0, "select_tab=4");
 		Assert.Equal(("Flower", "1", "[0000ff]x2"), (Text(Items + "m_txt_dj_name"), Text(Items + "m_txt_dj_choose_num"), Text(Items + "m_txt_dj_cost")));
