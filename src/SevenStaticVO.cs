@@ -20,60 +20,58 @@ public class SevenStaticVO
 	/// </summary>
 	public static SevenStaticVO Parse(CSVReader csv, int i)
 	{
-		SevenStaticVO SevenStaticVO = new SevenStaticVO();
-		SevenStaticVO.id = int.Parse(csv.GetTableValue(i, "id"));
-		SevenStaticVO.day = int.Parse(csv.GetTableValue(i, "day"));
-		SevenStaticVO.rewardList.Clear();
-		string tableValue = csv.GetTableValue(i, "reward");
-		string[] array = tableValue.Split(new char[]
+		SevenStaticVO vo = new SevenStaticVO();
+		vo.id = int.Parse(csv.GetTableValue(i, "id"));
+		vo.day = int.Parse(csv.GetTableValue(i, "day"));
+		vo.rewardList.Clear();
+		string[] drops = csv.GetTableValue(i, "reward").Split(new char[]
 		{
 			';'
 		});
-		foreach (string value in array)
+		foreach (string drop in drops)
 		{
-			if (!(value == string.Empty))
+			if (!(drop == string.Empty))
 			{
-				string[] array2 = value.Split(new char[]
+				string[] parts = drop.Split(new char[]
 				{
 					','
 				});
-				if (array2.Length > 0)
+				if (parts.Length > 0)
 				{
 					RewardDropVO rewardDropVO = new RewardDropVO();
-					rewardDropVO.type = int.Parse(array2[0]);
-					rewardDropVO.id = int.Parse(array2[1]);
-					rewardDropVO.num = int.Parse(array2[2]);
-					SevenStaticVO.rewardList.Add(rewardDropVO);
+					rewardDropVO.type = int.Parse(parts[0]);
+					rewardDropVO.id = int.Parse(parts[1]);
+					rewardDropVO.num = int.Parse(parts[2]);
+					vo.rewardList.Add(rewardDropVO);
 				}
 			}
 		}
-		SevenStaticVO.firstRewardList.Clear();
+		vo.firstRewardList.Clear();
 		// The column name is spelled "fristReward" in the table, so the string must match that
 		// spelling. Every drop parsed here is flagged isFirst.
-		string tableValue2 = csv.GetTableValue(i, "fristReward");
-		string[] array3 = tableValue2.Split(new char[]
+		string[] firstDrops = csv.GetTableValue(i, "fristReward").Split(new char[]
 		{
 			';'
 		});
-		foreach (string value2 in array3)
+		foreach (string drop in firstDrops)
 		{
-			if (!(value2 == string.Empty))
+			if (!(drop == string.Empty))
 			{
-				string[] array4 = value2.Split(new char[]
+				string[] parts = drop.Split(new char[]
 				{
 					','
 				});
-				if (array4.Length > 0)
+				if (parts.Length > 0)
 				{
-					RewardDropVO rewardDropVO2 = new RewardDropVO();
-					rewardDropVO2.type = int.Parse(array4[0]);
-					rewardDropVO2.id = int.Parse(array4[1]);
-					rewardDropVO2.num = int.Parse(array4[2]);
-					rewardDropVO2.isFirst = true;
-					SevenStaticVO.firstRewardList.Add(rewardDropVO2);
+					RewardDropVO rewardDropVO = new RewardDropVO();
+					rewardDropVO.type = int.Parse(parts[0]);
+					rewardDropVO.id = int.Parse(parts[1]);
+					rewardDropVO.num = int.Parse(parts[2]);
+					rewardDropVO.isFirst = true;
+					vo.firstRewardList.Add(rewardDropVO);
 				}
 			}
 		}
-		return SevenStaticVO;
+		return vo;
 	}
 }

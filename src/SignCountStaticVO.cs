@@ -19,33 +19,32 @@ public class SignCountStaticVO
 	/// </summary>
 	public static SignCountStaticVO Parse(CSVReader csv, int i)
 	{
-		SignCountStaticVO SignCountStaticVO = new SignCountStaticVO();
-		SignCountStaticVO.id = int.Parse(csv.GetTableValue(i, "id"));
-		SignCountStaticVO.day = int.Parse(csv.GetTableValue(i, "day"));
-		SignCountStaticVO.rewards.Clear();
-		string tableValue = csv.GetTableValue(i, "reward");
-		string[] array = tableValue.Split(new char[]
+		SignCountStaticVO vo = new SignCountStaticVO();
+		vo.id = int.Parse(csv.GetTableValue(i, "id"));
+		vo.day = int.Parse(csv.GetTableValue(i, "day"));
+		vo.rewards.Clear();
+		string[] drops = csv.GetTableValue(i, "reward").Split(new char[]
 		{
 			';'
 		});
-		foreach (string value in array)
+		foreach (string drop in drops)
 		{
-			if (!(value == string.Empty))
+			if (!(drop == string.Empty))
 			{
-				string[] array2 = value.Split(new char[]
+				string[] parts = drop.Split(new char[]
 				{
 					','
 				});
-				if (array2.Length > 0)
+				if (parts.Length > 0)
 				{
 					RewardDropVO rewardDropVO = new RewardDropVO();
-					rewardDropVO.type = int.Parse(array2[0]);
-					rewardDropVO.id = int.Parse(array2[1]);
-					rewardDropVO.num = int.Parse(array2[2]);
-					SignCountStaticVO.rewards.Add(rewardDropVO);
+					rewardDropVO.type = int.Parse(parts[0]);
+					rewardDropVO.id = int.Parse(parts[1]);
+					rewardDropVO.num = int.Parse(parts[2]);
+					vo.rewards.Add(rewardDropVO);
 				}
 			}
 		}
-		return SignCountStaticVO;
+		return vo;
 	}
 }

@@ -26,15 +26,15 @@ public class SporeStaticVO
 	/// </summary>
 	public static SporeStaticVO Parse(CSVReader csv, int i)
 	{
-		SporeStaticVO SporeStaticVO = new SporeStaticVO();
-		SporeStaticVO.id = int.Parse(csv.GetTableValue(i, "id"));
-		SporeStaticVO.name = csv.GetTableValue(i, "name");
-		SporeStaticVO.desc = csv.GetTableValue(i, "desc");
-		int.TryParse(csv.GetTableValue(i, "price"), out SporeStaticVO.price);
-		int.TryParse(csv.GetTableValue(i, "icon"), out SporeStaticVO.icon);
-		int.TryParse(csv.GetTableValue(i, "time"), out SporeStaticVO.time);
-		int.TryParse(csv.GetTableValue(i, "coinType"), out SporeStaticVO.coinType);
-		int.TryParse(csv.GetTableValue(i, "sortId"), out SporeStaticVO.sortId);
-		return SporeStaticVO;
+		SporeStaticVO vo = new SporeStaticVO();
+		vo.id = int.Parse(csv.GetTableValue(i, "id"));
+		vo.name = csv.GetTableValue(i, "name");
+		vo.desc = csv.GetTableValue(i, "desc");
+		int.TryParse(csv.GetTableValue(i, "price"), out vo.price);
+		int.TryParse(csv.GetTableValue(i, "icon"), out vo.icon);
+		int.TryParse(csv.GetTableValue(i, "time"), out vo.time);
+		int.TryParse(csv.GetTableValue(i, "coinType"), out vo.coinType);
+		int.TryParse(csv.GetTableValue(i, "sortId"), out vo.sortId);
+		return vo;
 	}
 }

@@ -17,32 +17,31 @@ public class StaticTMRewardVO
 	/// </summary>
 	public static StaticTMRewardVO Parse(CSVReader csv, int i)
 	{
-		StaticTMRewardVO StaticTMRewardVO = new StaticTMRewardVO();
-		StaticTMRewardVO.monthId = int.Parse(csv.GetTableValue(i, "id"));
-		StaticTMRewardVO.rewardList.Clear();
-		string tableValue = csv.GetTableValue(i, "reward");
-		string[] array = tableValue.Split(new char[]
+		StaticTMRewardVO vo = new StaticTMRewardVO();
+		vo.monthId = int.Parse(csv.GetTableValue(i, "id"));
+		vo.rewardList.Clear();
+		string[] drops = csv.GetTableValue(i, "reward").Split(new char[]
 		{
 			';'
 		});
-		foreach (string value in array)
+		foreach (string drop in drops)
 		{
-			if (!(value == string.Empty))
+			if (!(drop == string.Empty))
 			{
-				string[] array2 = value.Split(new char[]
+				string[] parts = drop.Split(new char[]
 				{
 					','
 				});
-				if (array2.Length > 0)
+				if (parts.Length > 0)
 				{
 					RewardDropVO rewardDropVO = new RewardDropVO();
-					rewardDropVO.type = int.Parse(array2[0]);
-					rewardDropVO.id = int.Parse(array2[1]);
-					rewardDropVO.num = int.Parse(array2[2]);
-					StaticTMRewardVO.rewardList.Add(rewardDropVO);
+					rewardDropVO.type = int.Parse(parts[0]);
+					rewardDropVO.id = int.Parse(parts[1]);
+					rewardDropVO.num = int.Parse(parts[2]);
+					vo.rewardList.Add(rewardDropVO);
 				}
 			}
 		}
-		return StaticTMRewardVO;
+		return vo;
 	}
 }

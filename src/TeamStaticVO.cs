@@ -17,18 +17,17 @@ public class TeamStaticVO
 	/// </summary>
 	public static TeamStaticVO Parse(CSVReader csv, int i)
 	{
-		TeamStaticVO TeamStaticVO = new TeamStaticVO();
-		TeamStaticVO.id = int.Parse(csv.GetTableValue(i, "id"));
-		string tableValue = csv.GetTableValue(i, "teamnames");
-		string[] array = tableValue.Split(new char[]
+		TeamStaticVO vo = new TeamStaticVO();
+		vo.id = int.Parse(csv.GetTableValue(i, "id"));
+		string[] names = csv.GetTableValue(i, "teamnames").Split(new char[]
 		{
 			','
 		});
-		TeamStaticVO.teamname.Clear();
-		for (int j = 0; j < array.Length; j++)
+		vo.teamname.Clear();
+		for (int j = 0; j < names.Length; j++)
 		{
-			TeamStaticVO.teamname.Add(array[j]);
+			vo.teamname.Add(names[j]);
 		}
-		return TeamStaticVO;
+		return vo;
 	}
 }

@@ -25,35 +25,34 @@ public class TeamTaskStaticVO
 	/// </summary>
 	public static TeamTaskStaticVO Parse(CSVReader csv, int i)
 	{
-		TeamTaskStaticVO TeamTaskStaticVO = new TeamTaskStaticVO();
-		TeamTaskStaticVO.id = int.Parse(csv.GetTableValue(i, "id"));
-		TeamTaskStaticVO.title = csv.GetTableValue(i, "title");
-		TeamTaskStaticVO.desc = csv.GetTableValue(i, "desc");
-		int.TryParse(csv.GetTableValue(i, "maxNum"), out TeamTaskStaticVO.maxNum);
-		int.TryParse(csv.GetTableValue(i, "type"), out TeamTaskStaticVO.type);
-		string tableValue = csv.GetTableValue(i, "reward");
-		string[] array = tableValue.Split(new char[]
+		TeamTaskStaticVO vo = new TeamTaskStaticVO();
+		vo.id = int.Parse(csv.GetTableValue(i, "id"));
+		vo.title = csv.GetTableValue(i, "title");
+		vo.desc = csv.GetTableValue(i, "desc");
+		int.TryParse(csv.GetTableValue(i, "maxNum"), out vo.maxNum);
+		int.TryParse(csv.GetTableValue(i, "type"), out vo.type);
+		string[] drops = csv.GetTableValue(i, "reward").Split(new char[]
 		{
 			';'
 		});
-		foreach (string value in array)
+		foreach (string drop in drops)
 		{
-			if (!(value == string.Empty))
+			if (!(drop == string.Empty))
 			{
-				string[] array2 = value.Split(new char[]
+				string[] parts = drop.Split(new char[]
 				{
 					','
 				});
-				if (array2.Length > 0)
+				if (parts.Length > 0)
 				{
 					RewardDropVO rewardDropVO = new RewardDropVO();
-					rewardDropVO.type = int.Parse(array2[0]);
-					rewardDropVO.id = int.Parse(array2[1]);
-					rewardDropVO.num = int.Parse(array2[2]);
-					TeamTaskStaticVO.rewardList.Add(rewardDropVO);
+					rewardDropVO.type = int.Parse(parts[0]);
+					rewardDropVO.id = int.Parse(parts[1]);
+					rewardDropVO.num = int.Parse(parts[2]);
+					vo.rewardList.Add(rewardDropVO);
 				}
 			}
 		}
-		return TeamTaskStaticVO;
+		return vo;
 	}
 }
