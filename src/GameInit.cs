@@ -63,9 +63,7 @@ public class GameInit : MonoBehaviour {
 		jc.CallStatic("init",jj,"YOUR_TALKINGDATA_APP_ID","WandoujiaHJF");
 		//使用sdk定义设备id
 		jc.SetStatic<int>("sPlatformType", 2);
-		string devid = jc.CallStatic<string>("getDeviceId", jj);
-
-		Common.devId = devid;
+		Common.devId = jc.CallStatic<string>("getDeviceId", jj);
 
 		channelId = ClientInfo.Instance.channelId;
 		Umeng.Analytics.StartWithAppKeyAndChannelId("YOUR_UMENG_APP_KEY", channelId);

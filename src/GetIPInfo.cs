@@ -27,8 +27,7 @@ public class GetIPInfo : MonoBehaviour {
 		}else if (www.isDone) {
 			try
 			{
-				string data = www.text;
-				LitJson.JsonData jsonData = LitJson.JsonMapper.ToObject(data);
+				LitJson.JsonData jsonData = LitJson.JsonMapper.ToObject(www.text);
 				Common.country_id = jsonData["data"]["country_id"].ToString();
 				// Outside CN, and when the id is neither empty nor "IANA", the country name is
 				// used as the city.
