@@ -5,7 +5,7 @@ using Xunit;
 // Every test class shares the engine loop and the facade, so none may run beside another.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// The facade's delivery rules (UIManager's windows are tested through the windows of the jobs).
+// The facade's delivery rules (UIManager's windows are tested through the game's windows).
 public class FrameworkTests
 {
 	class Recorder : INoticeResponder

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Start-up: S1 boot, A1 auto login (codes 14001/105: AccountTests), S4 geolocate, S3 quit, A6 reconnect and M1 the OK dialog.
+// Start-up: boot, auto login (codes 14001/105: AccountTests), geolocate, quit, reconnect and the OK dialog.
 public class StartTests : GameTest
 {
 	static string J(string s)
