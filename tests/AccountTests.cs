@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// A2-A5: log in with phone and password, register, recover the password, the alt-account check.
+// Log in with phone and password, register, recover the password, the alt-account check.
 public class AccountTests : GameTest
 {
 	const string Replies = @"{

@@ -6,7 +6,7 @@ using Game.FrameWork.Interfaces;
 using UnityEngine;
 using Xunit;
 
-// C1–C7: the chat window's tabs, sending to world/team and horn, emoji, private chat and its contacts file,
+// The chat window's tabs, sending to world/team and horn, emoji, private chat and its contacts file,
 // deleting contacts, the system notice.
 public class ChatTests : GameTest
 {

@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-// F1–F5: the friend window's paged tabs, unfollowing several, the search pop, the invitation code, the new-follower toast.
+// The friend window's paged tabs, unfollowing several, the search pop, the invitation code, the new-follower toast.
 public class FriendTests : GameTest
 {
 	const string Rows = "FriendUIWin/m_looper_view/m_element_grid/FriendItem";

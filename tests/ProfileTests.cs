@@ -5,7 +5,7 @@ using Game.FrameWork.Interfaces;
 using UnityEngine;
 using Xunit;
 
-// P1-P5 profile, battle records, achievements, nickname, role pushes; H1-H3 head and frame; M2-M5 posters, level-up, help, share.
+// Profile, battle records, achievements, nickname, role pushes; head and frame; posters, level-up, help, share.
 public class ProfileTests : GameTest
 {
 	// After login the server pushes the role (5001, lv 6, 120 diamonds, head picture 11001) and its heads.
