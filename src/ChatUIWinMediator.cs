@@ -457,17 +457,17 @@ public class ChatUIWinMediator :  GWindow, INoticeResponder
 		switch (mChatModel.selectTabDef) {
 		case EChatTab.world:
 			if (ClientSocketState.gm_player_world_talk_update == 1) {
-				mChatModel.DoChatListAsk (1);
+				mChatModel.DoChatListAsk ((int)EChatTab.world);
 			}
 			break;
 		case EChatTab.team:
 			if (ClientSocketState.gm_player_guild_talk_update == 1) {
-				mChatModel.DoChatListAsk (2);
+				mChatModel.DoChatListAsk ((int)EChatTab.team);
 			}
 			break;
 		case EChatTab.pm:
 			if (ClientSocketState.gm_player_pm_talk_update == 1) {
-				mChatModel.DoChatListAsk (5);
+				mChatModel.DoChatListAsk ((int)EChatTab.pm);
 			}
 			break;
 		}
@@ -1151,12 +1151,12 @@ public class ChatUIWinMediator :  GWindow, INoticeResponder
 		}
 		// Tunnel 3 rows take their height from the printed text. Tunnel 5 rows go into the private
 		// grid. All others use the background height.
-		if (chatvo.tunnel == 3) {
+		if (chatvo.tunnel == (int)EChatTab.sys_once) {
 			go = Common.res.AddChildLocal (this.m_chat_grid.gameObject, "UI/Chat/ChatSysItem").GetComponent<ChatItem> ();
 			go.vo = chatvo;
 
 			height = go.m_txt_info.printedSize.y + 5;
-		} else if(chatvo.tunnel == 5) {
+		} else if(chatvo.tunnel == (int)EChatTab.pm) {
 			if (chatvo.isself) {
 				go = Common.res.AddChildLocal (this.m_chat_grid_pm.gameObject, "UI/Chat/ChatPmSelfItem").GetComponent<ChatItem> ();
 			} else {

@@ -1666,7 +1666,7 @@ public class InfoModel : Model, INoticeResponder
             }
             DoArrowFlagAsk(1);
         }
-        else if (data.ErrorCode == 14001 || data.ErrorCode == 105)
+        else if (data.ErrorCode == ErrorCode.DEV_CANT_LOGIN || data.ErrorCode == ErrorCode.PWD_ERROR)
         {
             Common.ui.OpenPopUpWindow("UI/Info/ChangeAccIdPop", null, true);
         }
