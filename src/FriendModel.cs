@@ -239,11 +239,11 @@ public class FriendModel : Model, INoticeResponder
     /// <summary>
     /// 发送搜索屏蔽请求到服务器
     /// </summary>
-    /// <param name="count">Count.</param>
+    /// <param name="page">Page.</param>
     /// <param name="num">Num.</param>
-    public void DoGetNewPingbiListAsk(int count,int num = 8)
+    public void DoGetNewPingbiListAsk(int page,int num = 8)
     {
-        Common.gServer.SendMsg(new C2GSGetNewPingbiListAsk(count,num), false);
+        Common.gServer.SendMsg(new C2GSGetNewPingbiListAsk(page,num), false);
     }
 
     /// <summary>
@@ -272,11 +272,11 @@ public class FriendModel : Model, INoticeResponder
     /// <summary>
     /// 发送搜索仇人请求到服务器
     /// </summary>
-    /// <param name="count">Count.</param>
+    /// <param name="page">Page.</param>
     /// <param name="num">Num.</param>
-    public void DoGetNewChourenAsk(int count, int num = 8)
+    public void DoGetNewChourenAsk(int page, int num = 8)
     {
-        Common.gServer.SendMsg(new C2GSGetNewChourenAsk(count, num), false);
+        Common.gServer.SendMsg(new C2GSGetNewChourenAsk(page, num), false);
     }
 
     /// <summary>
@@ -305,11 +305,11 @@ public class FriendModel : Model, INoticeResponder
     /// <summary>
     /// 发送搜索粉丝请求到服务器
     /// </summary>
-    /// <param name="count">Count.</param>
+    /// <param name="page">Page.</param>
     /// <param name="num">Num.</param>
-    public void DoGetNewFansAsk(int count, int num = 8)
+    public void DoGetNewFansAsk(int page, int num = 8)
     {
-        Common.gServer.SendMsg(new C2GSGetNewFansAsk(count, num), false);
+        Common.gServer.SendMsg(new C2GSGetNewFansAsk(page, num), false);
     }
 
     /// <summary>
@@ -338,11 +338,11 @@ public class FriendModel : Model, INoticeResponder
     /// <summary>
     /// 发送搜索好友请求到服务器
     /// </summary>
-    /// <param name="count">Count.</param>
+    /// <param name="page">Page.</param>
     /// <param name="num">Num.</param>
-    public void DoGetNewFriendAsk(int count, int num = 8)
+    public void DoGetNewFriendAsk(int page, int num = 8)
     {
-        Common.gServer.SendMsg(new C2GSGetNewFriendAsk(count, num), false);
+        Common.gServer.SendMsg(new C2GSGetNewFriendAsk(page, num), false);
     }
 
     /// <summary>
@@ -371,11 +371,11 @@ public class FriendModel : Model, INoticeResponder
     /// <summary>
     /// 发送搜索互粉请求到服务器
     /// </summary>
-    /// <param name="count">Count.</param>
+    /// <param name="page">Page.</param>
     /// <param name="num">Num.</param>
-    public void DoGetNewDoubleFriendAsk(int count, int num = 8)
+    public void DoGetNewDoubleFriendAsk(int page, int num = 8)
     {
-        Common.gServer.SendMsg(new C2GSGetNewDoubleFriendAsk(count, num), false);
+        Common.gServer.SendMsg(new C2GSGetNewDoubleFriendAsk(page, num), false);
     }
 
 	/// <summary>

@@ -388,8 +388,8 @@ public class InfoModel : Model, INoticeResponder
 
     private void initGameData()
     {
-        string code = "android";
-        Common.gServer.SendMsg(new C2GSGameInitAsk(code));
+        string platform = "android";
+        Common.gServer.SendMsg(new C2GSGameInitAsk(platform));
     }
 
 
@@ -1393,10 +1393,10 @@ public class InfoModel : Model, INoticeResponder
         GS2CRefreshRoleInfoBack m = data.MsgData as GS2CRefreshRoleInfoBack;
         if (data.ErrorCode == 0)
         {
-            int oldLv = 0;
+            int newLv = 0;
             if (m.roleInfo.roleid == mSelfRoleVO.roleId && m.roleInfo.lv > mSelfRoleVO.lv && mSelfRoleVO.lv != 0)
             {
-                oldLv = m.roleInfo.lv;
+                newLv = m.roleInfo.lv;
             }
 
             int showJifen = 0;
@@ -1473,7 +1473,7 @@ public class InfoModel : Model, INoticeResponder
             }
 
             this.mSelfRoleVO = RoleVO.Parse(this.mSelfRoleVO, m.roleInfo);
-            Common.facade.SendNotification(EventName.mv_refresh_role_info_succ, oldLv);
+            Common.facade.SendNotification(EventName.mv_refresh_role_info_succ, newLv);
         }
     }
 
@@ -1575,8 +1575,8 @@ public class InfoModel : Model, INoticeResponder
     public void DoCreateRoleAsk(string accId, string pwd, string nick, int type, string devId, string code = "")
     {
         Common.gServer.SendMsg(new C2GSVersionAsk(1));
-        string code2 = "android";
-        Common.gServer.SendMsg(new C2GSCreateRoleAsk(accId, pwd, nick, type, devId, code2, code));
+        string platform = "android";
+        Common.gServer.SendMsg(new C2GSCreateRoleAsk(accId, pwd, nick, type, devId, platform, code));
     }
 
     private void onGetNicknameBack(RemoteMessageVO data)
