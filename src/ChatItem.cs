@@ -204,16 +204,16 @@ public class ChatItem : MonoBehaviour
 
 				//通过特定的文字来设置正则
 
-				bool isflag = MyTools.isImgChat (mvo.content);
+				bool isImg = MyTools.isImgChat (mvo.content);
 				// Emoji content uses characters 2 and 3 as the sprite name, and the text label is
 				// hidden in its place.
-				if (isflag) {
+				if (isImg) {
 					string return_str = mvo.content.Substring (2, 2);
 
 					m_s_emoji.spriteName = return_str;
 				}
-				m_txt_info.gameObject .SetActive (!isflag);
-				m_s_emoji.gameObject.SetActive (isflag);
+				m_txt_info.gameObject .SetActive (!isImg);
+				m_s_emoji.gameObject.SetActive (isImg);
 
 			}
 

@@ -759,29 +759,29 @@ public class ChatModel : Model, INoticeResponder
 	private void updatePmMsg (ChatVO chatVO)
 	{
 		if (Common.pm_serialize_roleId != -1) {
-			ChatPmRoleVO chatVO2;
+			ChatPmRoleVO pmRoleVO;
 			if (mPmRoleChatDic.ContainsKey (chatVO.roleId)) {
-				chatVO2 = mPmRoleChatDic [chatVO.roleId];
+				pmRoleVO = mPmRoleChatDic [chatVO.roleId];
 				// A message already kept (sent again at a reconnect) is not news.
-				if (!checkHasChatByTime (chatVO2.listChat, chatVO)) {
+				if (!checkHasChatByTime (pmRoleVO.listChat, chatVO)) {
 					return;
 				}
-				if (chatVO2.listChat.Count > msgPmNumMax) {
-					chatVO2.listChat.RemoveAt (0);
+				if (pmRoleVO.listChat.Count > msgPmNumMax) {
+					pmRoleVO.listChat.RemoveAt (0);
 				}
-				if (chatVO.time > chatVO2.lastTalkToTick) {
-					chatVO2.lastTalkToTick = chatVO.time;
+				if (chatVO.time > pmRoleVO.lastTalkToTick) {
+					pmRoleVO.lastTalkToTick = chatVO.time;
 				}
 			} else {
 				checkNeedDelPmRole ();
-				chatVO2 = ChatPmRoleVO.Parse (chatVO);
+				pmRoleVO = ChatPmRoleVO.Parse (chatVO);
 			}
-			chatVO2.isShowTip = true;
-			mPmRoleChatDic [chatVO.roleId] = chatVO2;
-			serializable_pm [chatVO.roleId] = chatVO2;
+			pmRoleVO.isShowTip = true;
+			mPmRoleChatDic [chatVO.roleId] = pmRoleVO;
+			serializable_pm [chatVO.roleId] = pmRoleVO;
 			serializeXml_pm ();
 			mPmNum++;
-			if (pmRoleId <= 0 || pmRoleId == chatVO2.roleId) {
+			if (pmRoleId <= 0 || pmRoleId == pmRoleVO.roleId) {
 				needAddNewsQueue.Enqueue (chatVO);
 			}
 		} else {

@@ -581,8 +581,8 @@ public class ChatUIWinMediator :  GWindow, INoticeResponder
 			if (mChatModel.hornNum > 0) {
 				listchathorn = new List<ChatVO> (mChatModel.hornChatList.ToArray ());
 				listchathorn.Sort (this.sortTimeASC);
-				int count2 = mChatModel.hornNum > mChatModel.magHornNumMax ? mChatModel.magHornNumMax : mChatModel.hornNum;
-					for (int i = count2 - 1; i >= 0; i--) {
+				int count = mChatModel.hornNum > mChatModel.magHornNumMax ? mChatModel.magHornNumMax : mChatModel.hornNum;
+					for (int i = count - 1; i >= 0; i--) {
 							this.checkNeedRemoveItem ();
 							this.addLabel (listchathorn [i]);
 					}

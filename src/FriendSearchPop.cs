@@ -115,9 +115,9 @@ public class FriendSearchPop : GWindow, INoticeResponder
         // the loop is started.
         for (int i = 0; i < m_looper_view.elementsList.Count; i++)
         {
-            FriendItem m_Item = m_looper_view.elementsList[i].GetComponent<FriendItem>();
-            UIEventListener.Get(m_Item.gameObject).onClick = onViewRoleInfoClick;
-            UIEventListener.Get(m_Item.m_s_room.gameObject).onClick = onAddRoomClick;
+            FriendItem item = m_looper_view.elementsList[i].GetComponent<FriendItem>();
+            UIEventListener.Get(item.gameObject).onClick = onViewRoleInfoClick;
+            UIEventListener.Get(item.m_s_room.gameObject).onClick = onAddRoomClick;
         }
     }
 

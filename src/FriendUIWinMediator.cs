@@ -116,12 +116,12 @@ public class FriendUIWinMediator : GWindow, INoticeResponder
         {
             for (int i = 0; i < m_looper_view.elementsList.Count; i++)
             {
-                FriendItem m_Item = m_looper_view.elementsList[i].GetComponent<FriendItem>();
-                FriendVO friendvo = m_Item.vo as FriendVO;
+                FriendItem item = m_looper_view.elementsList[i].GetComponent<FriendItem>();
+                FriendVO friendvo = item.vo as FriendVO;
                 friendvo.isShowDel = isShowDel;
                 // The vo is assigned again to force a full redraw of the row.
-                m_Item.vo = friendvo;
-                m_Item.updateShowDel();
+                item.vo = friendvo;
+                item.updateShowDel();
             }
         }
     }
@@ -265,9 +265,9 @@ public class FriendUIWinMediator : GWindow, INoticeResponder
 
         for (int i = 0; i < m_looper_view.elementsList.Count; i++)
         {
-            FriendItem m_Item = m_looper_view.elementsList[i].GetComponent<FriendItem>();
-            UIEventListener.Get(m_Item.gameObject).onClick = onViewRoleInfoClick;
-            UIEventListener.Get(m_Item.m_s_room.gameObject).onClick = onAddRoomClick;
+            FriendItem item = m_looper_view.elementsList[i].GetComponent<FriendItem>();
+            UIEventListener.Get(item.gameObject).onClick = onViewRoleInfoClick;
+            UIEventListener.Get(item.m_s_room.gameObject).onClick = onAddRoomClick;
         }
 
         // Both arrows are shown again first and hidden only when there are no pages, in which case
