@@ -208,9 +208,7 @@ public class ChatItem : MonoBehaviour
 				// Emoji content uses characters 2 and 3 as the sprite name, and the text label is
 				// hidden in its place.
 				if (isImg) {
-					string return_str = mvo.content.Substring (2, 2);
-
-					m_s_emoji.spriteName = return_str;
+					m_s_emoji.spriteName = mvo.content.Substring (2, 2);
 				}
 				m_txt_info.gameObject .SetActive (!isImg);
 				m_s_emoji.gameObject.SetActive (isImg);

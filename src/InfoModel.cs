@@ -613,7 +613,7 @@ public class InfoModel : Model, INoticeResponder
 
     private void onSendFlowerBack(RemoteMessageVO data)
     {
-        GS2CGetFlowerFromBack m = data.MsgData as GS2CGetFlowerFromBack;
+        GS2CSendFlowerBack m = data.MsgData as GS2CSendFlowerBack;
         if (data.ErrorCode == 0)
         {
             Common.facade.SendNotification(EventName.mv_send_flower_succ);

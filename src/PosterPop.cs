@@ -154,8 +154,7 @@ public class PosterPop : GWindow, INoticeResponder
 		{
 			m_t_img.mainTexture = null;
 		}else{
-			Texture2D texture = www.texture;
-			m_t_img.mainTexture = texture;
+			m_t_img.mainTexture = www.texture;
 		}
 	}
 }
