@@ -9,7 +9,7 @@ using UnityEngine;
 public class ChooseHeadPop : GWindow, INoticeResponder
 {
     /// <summary>
-    /// Comments the avatar picker. The first tab is sys and the second is diy. The list is rebuilt
+    /// The avatar picker. The first tab is sys and the second is diy. The list is rebuilt
     /// in place whenever the server confirms a change.
     /// </summary>
     public UIScrollViewLooper m_looper_view;

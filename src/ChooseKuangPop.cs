@@ -9,7 +9,7 @@ using UnityEngine;
 public class ChooseKuangPop : GWindow, INoticeResponder
 {
     /// <summary>
-    /// Comments the avatar-frame picker. Frame id -1 always counts as owned and can always be
+    /// The avatar-frame picker. Frame id -1 always counts as owned and can always be
     /// chosen.
     /// </summary>
     public UIScrollViewLooper m_looper_kuang_view;

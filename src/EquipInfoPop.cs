@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Comments the popup that shows one equipment's picture, skill name and skill description.
+/// The popup that shows one equipment's picture, skill name and skill description.
 /// </summary>
 public class EquipInfoPop : GWindow {
 

@@ -4,7 +4,7 @@ using Game.FrameWork.Interfaces;
 using UnityEngine;
 
 /// <summary>
-/// Comments the popup for setting a new password after the code check. It closes itself when the
+/// The popup for setting a new password after the code check. It closes itself when the
 /// server confirms.
 /// </summary>
 public class FindPwdPop : GWindow, INoticeResponder

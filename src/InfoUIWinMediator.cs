@@ -4,7 +4,7 @@ using Game.FrameWork.Interfaces;
 using UnityEngine;
 
 /// <summary>
-/// Comments the info screen. Each tab owns a content window made under m_win_panel. OnHide calls
+/// The info screen. Each tab owns a content window made under m_win_panel. OnHide calls
 /// OnHide on each of them before destroying them.
 /// </summary>
 public class InfoUIWinMediator : GWindow, INoticeResponder

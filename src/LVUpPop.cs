@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Comments the level-up notice. It fades and scales in, then closes itself after 2 seconds.
+/// The level-up notice. It fades and scales in, then closes itself after 2 seconds.
 /// </summary>
 public class LVUpPop : GWindow {
     int txt_lv = 0;

@@ -5,7 +5,7 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Comments the popup that shows queued posters one at a time. Each close advances the queue, and
+/// The popup that shows queued posters one at a time. Each close advances the queue, and
 /// an empty queue closes the popup.
 /// </summary>
 public class PosterPop : GWindow, INoticeResponder
