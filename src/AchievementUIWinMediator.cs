@@ -41,7 +41,7 @@ public class AchievementUIWinMediator : GWindow, INoticeResponder {
 	}
 	private void onGetSucc (int id) {
 		Common.ui.ShowTips ("UI/Common/ShowInfoTip", Lang.Get ("m_get_succ_tip"));
-		ClientSocketState.achievementNewState = 1;
+		ClientSocketState.achievementNewState = Open_State.end;
 		mInfoModel.DoGetAchievementAsk ();
 		string desc = StaticDataModel.mStaticAchievementDic [id].sharedesc;
 		if (desc != string.Empty) {
@@ -77,7 +77,7 @@ public class AchievementUIWinMediator : GWindow, INoticeResponder {
 
 	public override void OnShow (object data = null) {
 		isGeting = false;
-		ClientSocketState.achievementNewState = 1;
+		ClientSocketState.achievementNewState = Open_State.end;
 		Common.facade.RegisterResponder (this);
 		mInfoModel.DoGetAchievementAsk ();
 	}

@@ -13,7 +13,7 @@ public class SendNoticePop : GWindow{
     }
 
     public override void OnShow(System.Object data = null) {
-        ClientSocketState.sysNoticeNewState = 1;
+        ClientSocketState.sysNoticeNewState = Open_State.end;
 
         string msg = data as string;
         m_txt_desc.text = msg;
