@@ -31,13 +31,13 @@ public class BattleModel : Model, INoticeResponder
 			break;
 		// the room the server gives after DoBeginPlayAsk / DoEnterRoomAsk
 		case "remote_notice_PushRoomInfo":
-			if ((note.Body as RemoteMessageVO).ErrorCode == 0)
+			if ((note.Body as RemoteMessageVO).ErrorCode == ErrorCode.SUCCESS)
 			{
 				Common.facade.SendNotification(BattleNote.MV_BEGIN_PLAY_SUCC);
 			}
 			break;
 		case "remote_notice_QuitGameBack":
-			if ((note.Body as RemoteMessageVO).ErrorCode == 0)
+			if ((note.Body as RemoteMessageVO).ErrorCode == ErrorCode.SUCCESS)
 			{
 				Common.facade.SendNotification(BattleNote.MV_QUIT_GAME_SUCC);
 			}
@@ -52,7 +52,7 @@ public class BattleModel : Model, INoticeResponder
 	private void onGameEnd(RemoteMessageVO data)
 	{
 		GS2CGameEnd m = data.MsgData as GS2CGameEnd;
-		if (data.ErrorCode != 0)
+		if (data.ErrorCode != ErrorCode.SUCCESS)
 		{
 			return;
 		}
@@ -97,7 +97,7 @@ public class BattleModel : Model, INoticeResponder
 			return;
 		}
 		mWaitBaseRoleList = false;
-		if (data.ErrorCode == 0)
+		if (data.ErrorCode == ErrorCode.SUCCESS)
 		{
 			GS2CGetOtherRoleBaseInfoListBack m = data.MsgData as GS2CGetOtherRoleBaseInfoListBack;
 			foreach (StRoleBaseInfo st in m.roleBaseList)

@@ -512,7 +512,7 @@ public class ChatModel : Model, INoticeResponder
 	private void onRefreshRoleInfoBack (RemoteMessageVO data)
 	{
 		GS2CRefreshRoleInfoBack vo =	data.MsgData as GS2CRefreshRoleInfoBack;
-		if (data.ErrorCode == 0) {
+		if (data.ErrorCode == ErrorCode.SUCCESS) {
 			if (vo.roleInfo.teamId == -1) {
 				mGuildChatList.Clear ();
 				mGuildNum = 0;
@@ -524,7 +524,7 @@ public class ChatModel : Model, INoticeResponder
 	private void onSendSystemNoticeInfoBack (RemoteMessageVO data)
 	{
 		GS2CSendSystemNoticeInfoBack vo =	data.MsgData as GS2CSendSystemNoticeInfoBack;
-		if (data.ErrorCode == 0) {
+		if (data.ErrorCode == ErrorCode.SUCCESS) {
 			Common.ui.OpenPopUpWindow ("UI/Info/SendNoticePop", vo.systemNotice, true);
 		}
 	}
@@ -540,7 +540,7 @@ public class ChatModel : Model, INoticeResponder
 	private void onSendPicRadioInfo (RemoteMessageVO data)
 	{
 		GS2CSendPicRadioInfo vo =	data.MsgData as GS2CSendPicRadioInfo;
-		if (data.ErrorCode == 0) {
+		if (data.ErrorCode == ErrorCode.SUCCESS) {
 			mSysOnceShowInBattle.Clear ();
 			mSysOnceNum = 0;
 			List<long> roleIds =	new List<long> ();
@@ -565,7 +565,7 @@ public class ChatModel : Model, INoticeResponder
 	private void onSendSystemRadioInfo (RemoteMessageVO data)
 	{
 		GS2CSendSystemRadioInfo vo =	data.MsgData as GS2CSendSystemRadioInfo;
-		if (data.ErrorCode == 0) {
+		if (data.ErrorCode == ErrorCode.SUCCESS) {
 			mSysLoopShowInBattle.Clear ();
 			List<long> timelist =	new List<long> ();
 			for (int i = 0; i < mSysLoopList.Count; i++) {
@@ -597,7 +597,7 @@ public class ChatModel : Model, INoticeResponder
 	private void onSendRadioInfo (RemoteMessageVO data)
 	{
 		GS2CSendSmallRadioInfo vo =	data.MsgData as GS2CSendSmallRadioInfo;
-		if (data.ErrorCode == 0) {
+		if (data.ErrorCode == ErrorCode.SUCCESS) {
 			mHornShowInBattle.Clear ();
 			mHornNum = 0;
 			List<long> roleIds =	new List<long> ();
@@ -646,7 +646,7 @@ public class ChatModel : Model, INoticeResponder
 	private void onBuyRadioBack (RemoteMessageVO data)
 	{
 		GS2CBuyRadioBack vo =	data.MsgData as GS2CBuyRadioBack;
-		if (data.ErrorCode == 0) {
+		if (data.ErrorCode == ErrorCode.SUCCESS) {
 			Common.facade.SendNotification ("mv_buy_radio_succ");
 		}
 	}
@@ -662,7 +662,7 @@ public class ChatModel : Model, INoticeResponder
 	private void onGetChatCountBack (RemoteMessageVO data)
 	{
 		GS2CGetChatCountBack vo =	data.MsgData as GS2CGetChatCountBack;
-		if (data.ErrorCode == 0) {
+		if (data.ErrorCode == ErrorCode.SUCCESS) {
 			if (lastType == (int)EChatTab.world) {
 				mWorldFreeTimes = vo.count;
 			} else if (lastType == (int)EChatTab.guild) {
@@ -686,7 +686,7 @@ public class ChatModel : Model, INoticeResponder
 	private void onChatListBack (RemoteMessageVO data)
 	{
 		GS2CChatListBack vo =	data.MsgData as GS2CChatListBack;
-		if (data.ErrorCode == 0) {
+		if (data.ErrorCode == ErrorCode.SUCCESS) {
 			bool isAct =	false;
 			List<long> roleIds =	new List<long> ();
 			if (vo.chatList.Count > 0) {
@@ -927,7 +927,7 @@ public class ChatModel : Model, INoticeResponder
 	private void onSendPrivateChatBack (RemoteMessageVO data)
 	{
 		GS2CSendPrivateChatBack vo =	data.MsgData as GS2CSendPrivateChatBack;
-		if (data.ErrorCode == 0) {
+		if (data.ErrorCode == ErrorCode.SUCCESS) {
 			Common.facade.SendNotification ("mv_send_private_chat_succ");
 		}
 	}
@@ -944,7 +944,7 @@ public class ChatModel : Model, INoticeResponder
 	private void onChatback (RemoteMessageVO data)
 	{
 		GS2CChatBack vo =	data.MsgData as GS2CChatBack;
-		if (data.ErrorCode == 0) {
+		if (data.ErrorCode == ErrorCode.SUCCESS) {
 			Common.facade.SendNotification ("mv_chat_back_succ");
 		}
 	}
@@ -971,7 +971,7 @@ public class ChatModel : Model, INoticeResponder
 	private void onGetOtherRoleBaseInfoListBack (RemoteMessageVO data)
 	{
 		GS2CGetOtherRoleBaseInfoListBack vo =	data.MsgData as GS2CGetOtherRoleBaseInfoListBack;
-		if (data.ErrorCode == 0 && Common.curRoleBaseAskType == EnumRoleBaseAsk.chatvo) {
+		if (data.ErrorCode == ErrorCode.SUCCESS && Common.curRoleBaseAskType == EnumRoleBaseAsk.chatvo) {
 			Common.curRoleBaseAskType = EnumRoleBaseAsk.none;
 			for (int i = 0; i < vo.roleBaseList.Count; i++) {
 				RoleBaseInfoVO tempvo =	RoleBaseInfoVO.Parse (vo.roleBaseList [i]);

@@ -60,7 +60,7 @@ public class EvolveModel : Model, INoticeResponder
 		var retData = data.MsgData as GS2CComposeSkin;
 		// Only ErrorCode 0 counts as success; any other code, whatever its value, sends the fail
 		// notification.
-		if (data.ErrorCode == 0) {
+		if (data.ErrorCode == ErrorCode.SUCCESS) {
 			Common.facade.SendNotification ("mv_compose_succ");
 		} else {
 			Common.facade.SendNotification ("mv_compose_fail");
@@ -86,7 +86,7 @@ public class EvolveModel : Model, INoticeResponder
 	{
 		var retData = data.MsgData as GS2CEvoLutionBack;
 		// Any nonzero ErrorCode sends mv_evolution_fail.
-		if (data.ErrorCode == 0) {
+		if (data.ErrorCode == ErrorCode.SUCCESS) {
 			Common.facade.SendNotification ("mv_evolution_succ");
 		} else {
 			Common.facade.SendNotification ("mv_evolution_fail");
@@ -109,7 +109,7 @@ public class EvolveModel : Model, INoticeResponder
 	private void onGetHechengItemBack (RemoteMessageVO data)
 	{
 		// No reply payload is read here; only ErrorCode decides which notification goes out.
-		if (data.ErrorCode == 0) {
+		if (data.ErrorCode == ErrorCode.SUCCESS) {
 			Common.facade.SendNotification ("mv_get_hecheng_item_succ");
 		} else {
 			Common.facade.SendNotification ("mv_get_hecheng_item_fail");

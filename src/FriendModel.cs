@@ -136,7 +136,7 @@ public class FriendModel : Model, INoticeResponder
     private void onSelectRoleByIdBack(RemoteMessageVO data)
     {
         GS2CSearchRoleByIdBack retData = data.MsgData as GS2CSearchRoleByIdBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             // A search by id always yields exactly one entry, replacing earlier search results.
             mSearchFriendList.Clear();
@@ -169,7 +169,7 @@ public class FriendModel : Model, INoticeResponder
         GS2CSendGuanzhuInfo retData = data.MsgData as GS2CSendGuanzhuInfo;
         // Follow tips that arrive while Common.isInBattleWin is set are dropped, not queued for
         // later.
-        if (data.ErrorCode == 0 && !Common.isInBattleWin)
+        if (data.ErrorCode == ErrorCode.SUCCESS && !Common.isInBattleWin)
         {
             FollowTipVO tip = new FollowTipVO();
             tip.roleId = retData.roleId;
@@ -188,7 +188,7 @@ public class FriendModel : Model, INoticeResponder
     private void onDeleteGuanzhuBack(RemoteMessageVO data)
     {
         GS2CDeleteGuanzhuBack retData = data.MsgData as GS2CDeleteGuanzhuBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification("mv_follow_del_succ");
         }
@@ -218,7 +218,7 @@ public class FriendModel : Model, INoticeResponder
     private void onGetNewPingbiListBack(RemoteMessageVO data)
     {
         var retData = data.MsgData as GS2CGetNewPingbiListBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             // drawCount is the page total and draw the current page as the server reports them;
             // they are stored before the list is rebuilt.
@@ -253,7 +253,7 @@ public class FriendModel : Model, INoticeResponder
     private void onGetNewChourenBack(RemoteMessageVO data)
     {
         var retData = data.MsgData as GS2CGetNewChourenBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             this.mPageCount = retData.drawCount;
             this.mCurPage = retData.draw;
@@ -286,7 +286,7 @@ public class FriendModel : Model, INoticeResponder
     private void onGetNewFansBack(RemoteMessageVO data)
     {
         var retData = data.MsgData as GS2CGetNewFansBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             this.mPageCount = retData.drawCount;
             this.mCurPage = retData.draw;
@@ -319,7 +319,7 @@ public class FriendModel : Model, INoticeResponder
     private void onGetNewFriendBack(RemoteMessageVO data)
     {
         var retData = data.MsgData as GS2CGetNewFriendBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             this.mPageCount = retData.drawCount;
             this.mCurPage = retData.draw;
@@ -352,7 +352,7 @@ public class FriendModel : Model, INoticeResponder
     private void onGetNewDoubleFriendABack(RemoteMessageVO data)
     {
         var retData = data.MsgData as GS2CGetNewDoubleFriendABack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             this.mPageCount = retData.drawCount;
             this.mCurPage = retData.draw;
@@ -390,7 +390,7 @@ public class FriendModel : Model, INoticeResponder
     private void onPingbiListOptionBack(RemoteMessageVO data)
     {
         var retData = data.MsgData as GS2CPingbiListOptionBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
 			// Any nonzero opt maps to action 1 and zero to 0, e.g. opt 3 gives 1; it is reset so
 			// the next reply does not reuse a stale value.
@@ -424,7 +424,7 @@ public class FriendModel : Model, INoticeResponder
     private void onGetPingbiListBack(RemoteMessageVO data)
     {
         var retData = data.MsgData as GS2CGetPingbiListBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             mShowFriendList.Clear();
             List<long> roleIdsArr = new List<long>();
@@ -445,7 +445,7 @@ public class FriendModel : Model, INoticeResponder
     private void onGetDoubleFriendBack(RemoteMessageVO data)
     {
         var retData = data.MsgData as GS2CGetDoubleFriendABack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             mShowFriendList.Clear();
             List<long> roleIdsArr = new List<long>();
@@ -468,7 +468,7 @@ public class FriendModel : Model, INoticeResponder
     private void onSelectRoleBack(RemoteMessageVO data)
     {
         var retData = data.MsgData as GS2CSelectRoleBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             mSearchFriendList.Clear();
             List<long> roleIdsArr = new List<long>();
@@ -500,7 +500,7 @@ public class FriendModel : Model, INoticeResponder
     private void onGetChourenBack(RemoteMessageVO data)
     {
         var retData = data.MsgData as GS2CGetChourenBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             // Full enemy list replaces the shared list without touching pageCount or curPage.
             mShowFriendList.Clear();
@@ -530,7 +530,7 @@ public class FriendModel : Model, INoticeResponder
     private void onGetFansBack(RemoteMessageVO data)
     {
         var retData = data.MsgData as GS2CGetFansBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             mShowFriendList.Clear();
             List<long> roleIdsArr = new List<long>();
@@ -559,7 +559,7 @@ public class FriendModel : Model, INoticeResponder
     private void onGetFriendBack(RemoteMessageVO data)
     {
         var retData = data.MsgData as GS2CGetFriendBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             mShowFriendList.Clear();
             List<long> roleIdsArr = new List<long>();
@@ -588,7 +588,7 @@ public class FriendModel : Model, INoticeResponder
     private void onGuanzhuBack(RemoteMessageVO data)
     {
         var retData = data.MsgData as GS2CGuanzhuBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             // Only the success case is announced; a failed follow sends no notification.
             Common.facade.SendNotification("mv_follow_change_succ",retData.roleId);
@@ -625,7 +625,7 @@ public class FriendModel : Model, INoticeResponder
     private void onGetOtherRoleBaseInfoListBack(RemoteMessageVO data)
     {
         var retData = data.MsgData as GS2CGetOtherRoleBaseInfoListBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             // The tag is cleared before use, so a duplicate or unrequested reply finds none and
             // changes nothing.

@@ -229,7 +229,7 @@ public class InfoModel : Model, INoticeResponder
     private void onGetBillBoardListBack(RemoteMessageVO data)
     {
         GS2CGetBillBoardListBack m = data.MsgData as GS2CGetBillBoardListBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             billBoardQueue.Clear();
             for (int i = 0; i < m.billBoardList.Count; i++)
@@ -263,7 +263,7 @@ public class InfoModel : Model, INoticeResponder
     private void onGetTouhuanListBack(RemoteMessageVO data)
     {
         GS2CGetMyTouhuanListBack m = data.MsgData as GS2CGetMyTouhuanListBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             mHeadKuangDic.Clear();
             for (int i = 0; i < m.touhuanList.Count; i++)
@@ -285,7 +285,7 @@ public class InfoModel : Model, INoticeResponder
     private void onChangeTouhuanBack(RemoteMessageVO data)
     {
         GS2CChangeTouhuanBack m = data.MsgData as GS2CChangeTouhuanBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification(EventName.mv_change_tou_huan_succ);
         }
@@ -311,7 +311,7 @@ public class InfoModel : Model, INoticeResponder
     private void onFlowerStateBack(RemoteMessageVO data)
     {
         GS2CFlowerStateBack m = data.MsgData as GS2CFlowerStateBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             if (Common.isInBattleWin == false)
             {
@@ -328,7 +328,7 @@ public class InfoModel : Model, INoticeResponder
     private void onGetAdvertisementSignBack(RemoteMessageVO data)
     {
         GS2CGetAdvertisementSignBack m = data.MsgData as GS2CGetAdvertisementSignBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             mAdSign = m.sign;
             Common.facade.SendNotification(EventName.mv_get_ad_sgin_succ);
@@ -344,7 +344,7 @@ public class InfoModel : Model, INoticeResponder
     private void onAdvertisementWatchedBack(RemoteMessageVO data)
     {
         GS2CAdvertisementWatchedBack m = data.MsgData as GS2CAdvertisementWatchedBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             mAdWatchNum = m.count;
             Common.facade.SendNotification(EventName.mv_ad_watch_succ);
@@ -359,7 +359,7 @@ public class InfoModel : Model, INoticeResponder
     private void onAdvertisementBack(RemoteMessageVO data)
     {
         GS2CAdvertisementBack m = data.MsgData as GS2CAdvertisementBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             mAdWatchNum = m.count;
             mAdWatchRmb = m.reward;
@@ -380,7 +380,7 @@ public class InfoModel : Model, INoticeResponder
     private void onGameInitBack(RemoteMessageVO data)
     {
         GS2CGameInitBack m = data.MsgData as GS2CGameInitBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
 
         }
@@ -396,7 +396,7 @@ public class InfoModel : Model, INoticeResponder
     private void onBuyFlowerBack(RemoteMessageVO data)
     {
         GS2CBuyFlowerBack m = data.MsgData as GS2CBuyFlowerBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification(EventName.mv_buy_flower_succ);
         }
@@ -411,7 +411,7 @@ public class InfoModel : Model, INoticeResponder
     private void onGetSendFlowerRankBack(RemoteMessageVO data)
     {
         GS2CGetSendFlowerRankBack m = data.MsgData as GS2CGetSendFlowerRankBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             mFlowerRankList.Clear();
             List<long> roleIds = new List<long>();
@@ -435,7 +435,7 @@ public class InfoModel : Model, INoticeResponder
     private void onGetFlowerFromBack(RemoteMessageVO data)
     {
         GS2CGetFlowerFromBack m = data.MsgData as GS2CGetFlowerFromBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             mFlowerInfoList.Clear();
             List<long> roleIds = new List<long>();
@@ -466,7 +466,7 @@ public class InfoModel : Model, INoticeResponder
     private void onGetOtherRoleBaseInfoListBack(RemoteMessageVO data)
     {
         GS2CGetOtherRoleBaseInfoListBack m = data.MsgData as GS2CGetOtherRoleBaseInfoListBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             if (Common.curRoleBaseAskType == EnumRoleBaseAsk.flowervo)
             {
@@ -614,7 +614,7 @@ public class InfoModel : Model, INoticeResponder
     private void onSendFlowerBack(RemoteMessageVO data)
     {
         GS2CSendFlowerBack m = data.MsgData as GS2CSendFlowerBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification(EventName.mv_send_flower_succ);
         }
@@ -641,7 +641,7 @@ public class InfoModel : Model, INoticeResponder
     private void onGetOtherRoleTeamInfoBack(RemoteMessageVO data)
     {
         GS2CGetOtherRoleTeamInfoBack m = data.MsgData as GS2CGetOtherRoleTeamInfoBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             List<long> roleIds = new List<long>();
             mOtherTeamVO = OtherTeamVO.Parse(m.teamInfo);
@@ -710,7 +710,7 @@ public class InfoModel : Model, INoticeResponder
     private void onGetDianzanRankBack(RemoteMessageVO data)
     {
         GS2CGetDianzanRankBack m = data.MsgData as GS2CGetDianzanRankBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             mZanRankList.Clear();
             List<long> roleIds = new List<long>();
@@ -747,7 +747,7 @@ public class InfoModel : Model, INoticeResponder
     private void onGetDailyRankBack(RemoteMessageVO data)
     {
         GS2CGetDailyRankBack m = data.MsgData as GS2CGetDailyRankBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             mSeasonRankList.Clear();
             List<long> roleIds = new List<long>();
@@ -770,7 +770,7 @@ public class InfoModel : Model, INoticeResponder
     private void onGetWeekRankBack(RemoteMessageVO data)
     {
         GS2CGetWeekRankBack m = data.MsgData as GS2CGetWeekRankBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             mSeasonRankList.Clear();
             List<long> roleIds = new List<long>();
@@ -795,7 +795,7 @@ public class InfoModel : Model, INoticeResponder
     private void onGetSeasonRankBack(RemoteMessageVO data)
     {
         GS2CGetSeasonRankBack m = data.MsgData as GS2CGetSeasonRankBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             mSelfSeasonRank = SeasonRankVO.Parse(m.mySeasonInfo);
             mSeasonRankList.Clear();
@@ -822,7 +822,7 @@ public class InfoModel : Model, INoticeResponder
     private void onGetReplacePhotoWallBack(RemoteMessageVO data)
     {
         GS2CGetReplacePhotoWallBack m = data.MsgData as GS2CGetReplacePhotoWallBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             mDiyHeadList.Clear();
             for (int i = 0; i < m.cosPicList.Count; i++)
@@ -844,7 +844,7 @@ public class InfoModel : Model, INoticeResponder
     private void onChangeCosDiyPicIdBack(RemoteMessageVO data)
     {
         GS2CChangeCosDiyPicIdBack m = data.MsgData as GS2CChangeCosDiyPicIdBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification(EventName.mv_cos_diy_head_change_succ);
         }
@@ -859,7 +859,7 @@ public class InfoModel : Model, INoticeResponder
     private void onUploadSuccess(RemoteMessageVO data)
     {
         GS2CUploadSuccess m = data.MsgData as GS2CUploadSuccess;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification(EventName.mv_upload_success_succ);
         }
@@ -878,7 +878,7 @@ public class InfoModel : Model, INoticeResponder
     private void onSeasonInfoBack(RemoteMessageVO data)
     {
         GS2CGetSeasonInfoBack m = data.MsgData as GS2CGetSeasonInfoBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             mSeasonList.Clear();
             for (int i = 0; i < m.seasonInfo.Count; i++)
@@ -902,7 +902,7 @@ public class InfoModel : Model, INoticeResponder
     private void onDianzanBack(RemoteMessageVO data)
     {
         GS2CDianzanBack m = data.MsgData as GS2CDianzanBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             roleInfoVOSelect.zanstate = m.state;
             roleInfoVOSelect.zannum = m.count;
@@ -927,7 +927,7 @@ public class InfoModel : Model, INoticeResponder
     private void onGetGameRecord(RemoteMessageVO data)
     {
         GS2CGetGameRecord m = data.MsgData as GS2CGetGameRecord;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             mGameRecordList.Clear();
             List<long> roleIds = new List<long>();
@@ -953,7 +953,7 @@ public class InfoModel : Model, INoticeResponder
     private void onDeleteDiyPicIdBack(RemoteMessageVO data)
     {
         GS2CDeleteDiyPicIdBack m = data.MsgData as GS2CDeleteDiyPicIdBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             for (int i = 0; i < roleInfoVOSelect.photoLists.Count; i++)
             {
@@ -982,7 +982,7 @@ public class InfoModel : Model, INoticeResponder
     private void onGetTSTCode(RemoteMessageVO data)
     {
         GS2CGetTSTCode m = data.MsgData as GS2CGetTSTCode;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.AccessAppId = m.appId;
             Common.AccessKeySign = m.sign;
@@ -998,7 +998,7 @@ public class InfoModel : Model, INoticeResponder
 
     private void onChangeNickNameBack(RemoteMessageVO data)
     {
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification(EventName.mv_change_nick_succ);
         }
@@ -1013,7 +1013,7 @@ public class InfoModel : Model, INoticeResponder
     private void onGetPowerTimeBack(RemoteMessageVO data)
     {
         GS2CGetPowerTimeBack m = data.MsgData as GS2CGetPowerTimeBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             this.mLeftTime = m.time;
             leftTimeTick = Time.realtimeSinceStartup;
@@ -1029,7 +1029,7 @@ public class InfoModel : Model, INoticeResponder
 
     private void onChangeDiyPicIdBack(RemoteMessageVO data)
     {
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification(EventName.mv_diy_head_change_succ);
         }
@@ -1043,7 +1043,7 @@ public class InfoModel : Model, INoticeResponder
 
     private void onChangeSexBack(RemoteMessageVO data)
     {
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification(EventName.mv_sex_change_succ);
         }
@@ -1060,7 +1060,7 @@ public class InfoModel : Model, INoticeResponder
     private void onSellItemBack(RemoteMessageVO data)
     {
         GS2CSellItemBack m = data.MsgData as GS2CSellItemBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             if (mItemDic.ContainsKey(lastSaleId))
             {
@@ -1093,7 +1093,7 @@ public class InfoModel : Model, INoticeResponder
 
     private void onRegisterValidationBack(RemoteMessageVO data)
     {
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification(EventName.mv_register_validation_succ);
         }
@@ -1108,7 +1108,7 @@ public class InfoModel : Model, INoticeResponder
     private void onBindValidationBack(RemoteMessageVO data)
     {
         GS2CBindValidationBack m = data.MsgData as GS2CBindValidationBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification(EventName.mv_bind_validation_succ);
         }
@@ -1123,7 +1123,7 @@ public class InfoModel : Model, INoticeResponder
     private void onGetShareCoinBack(RemoteMessageVO data)
     {
         GS2CGetShareCoinBack m = data.MsgData as GS2CGetShareCoinBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             int oldCount = mSelfRoleVO.shareCoin;
             mSelfRoleVO.shareCoin = m.count;
@@ -1139,7 +1139,7 @@ public class InfoModel : Model, INoticeResponder
 
     private void onSubmitPasswordBack(RemoteMessageVO data)
     {
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             if (PlayerPrefs.HasKey("accId") && PlayerPrefs.GetString("accId") == resetAccId)
             {
@@ -1159,7 +1159,7 @@ public class InfoModel : Model, INoticeResponder
     private void onSubmitValidationBack(RemoteMessageVO data)
     {
         GS2CSubmitValidationBack m = data.MsgData as GS2CSubmitValidationBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             code = m.code;
             resetAccId = m.username;
@@ -1181,7 +1181,7 @@ public class InfoModel : Model, INoticeResponder
 
     private void onGetValidationBack(RemoteMessageVO data)
     {
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification(EventName.mv_get_code_succ);
         }
@@ -1196,7 +1196,7 @@ public class InfoModel : Model, INoticeResponder
     private void onGetServerIdBack(RemoteMessageVO data)
     {
         GS2CGetServerIdBack m = data.MsgData as GS2CGetServerIdBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.serverId = m.serverId;
         }
@@ -1209,7 +1209,7 @@ public class InfoModel : Model, INoticeResponder
     private void onBuyPowerBack(RemoteMessageVO data)
     {
         GS2CBuyPowerBack m = data.MsgData as GS2CBuyPowerBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification(EventName.mv_buy_power_succ);
         }
@@ -1224,7 +1224,7 @@ public class InfoModel : Model, INoticeResponder
     private void onGetItemPkgSucc(RemoteMessageVO data)
     {
         GS2CGetItemPackageBack m = data.MsgData as GS2CGetItemPackageBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             mItemDic.Clear();
             for (int i = 0; i < m.itemList.Count; i++)
@@ -1251,7 +1251,7 @@ public class InfoModel : Model, INoticeResponder
 
     private void onGetAuthCodeBack(RemoteMessageVO data)
     {
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification(EventName.mv_get_auth_code_succ);
         }
@@ -1265,7 +1265,7 @@ public class InfoModel : Model, INoticeResponder
 
     private void onCheckAuthBack(RemoteMessageVO data)
     {
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification(EventName.mv_check_auth_succ);
         }
@@ -1273,7 +1273,7 @@ public class InfoModel : Model, INoticeResponder
 
     private void onPopUpXiaohaoWinBack(RemoteMessageVO data)
     {
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.ui.OpenPopUpWindow("UI/Info/AuthPop", null, true);
         }
@@ -1282,7 +1282,7 @@ public class InfoModel : Model, INoticeResponder
     private void onGetAchievementBack(RemoteMessageVO data)
     {
         GS2CGetAchievementBack m = data.MsgData as GS2CGetAchievementBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             mAchievementList.Clear();
             for (int i = 0; i < m.achievementInfo.Count; i++)
@@ -1303,7 +1303,7 @@ public class InfoModel : Model, INoticeResponder
     private void onGetAchievementRewardBack(RemoteMessageVO data)
     {
         GS2CGetAchievementRewardBack m = data.MsgData as GS2CGetAchievementRewardBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification(EventName.mv_get_achievement_reward_succ, lastGetId);
         }
@@ -1323,7 +1323,7 @@ public class InfoModel : Model, INoticeResponder
     private void onChangeIpStateBack(RemoteMessageVO data)
     {
         GS2CChangeIpStateBack m = data.MsgData as GS2CChangeIpStateBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification(EventName.mv_ip_change_succ);
         }
@@ -1360,7 +1360,7 @@ public class InfoModel : Model, INoticeResponder
     private void onRefreshCharacterBack(RemoteMessageVO data)
     {
         GS2CRefreshCharacterBack m = data.MsgData as GS2CRefreshCharacterBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             this.mSelfRoleVO = RoleVO.ParseHead(this.mSelfRoleVO, m.headIds);
             Common.facade.SendNotification(EventName.mv_refresh_character_succ);
@@ -1375,7 +1375,7 @@ public class InfoModel : Model, INoticeResponder
     private void onRefreshEquipsBack(RemoteMessageVO data)
     {
         GS2CRefreshEquipsBack m = data.MsgData as GS2CRefreshEquipsBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             this.mSelfRoleVO = RoleVO.EquipParse(this.mSelfRoleVO, m.equips);
             Common.facade.SendNotification(EventName.mv_refresh_equips_succ);                
@@ -1391,7 +1391,7 @@ public class InfoModel : Model, INoticeResponder
     private void onRefreshRoleInfoBack(RemoteMessageVO data)
     {
         GS2CRefreshRoleInfoBack m = data.MsgData as GS2CRefreshRoleInfoBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             int newLv = 0;
             if (m.roleInfo.roleid == mSelfRoleVO.roleId && m.roleInfo.lv > mSelfRoleVO.lv && mSelfRoleVO.lv != 0)
@@ -1492,7 +1492,7 @@ public class InfoModel : Model, INoticeResponder
     private void onChangeEquipBack(RemoteMessageVO data)
     {
         GS2CChangeEquipBack m = data.MsgData as GS2CChangeEquipBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             this.mSelfRoleVO.equipId = m.equipId;
             Common.facade.SendNotification(EventName.mv_change_equip_succ, m.equipId);
@@ -1509,7 +1509,7 @@ public class InfoModel : Model, INoticeResponder
     private void onChangePassword(RemoteMessageVO data)
     {
         GS2CChangePassword m = data.MsgData as GS2CChangePassword;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             PlayerPrefs.SetString("pwd", new_pwd);
             Common.facade.SendNotification(EventName.mv_change_pwd_succ);
@@ -1526,7 +1526,7 @@ public class InfoModel : Model, INoticeResponder
     private void onGetOtherRoleBack(RemoteMessageVO data)
     {
         GS2CGetOtherRoleBack m = data.MsgData as GS2CGetOtherRoleBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             List<long> roleIds = new List<long>();
             RoleInfoVO info = RoleInfoVO.Parse(m);
@@ -1547,7 +1547,7 @@ public class InfoModel : Model, INoticeResponder
     private void onCreateRoleBack(RemoteMessageVO data)
     {
         GS2CCreateRoleBack m = data.MsgData as GS2CCreateRoleBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.pm_serialize_roleId = -1;
             DoGetServerIdAsk();
@@ -1582,7 +1582,7 @@ public class InfoModel : Model, INoticeResponder
     private void onGetNicknameBack(RemoteMessageVO data)
     {
         GS2CGetNicknameBack m = data.MsgData as GS2CGetNicknameBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification(EventName.mv_get_nickname_succ, m.nickname);
         }
@@ -1628,7 +1628,7 @@ public class InfoModel : Model, INoticeResponder
     {
         maxConnect = 0;
         GS2CLoginBack m = data.MsgData as GS2CLoginBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             mIsFirstLogin = false;
             if (lastLoginType == 0)
@@ -1705,7 +1705,7 @@ public class InfoModel : Model, INoticeResponder
     private void onChangePicBack(RemoteMessageVO data)
     {
         GS2CChangePicBack m = data.MsgData as GS2CChangePicBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             this.mSelfRoleVO.picId = m.picId;
             Common.facade.SendNotification(EventName.mv_change_picid_succ, m.picId);
@@ -1724,7 +1724,7 @@ public class InfoModel : Model, INoticeResponder
     private void onBattleInfoBack(RemoteMessageVO data)
     {
         GS2CBattleInfoBack m = data.MsgData as GS2CBattleInfoBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             mBsxxList.Clear();
             for (int i = 0; i < m.battleInfo.Count; i++)
@@ -1745,7 +1745,7 @@ public class InfoModel : Model, INoticeResponder
     private void onRoleInfoBack(RemoteMessageVO data)
     {
         GS2CRoleInfoBack m = data.MsgData as GS2CRoleInfoBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             mSelfRoleVO = RoleVO.Parse(m.role);
             mSelfRoleVO.pingbiState = m.pingbiState;
@@ -1766,7 +1766,7 @@ public class InfoModel : Model, INoticeResponder
     private void onBindRoleBack(RemoteMessageVO data)
     {
         GS2CBindRoleBack m = data.MsgData as GS2CBindRoleBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             PlayerPrefs.SetString("accId", m.accountId);
             PlayerPrefs.SetString("pwd", m.password);

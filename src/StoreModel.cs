@@ -121,7 +121,7 @@ public class StoreModel : Model, INoticeResponder
 	private void onBuyItemShopBack(RemoteMessageVO data)
 	{
 		GS2CBuyItemShopBack retData = data.MsgData as GS2CBuyItemShopBack;
-		if (data.ErrorCode == 0)
+		if (data.ErrorCode == ErrorCode.SUCCESS)
 		{
 			Common.facade.SendNotification("mv_buy_item_shop_succ", null);
 		}
@@ -135,7 +135,7 @@ public class StoreModel : Model, INoticeResponder
 	private void onGetNewPicListBack(RemoteMessageVO data)
 	{
 		GS2CGetNewPicListBack retData = data.MsgData as GS2CGetNewPicListBack;
-		if (data.ErrorCode == 0)
+		if (data.ErrorCode == ErrorCode.SUCCESS)
 		{
 			// The map is rebuilt from scratch, so ids missing from the reply disappear. A repeated
 			// id keeps the last time received.
@@ -156,7 +156,7 @@ public class StoreModel : Model, INoticeResponder
 	private void onGetSporePackageBack(RemoteMessageVO data)
 	{
 		GS2CGetSporePackageBack retData = data.MsgData as GS2CGetSporePackageBack;
-		if (data.ErrorCode == 0)
+		if (data.ErrorCode == ErrorCode.SUCCESS)
 		{
 			// The list is replaced wholesale. Every entry is built by the StSporeInfo overload, so
 			// each one has isGet true.
@@ -177,7 +177,7 @@ public class StoreModel : Model, INoticeResponder
 	private void onChangeSporeBack(RemoteMessageVO data)
 	{
 		GS2CChangeSporeBack retData = data.MsgData as GS2CChangeSporeBack;
-		if (data.ErrorCode == 0)
+		if (data.ErrorCode == ErrorCode.SUCCESS)
 		{
 			Common.facade.SendNotification("mv_change_spore_succ", null);
 		}
@@ -191,7 +191,7 @@ public class StoreModel : Model, INoticeResponder
 	private void onBuySporeBack(RemoteMessageVO data)
 	{
 		GS2CBuySporeBack retData = data.MsgData as GS2CBuySporeBack;
-		if (data.ErrorCode == 0)
+		if (data.ErrorCode == ErrorCode.SUCCESS)
 		{
 			// This object is used only if the spore is not already in mSporeList. An unlisted
 			// spore is not added to the list, but it is still equipped and broadcast.
@@ -222,7 +222,7 @@ public class StoreModel : Model, INoticeResponder
 	private void onGetShareBack(RemoteMessageVO data)
 	{
 		GS2CGetShareBack retData = data.MsgData as GS2CGetShareBack;
-		if (data.ErrorCode == 0)
+		if (data.ErrorCode == ErrorCode.SUCCESS)
 		{
 			Hashtable ht = new Hashtable();
 			ht["invitation"] = retData.invitation;
@@ -241,7 +241,7 @@ public class StoreModel : Model, INoticeResponder
 	private void onBuyEquipBack(RemoteMessageVO data)
 	{
 		GS2CBuyEquipBack retData = data.MsgData as GS2CBuyEquipBack;
-		if (data.ErrorCode == 0)
+		if (data.ErrorCode == ErrorCode.SUCCESS)
 		{
 			Common.facade.SendNotification("mv_buy_equip_succ", retData.equipId);
 		}
@@ -255,7 +255,7 @@ public class StoreModel : Model, INoticeResponder
 	private void onBuyPicBack(RemoteMessageVO data)
 	{
 		GS2CBuyPicBack retData = data.MsgData as GS2CBuyPicBack;
-		if (data.ErrorCode == 0)
+		if (data.ErrorCode == ErrorCode.SUCCESS)
 		{
 			Common.facade.SendNotification("mv_buy_role_succ", retData.picId);
 		}
@@ -274,7 +274,7 @@ public class StoreModel : Model, INoticeResponder
 	private void onChangeTailBack(RemoteMessageVO data)
 	{
 		GS2CChangeTailBack retData = data.MsgData as GS2CChangeTailBack;
-		if (data.ErrorCode == 0)
+		if (data.ErrorCode == ErrorCode.SUCCESS)
 		{
 			// Exactly one listed tail ends up selected, the one matching tailId. If tailId is not
 			// in the list, all tails become unselected.
@@ -301,7 +301,7 @@ public class StoreModel : Model, INoticeResponder
 	private void onBuyTailBack(RemoteMessageVO data)
 	{
 		GS2CBuyTailBack retData = data.MsgData as GS2CBuyTailBack;
-		if (data.ErrorCode == 0)
+		if (data.ErrorCode == ErrorCode.SUCCESS)
 		{
 			// This is the fallback when the tail is not in mTailList yet. The int overload starts
 			// with isGet false and lastday 0, and both are overwritten below before the tail is
@@ -344,7 +344,7 @@ public class StoreModel : Model, INoticeResponder
 	private void onGetTailPkgBack(RemoteMessageVO data)
 	{
 		GS2CGetTailShopBack retData = data.MsgData as GS2CGetTailShopBack;
-		if (data.ErrorCode == 0)
+		if (data.ErrorCode == ErrorCode.SUCCESS)
 		{
 			// The list is rebuilt from the reply, so all isSelect flags reset to false until a
 			// ChangeTail reply sets one.

@@ -289,7 +289,7 @@ public class TeamModel : Model, INoticeResponder {
     private void onGetTransferCodeBack(RemoteMessageVO data)
     {
         GS2CGetTransferCodeBack msgRet = data.MsgData as GS2CGetTransferCodeBack;
-        if (data.ErrorCode == 0) {
+        if (data.ErrorCode == ErrorCode.SUCCESS) {
             Common.facade.SendNotification(MessageDefine.mv_transfer_team_leader_code_succ);
         }
     }
@@ -299,7 +299,7 @@ public class TeamModel : Model, INoticeResponder {
 
     private void onTransferTeamLeaderBack(RemoteMessageVO data)
     {
-        if (data.ErrorCode == 0) {
+        if (data.ErrorCode == ErrorCode.SUCCESS) {
             Common.facade.SendNotification(MessageDefine.mv_transfer_team_leader_succ);
         }
     }
@@ -314,7 +314,7 @@ public class TeamModel : Model, INoticeResponder {
     private void onSetGuideApplyStateBack(RemoteMessageVO data)
     {
         GS2CSetGuideApplyStateBack msgRet = data.MsgData as GS2CSetGuideApplyStateBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             teamInfoVO.teamApplyState = msgRet.state;
             Common.facade.SendNotification(MessageDefine.mv_set_guide_apply_state_succ);
@@ -333,7 +333,7 @@ public class TeamModel : Model, INoticeResponder {
     private void onGetGuideDonateInfoBack(RemoteMessageVO data)
     {
         GS2CGetGuideDonateInfoBack msgRet = data.MsgData as GS2CGetGuideDonateInfoBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             mTeamDonateLeft = msgRet.zuanshiCount;
             mTeamItemCur = msgRet.cailiaoValue;
@@ -355,7 +355,7 @@ public class TeamModel : Model, INoticeResponder {
     private void onGuideDonateBack(RemoteMessageVO data)
     {
         GS2CGuideDonateBack msgRet = data.MsgData as GS2CGuideDonateBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Hashtable _data = new Hashtable();
             _data["baoji"] = msgRet.state.ToString();
@@ -374,7 +374,7 @@ public class TeamModel : Model, INoticeResponder {
     private void onGetCreatTeamInfoBack(RemoteMessageVO data)
     {
         GS2CGetCreatTeamInfoBack msgRet = data.MsgData as GS2CGetCreatTeamInfoBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Hashtable _data = new Hashtable();
             _data["lvState"] = msgRet.lvState;
@@ -392,7 +392,7 @@ public class TeamModel : Model, INoticeResponder {
     private void onChangeTeamNameBack(RemoteMessageVO data)
     {
         GS2CChangeTeamNameBack msgRet = data.MsgData as GS2CChangeTeamNameBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification(MessageDefine.mv_change_team_name_succ);
         }
@@ -409,7 +409,7 @@ public class TeamModel : Model, INoticeResponder {
     private void onGetTeamDailyRankBack(RemoteMessageVO data)
     {
         GS2CGetTeamDailyRankBack msgRet = data.MsgData as GS2CGetTeamDailyRankBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             mTeamMumberList.Clear();
             List<long> roleIds = new List<long>();
@@ -428,7 +428,7 @@ public class TeamModel : Model, INoticeResponder {
 
     private void onDeleteTeamValidationBack(RemoteMessageVO data)
     {
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification(MessageDefine.mv_delete_team_validation_succ);
         }
@@ -448,7 +448,7 @@ public class TeamModel : Model, INoticeResponder {
     private void onGetApplyListBack(RemoteMessageVO data)
     {
         GS2CGetApplyListBack msgRet = data.MsgData as GS2CGetApplyListBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             mApplyInfoList.Clear();
             List<long> roleIds = new List<long>();
@@ -467,7 +467,7 @@ public class TeamModel : Model, INoticeResponder {
     private void onDeleteTeamPicBack(RemoteMessageVO data)
     {
         GS2CDeleteTeamPicBack msgRet = data.MsgData as GS2CDeleteTeamPicBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification(MessageDefine.mv_delete_team_pic_succ);
         }
@@ -479,7 +479,7 @@ public class TeamModel : Model, INoticeResponder {
     private void onGetTeamTaskRewardBack(RemoteMessageVO data)
     {
         GS2CGetTeamTaskRewardBack msgRet = data.MsgData as GS2CGetTeamTaskRewardBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification(MessageDefine.mv_get_team_task_reward_succ);
         }
@@ -491,7 +491,7 @@ public class TeamModel : Model, INoticeResponder {
     private void onGetTeamByIdBack(RemoteMessageVO data)
     {
         GS2CGetTeamByIdBack msgRet = data.MsgData as GS2CGetTeamByIdBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             mTeamSearchList.Clear();
             for (int i = 0; i < msgRet.teamInfo.Count; ++i) {
@@ -508,7 +508,7 @@ public class TeamModel : Model, INoticeResponder {
     private void onGetTeamByNameBack(RemoteMessageVO data)
     {
         GS2CGetTeamByNameBack msgRet = data.MsgData as GS2CGetTeamByNameBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             mTeamSearchList.Clear();
             for (int i = 0; i < msgRet.teamInfo.Count; ++i) {
@@ -529,7 +529,7 @@ public class TeamModel : Model, INoticeResponder {
     private void onGetTeamSumRankBack(RemoteMessageVO data)
     {
         GS2CGetTeamSumRankBack msgRet = data.MsgData as GS2CGetTeamSumRankBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             mTeamList.Clear();
             mTeamSelfList.Clear();
@@ -553,7 +553,7 @@ public class TeamModel : Model, INoticeResponder {
     private void onGetTeamTaskBack(RemoteMessageVO data)
     {
         GS2CGetTeamTaskBack msgRet = data.MsgData as GS2CGetTeamTaskBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             mTeamTaskList.Clear();
             for (int i = 0; i < msgRet.teamTask.Count; i++) {
@@ -574,7 +574,7 @@ public class TeamModel : Model, INoticeResponder {
 	private void onGetTeamRoleRankBack(RemoteMessageVO data)
     {
         GS2CGetTeamRoleRankBack msgRet = data.MsgData as GS2CGetTeamRoleRankBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             mTeamMumberList.Clear();
             List<long> roleIds = new List<long>();
@@ -606,7 +606,7 @@ public class TeamModel : Model, INoticeResponder {
     private void onGetOtherRoleBaseInfoListBack(RemoteMessageVO data)
     {
         GS2CGetOtherRoleBaseInfoListBack msgRet = data.MsgData as GS2CGetOtherRoleBaseInfoListBack;
-        if (data.ErrorCode == 0) {
+        if (data.ErrorCode == ErrorCode.SUCCESS) {
             if (Common.curRoleBaseAskType == Eu.teammumbervo) {
                 Common.curRoleBaseAskType = Eu.none;
                 for (int i = 0; i < msgRet.roleBaseList.Count; i++) {
@@ -664,7 +664,7 @@ public class TeamModel : Model, INoticeResponder {
     private void onGetTeamMonthRankBack(RemoteMessageVO data)
     {
         GS2CGetTeamMonthRankBack msgRet = data.MsgData as GS2CGetTeamMonthRankBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             mTeamList.Clear();
             mTeamSelfList.Clear();
@@ -696,7 +696,7 @@ public class TeamModel : Model, INoticeResponder {
     private void onSetViceleaderBack(RemoteMessageVO data)
     {
         GS2CSetViceleaderBack msgRet = data.MsgData as GS2CSetViceleaderBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             TeamMumberVO teamMumber = null;
             for (int i = 0; i < mTeamMumberList.Count; i++) {
@@ -730,7 +730,7 @@ public class TeamModel : Model, INoticeResponder {
 
     private void onTeamPicUploadSuccess(RemoteMessageVO data)
     {
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification(MessageDefine.mv_team_pic_upload_success_succ);
         }
@@ -746,7 +746,7 @@ public class TeamModel : Model, INoticeResponder {
     private void onGetTeamCode(RemoteMessageVO data)
     {
         GS2CGetTeamCode msgRet = data.MsgData as GS2CGetTeamCode;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.AccessAppId = msgRet.appId;
             Common.AccessKeySign = msgRet.sign;
@@ -760,7 +760,7 @@ public class TeamModel : Model, INoticeResponder {
     private void onPushTeamMessageResult(RemoteMessageVO data)
     {
         GS2CPushTeamMessageResult msgRet = data.MsgData as GS2CPushTeamMessageResult;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification(MessageDefine.mv_team_info_change, msgRet.result);
         }
@@ -769,7 +769,7 @@ public class TeamModel : Model, INoticeResponder {
     private void onChangeNoticeBack(RemoteMessageVO data)
     {
         GS2CChangeNoticeBack msgRet = data.MsgData as GS2CChangeNoticeBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification(MessageDefine.mv_change_notice_succ);
         }
@@ -785,7 +785,7 @@ public class TeamModel : Model, INoticeResponder {
     private void onGetTeamBattleGroupBack(RemoteMessageVO data)
     {
         GS2CGetTeamBattleGroupBack msgRet = data.MsgData as GS2CGetTeamBattleGroupBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification(MessageDefine.mv_get_team_battle_group_succ);
         }
@@ -797,7 +797,7 @@ public class TeamModel : Model, INoticeResponder {
     private void onGetTeamInterfaceBack(RemoteMessageVO data)
     {
         GS2CGetTeamInterfaceBack msgRet = data.MsgData as GS2CGetTeamInterfaceBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             mTeamInfoVO = TeamInfoVO.Parse(msgRet.teamInterface);
             Common.facade.SendNotification(MessageDefine.mv_get_team_interface_succ);
@@ -810,7 +810,7 @@ public class TeamModel : Model, INoticeResponder {
     private void onSendInviteResult(RemoteMessageVO data)
     {
         GS2CSendInviteResult msgRet = data.MsgData as GS2CSendInviteResult;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             // A state of 0 shows msg_handle_state_0. Any other value shows msg_handle_state_1.
             string _state = (msgRet.state == 0) ? Lang.Get("msg_handle_state_0") : Lang.Get("msg_handle_state_1");
@@ -820,7 +820,7 @@ public class TeamModel : Model, INoticeResponder {
     private void onInviteResultBack(RemoteMessageVO data)
     {
         GS2CInviteResultBack msgRet = data.MsgData as GS2CInviteResultBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification(MessageDefine.mv_invite_result_succ);
         }
@@ -834,7 +834,7 @@ public class TeamModel : Model, INoticeResponder {
     private void onInviteTeamBack(RemoteMessageVO data)
     {
         GS2CInviteTeamBack msgRet = data.MsgData as GS2CInviteTeamBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification(MessageDefine.mv_invite_team_succ);
         }
@@ -846,7 +846,7 @@ public class TeamModel : Model, INoticeResponder {
     private void onRemoveTeamBack(RemoteMessageVO data)
     {
         GS2CRemoveTeamBack msgRet = data.MsgData as GS2CRemoveTeamBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification(MessageDefine.mv_remote_team_succ);
         }
@@ -858,7 +858,7 @@ public class TeamModel : Model, INoticeResponder {
     private void onExitTeamBack(RemoteMessageVO data)
     {
         GS2CExitTeamBack msgRet = data.MsgData as GS2CExitTeamBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification(MessageDefine.mv_exit_team_succ);
         }
@@ -876,7 +876,7 @@ public class TeamModel : Model, INoticeResponder {
     private void onCancelApplyTeamBack(RemoteMessageVO data)
     {
         GS2CCancelApplyTeamBack msgRet = data.MsgData as GS2CCancelApplyTeamBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             // The id comes from the last request, not from the reply.
             Common.facade.SendNotification(MessageDefine.mv_cancel_apply_team_succ, handleTeamId);
@@ -890,7 +890,7 @@ public class TeamModel : Model, INoticeResponder {
     private void onApplyTeamBack(RemoteMessageVO data)
     {
         GS2CApplyTeamBack msgRet = data.MsgData as GS2CApplyTeamBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification(MessageDefine.mv_apply_team_back_succ, handleTeamId);
         }
@@ -903,7 +903,7 @@ public class TeamModel : Model, INoticeResponder {
     private void onCreateTeamBack(RemoteMessageVO data)
     {
         GS2CCreateTeamBack msgRet = data.MsgData as GS2CCreateTeamBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             Common.facade.SendNotification(MessageDefine.mv_create_team_succ);
         }
@@ -915,7 +915,7 @@ public class TeamModel : Model, INoticeResponder {
     private void onGetTeamListBack(RemoteMessageVO data)
     {
         GS2CRandomTeamBack msgRet = data.MsgData as GS2CRandomTeamBack;
-        if (data.ErrorCode == 0)
+        if (data.ErrorCode == ErrorCode.SUCCESS)
         {
             mTeamList.Clear();
             for (int i = 0; i < msgRet.teamInfo.Count; ++i) {
